@@ -545,7 +545,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     break;
                 case FloodingDataChangedAction.Edit:
                 case FloodingDataChangedAction.Copy:
-                    // Edits can change any value, so every cached row is dropped.
+                case FloodingDataChangedAction.Remove:
+                    // Edits can change any value and a removal shifts the rows after it, so every
+                    // cached row is dropped.
                     ClearIndexOnly();
                     break;
             }

@@ -415,17 +415,30 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (false == dataGridView.IsCurrentCellDirty) return;
+            // Mono never sets IsCurrentCellDirty; there the editing control tells whether the text changed.
+            var editingControl = dataGridView.EditingControl as IDataGridViewEditingControl;
+            if (false == dataGridView.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged)) return;
             if (_cellOriginalValue == e.FormattedValue) return;
-           
+
+            // Cancelling keeps the user in the cell until a valid value is entered or the edit
+            // is cancelled.
+            e.Cancel = IsCellTextRefused(e.ColumnIndex, e.RowIndex);
+        }
+
+        /// <summary>
+        /// Checks the text typed in the cell; a refused text gets its message on the cell.
+        /// </summary>
+        private bool IsCellTextRefused(int columnIndex, int rowIndex)
+        {
             string message;
-            var sPropertyName = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
-            var sValue = (string)e.FormattedValue;
+            var sPropertyName = dataGridView.Columns[columnIndex].DataPropertyName;
+            // The typed text: Mono hands CellValidating the parsed value instead.
+            var sValue = (string)dataGridView[columnIndex, rowIndex].EditedFormattedValue;
           
             var muid = DataProvider.GetId(CurrentRowIndex);
             if (false == _dataProvider.UITextValueValidating(muid, sPropertyName, sValue, out message))
             {
-                var cell = dataGridView[e.ColumnIndex, e.RowIndex];
+                var cell = dataGridView[columnIndex, rowIndex];
                 cell.ErrorText = message;
                 if (cell.Tag == null)
                 {
@@ -436,14 +449,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     cell.Style.Padding = new Padding(0, 0, 18, 0);
                 }
                 _errorTooltip.Active = true;
-                // Shown on the editing control because the cell stays in edit mode while e.Cancel
-                // is set.
+                // Shown on the editing control because the cell stays in edit mode while the
+                // text is refused.
                 _errorTooltip.SetToolTip(dataGridView.EditingControl, cell.ErrorText);
-
-                // Cancelling keeps the user in the cell until a valid value is entered or the edit
-                // is cancelled.
-                e.Cancel = true;
+                return true;
             }
+            return false;
         }
 
         private void dataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -692,10 +703,11 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     }
 
                     // insert values into grid (we are only going to paste into cells that are not read-only)
-                    DataRow row = DataProvider.GetDataRow(rowIndex);
                     string muid = DataProvider.GetId(rowIndex);
                     foreach (int iColumnIndex in oClipBoardValues[iRowIndex].Keys)
                     {
+                        // Fetched for each cell: setting a value drops the cached rows.
+                        DataRow row = DataProvider.GetDataRow(rowIndex);
                         string propertyName = dataGridView.Columns[columnIndex].DataPropertyName;
                         if (columnIndex < 0 || columnIndex >= dataGridView.Columns.Count)
                             continue;
@@ -707,7 +719,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                         if (dataGridView.Columns[columnIndex].ReadOnly)
                         {
                             string header = DataProvider.FieldInfos[propertyName].Header;
-                            pasteFailureInfo.Add(new PasteFailureInfo(muid, header, clipboardValue, "The_cell_to_paste_is_readonly"));
+                            pasteFailureInfo.Add(new PasteFailureInfo(muid, header, clipboardValue, Resources.EditorDbGrid_The_cell_to_paste_is_readonly));
                         }
                         else
                         {
@@ -739,9 +751,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                             }
                         }
                         //  Can't paste into a set of cells that has no corresponding properties.
-                        DataGridViewColumn endColumn = dataGridView.Columns.GetNextColumn(dataGridView.Columns[columnIndex], DataGridViewElementStates.Visible, DataGridViewElementStates.Frozen);
-                        if (endColumn != null)
-                            columnIndex = endColumn.Index;
+                        DataGridViewColumn endColumn = dataGridView.Columns.NextVisibleColumn(dataGridView.Columns[columnIndex]);
+                        if (endColumn == null)
+                            break;
+                        columnIndex = endColumn.Index;
                     }
                     rowIndex += 1;
                 }
@@ -842,7 +855,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            
+            // Mono parses the typed text before it raises CellValidating, so a text that does not
+            // parse ends here; it is refused with the same message.
+            if (dataGridView.IsCurrentCellInEditMode && (e.Context & DataGridViewDataErrorContexts.Commit) != 0)
+                IsCellTextRefused(e.ColumnIndex, e.RowIndex);
         }
 
         private void toolTip_Popup(object sender, PopupEventArgs e)

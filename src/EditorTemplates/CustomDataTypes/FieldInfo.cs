@@ -1,6 +1,5 @@
 using System;
 using LANNOLOR.Flooding.GUI.Properties;
-using LANNOLOR.Flooding.GUI.EditorTemplates.EditorGridViews;
 using eum = LANNOLOR.Generic.MikeZero;
 
 namespace LANNOLOR.Flooding.GUI.EditorTemplates.CustomDataTypes

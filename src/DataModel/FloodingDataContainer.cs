@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using LANNOLOR.Flooding.Interface.DataModule;
+using LANNOLOR.UndoRedoManager.Interface;
+
+namespace LANNOLOR.Flooding.GUI.DataModel
+{
+    /// <summary>
+    /// The model of one project: its domain type, its lists, and the display names of its domains.
+    /// </summary>
+    public class FloodingDataContainer : IFloodingDataContainer
+    {
+        private readonly Dictionary<string, SortedList<int, string>> _domainValueStrings;
+        private int _domain2DType = 1;
+
+        public FloodingDataContainer()
+        {
+            UndoManager = new LANNOLOR.UndoRedoManager.Interface.UndoRedoManager();
+            _domainValueStrings = new Dictionary<string, SortedList<int, string>>
+            {
+                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
+            };
+        }
+
+        public IUndoRedoManager UndoManager { get; private set; }
+
+        public int Domain2DType
+        {
+            get { return _domain2DType; }
+            set
+            {
+                if (_domain2DType == value)
+                    return;
+                _domain2DType = value;
+                if (Domain2DTypeChanged != null)
+                    Domain2DTypeChanged(this, new FloodingDataChangedEventArgs(FloodingDataChangedAction.PropertyChanged, "Domain2DType"));
+            }
+        }
+
+        public event EventHandler<FloodingDataChangedEventArgs> Domain2DTypeChanged;
+
+        public SortedList<int, string> GetDomainValueStrings(string key)
+        {
+            return _domainValueStrings[key];
+        }
+
+        /// <summary>The names keyed first, first + 1, ... in order.</summary>
+        private static SortedList<int, string> Names(int first, params string[] names)
+        {
+            var list = new SortedList<int, string>();
+            foreach (var name in names)
+                list.Add(first + list.Count, name);
+            return list;
+        }
+    }
+}

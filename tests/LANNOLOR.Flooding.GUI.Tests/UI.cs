@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LANNOLOR.Flooding.GUI.Tests
+{
+    /// <summary>
+    /// Shows controls on a form under Xvfb and acts on them as a user would.
+    /// </summary>
+    internal static class UI
+    {
+        public static Form Show(Control control)
+        {
+            var form = new Form { Width = 1200, Height = 800 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control root, string toolStrip, string item)
+        {
+            Find<ToolStrip>(root, toolStrip).Items[item].PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Types text into a grid cell and ends the edit; false when the grid refused it.</summary>
+        public static bool EditCell(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            bool ended = grid.EndEdit();
+            Application.DoEvents();
+            return ended;
+        }
+
+        /// <summary>Sends a key with Ctrl to the grid, as a user's Ctrl+C or Ctrl+V.</summary>
+        public static void CtrlKey(DataGridView grid, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | key) });
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>
+        public static void Answering(Action act, params Action<Form>[] answers)
+        {
+            int next = 0;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null || next >= answers.Length)
+                    return;
+                answers[next++](dialog);
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Assert.Equal(answers.Length, next);
+        }
+    }
+}

@@ -16,6 +16,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
         public FloodingDataContainer()
         {
             UndoManager = new LANNOLOR.UndoRedoManager.Interface.UndoRedoManager();
+            M21Container = new M21ParamsContainer();
+            M21FMContainer = new M21FMParamsContainer();
             _domainValueStrings = new Dictionary<string, SortedList<int, string>>
             {
                 { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
@@ -38,6 +40,10 @@ namespace LANNOLOR.Flooding.GUI.DataModel
         }
 
         public event EventHandler<FloodingDataChangedEventArgs> Domain2DTypeChanged;
+
+        public IM21ParamsContainer M21Container { get; private set; }
+
+        public IM21FMParamsContainer M21FMContainer { get; private set; }
 
         public SortedList<int, string> GetDomainValueStrings(string key)
         {

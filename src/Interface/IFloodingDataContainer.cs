@@ -16,6 +16,10 @@ namespace LANNOLOR.Flooding.Interface.DataModule
 
         event EventHandler<FloodingDataChangedEventArgs> Domain2DTypeChanged;
 
+        IM21ParamsContainer M21Container { get; }
+
+        IM21FMParamsContainer M21FMContainer { get; }
+
         /// <summary>
         /// Display names of a domain, by value. The key is the interface name plus the property
         /// name, such as "IFloodingDataContainerDomain2DType".

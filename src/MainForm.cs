@@ -22,6 +22,22 @@ namespace LANNOLOR.Flooding.GUI
             ClientSize = new Size(1100, 720);
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             Controls.Add(tabControl);
+            // Mono validates every box of every tab on closing, disabled ones too, and a box that
+            // refuses its text (an empty Id of an empty list) would keep the window open.
+            FormClosing += (sender, e) => e.Cancel = false;
+
+            var maps = new LANNOLOR.Flooding.GUI.Result2DMapsEditor.Result2DMapsControl();
+            maps.FloodingManager = manager;
+            maps.FloodingDataContainer = container;
+            AddTab("Result maps", maps);
+            AddTab("Maps (grid)", new LANNOLOR.Flooding.GUI.Result2DMapsEditor.Result2DMapsEditor
+            {
+                DataProvider = new LANNOLOR.Flooding.GUI.Result2DMapsEditor.Result2DMapsDataProvider(container, container.M21Container.ResultSpec.Result2DMapList)
+            });
+            AddTab("Maps (mesh)", new LANNOLOR.Flooding.GUI.Result2DFMMapsEditor.Result2DFMMapsEditor
+            {
+                DataProvider = new LANNOLOR.Flooding.GUI.Result2DFMMapsEditor.Result2DFMMapsDataProvider(container, container.M21FMContainer.ResultSpec.Result2DMapList)
+            });
         }
 
         /// <summary>Adds a tab that the editor fills.</summary>

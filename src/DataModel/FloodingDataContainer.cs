@@ -20,7 +20,14 @@ namespace LANNOLOR.Flooding.GUI.DataModel
             M21FMContainer = new M21FMParamsContainer();
             _domainValueStrings = new Dictionary<string, SortedList<int, string>>
             {
-                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
+                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") },
+                { "IResult2DMapContent", Names(0, "Time varying", "Maximum") },
+                { "IResult2DMapExtent", Names(0, "Whole domain", "User-defined area") },
+                { "IResult2DMapPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMMapContent", Names(0, "Time varying", "Maximum") },
+                { "IResult2DFMMapFloodDryTreatment", Names(0, "Wet elements only", "All elements") },
+                { "IResult2DFMMapExtent", Names(0, "Whole domain", "User-defined area") },
+                { "IResult2DFMMapPeriod", Names(0, "Whole simulation", "User-defined period") }
             };
         }
 

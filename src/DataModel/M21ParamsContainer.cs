@@ -74,9 +74,11 @@ namespace LANNOLOR.Flooding.GUI.DataModel
 
     public class M21ResultSpec : IM21ResultSpec
     {
+        public ISimpleList<IResult2DMap> Result2DMapList { get; } = Result2DMap.NewList();
     }
 
     public class M21FMResultSpec : IM21FMResultSpec
     {
+        public ISimpleList<IResult2DFMMap> Result2DMapList { get; } = Result2DFMMap.NewList();
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using LANNOLOR.Generic.DfsSelection.GUI;
 using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Flooding.GUI.Properties;
 
@@ -74,6 +73,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 _mapList.ListDataChanged -= OnMapsDataChanged;
                 _mapList.ListDataChanged += OnMapsDataChanged;
             }
+
+            // A closed form no longer follows the lists.
+            FormClosed += (sender, e) =>
+            {
+                if (_fmMapList != null)
+                    _fmMapList.ListDataChanged -= OnFMMapsDataChanged;
+                if (_mapList != null)
+                    _mapList.ListDataChanged -= OnMapsDataChanged;
+            };
 
             // Other domain types have a fixed set of points, so both toolbar buttons are off.
             if (_domain2DType != FlexibleMeshDomain2DType)
@@ -212,8 +220,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
 
         private void dgvLocation_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            // A cell left without changes is accepted as it is.
-            if (!this.dgvLocation.IsCurrentCellDirty)
+            // A cell left without changes is accepted as it is. Mono never sets IsCurrentCellDirty;
+            // there the editing control tells whether the text changed.
+            if (!this.dgvLocation.IsCurrentCellDirty && !(this.dgvLocation.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)this.dgvLocation.EditingControl).EditingControlValueChanged))
                 return;
 
             if (this.dgvLocation.EditingControl == null)

@@ -6,6 +6,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
     using System.Diagnostics;
     using System.Globalization;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -144,6 +145,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         void InvokeDomain2DType()
         {
             _domain2DType = _floodingDataContainer.Domain2DType;
+
+            // The grid shows the list of one domain type, so the other list is no longer followed.
+            if (_mapList != null)
+                _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
+            if (_fmMapList != null)
+                _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
@@ -704,6 +711,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             this.lblStart.Visible = dateTimeStart.Visible = lblEnd.Visible = dateTimeEnd.Visible = true;
 
             this.TreatmentColumn.ReadOnly = FrequencyColumn.ReadOnly = PeriodColumn.ReadOnly = false;
+            this.TreatmentColumn.Visible = true;
 
             if (_domain2DType != (int)DomainMapType.Domain2DXYZ)
             {
@@ -1162,7 +1170,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 _mapList.Remove(item);
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
+            // Mono raises SelectionChanged on the next row while the row is being removed.
+            this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
             this.dgv.Rows.Remove(dataGridView);
+            this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
 
             enableAllControls();
             selectRowAfterDelete();
@@ -1875,7 +1886,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// <param name="e"></param>
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!this.dgv.IsCurrentCellDirty)
+            // Mono never sets IsCurrentCellDirty; there the editing control tells whether the text changed.
+            if (!this.dgv.IsCurrentCellDirty && !(this.dgv.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)this.dgv.EditingControl).EditingControlValueChanged))
                 return;
 
             if (this.dgv.EditingControl == null)
@@ -2088,6 +2100,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 switch (e.Action)
                 {
                     case FloodingDataChangedAction.ListDataNew:
+                    case FloodingDataChangedAction.MoveUp:
+                    case FloodingDataChangedAction.MoveDown:
                         { this.filldgv(); } break;
                     case FloodingDataChangedAction.ListDataAdd:
                         {
@@ -2100,7 +2114,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                             // already gone from the list.
                             int index = this.FindRowIndex(((IHasId)e.AffectedInstanceInfo.Instance).Id);
                             if (index != -1)
+                            {
+                                this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
                                 this.dgv.Rows.RemoveAt(index);
+                                this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
+                                selectRowAfterDelete();
+                            }
 
                             enableAllControls();
                         } break;
@@ -2174,6 +2193,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 switch (e.Action)
                 {
                     case FloodingDataChangedAction.ListDataNew:
+                    case FloodingDataChangedAction.MoveUp:
+                    case FloodingDataChangedAction.MoveDown:
                         { this.filldgv(); } break;
                     case FloodingDataChangedAction.ListDataAdd:
                         {
@@ -2184,7 +2205,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                         {
                             int index = this.FindRowIndex(((IHasId)e.AffectedInstanceInfo.Instance).Id);
                             if (index != -1)
+                            {
+                                this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
                                 this.dgv.Rows.RemoveAt(index);
+                                this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
+                                selectRowAfterDelete();
+                            }
 
                             enableAllControls();
                         } break;
@@ -2321,8 +2347,23 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 // 5 times, 100 ms apart, if the clipboard is busy.
                 DataObject dataObj = this.dgv.GetClipboardContent();
                 if (dataObj != null)
-                    Clipboard.SetDataObject(dataObj, false, 5, 100);
+                    Clipboard.SetDataObject(VisibleColumnsOnly(dataObj.GetText()), false, 5, 100);
             }
+        }
+
+        /// <summary>
+        /// Mono's GetClipboardContent also writes the hidden columns between the selected ones.
+        /// Their fields are dropped, so the text holds the visible columns a paste walks over.
+        /// </summary>
+        private string VisibleColumnsOnly(string text)
+        {
+            var columns = this.dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
+            int first = columns.Min(), count = columns.Max() - first + 1;
+            return string.Join("\r\n", text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
+            {
+                string[] values = line.Split('\t');
+                return values.Length != count ? line : string.Join("\t", values.Where((v, i) => this.dgv.Columns[first + i].Visible));
+            }));
         }
 
         /// <summary>
@@ -2395,7 +2436,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                         // Moves to the next visible, non-frozen column by display order, so hidden
                         // columns take no clipboard value. At the last column the index stays the
                         // same.
-                        var cell = this.dgv.Columns.GetNextColumn(this.dgv.Columns[iColStart], DataGridViewElementStates.Visible, DataGridViewElementStates.Frozen);
+                        var cell = this.dgv.Columns.NextVisibleColumn(this.dgv.Columns[iColStart]);
                         if (cell != null)
                             iColStart = cell.Index;
                     }

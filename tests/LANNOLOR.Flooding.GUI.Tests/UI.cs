@@ -52,6 +52,31 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Shows the tab with the title and returns its editor.</summary>
+        public static Control Tab(MainForm main, string title)
+        {
+            var tabs = Find<TabControl>(main, "tabControl");
+            tabs.SelectedTab = tabs.TabPages[title];
+            Application.DoEvents();
+            return tabs.SelectedTab.Controls[0];
+        }
+
+        /// <summary>Calls a control's protected On... method, as the control does on a user's act.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
+        /// <summary>Validates the control as when the focus leaves it; false when it refused its text.</summary>
+        public static bool Validate(Control control)
+        {
+            var e = new System.ComponentModel.CancelEventArgs();
+            Raise(control, "OnValidating", e);
+            return !e.Cancel;
+        }
+
         /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>
         public static void Answering(Action act, params Action<Form>[] answers)
         {

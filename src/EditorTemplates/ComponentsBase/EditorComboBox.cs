@@ -283,6 +283,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Writes to the row resolved from the grid's current index at commit time, not the row
             // that was shown when the list opened.
             dataProvider.SetRowValue(Muid, BindPropertyField, value);
+            // Mono raises SelectedIndexChanged before this commit; it is told again so that
+            // handlers reading the row see the value stored.
+            OnSelectedIndexChanged(EventArgs.Empty);
         }
     }
 }

@@ -153,7 +153,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             var readOnly = fieldInfo.IsReadOnly;
             if (fieldInfo.IsDomain)
             {
-                var comboCol = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, DisplayMember = "Name", ValueMember = "Value", DataSource = DataProvider.GetDomainFieldStrings(fieldInfo.Field) };
+                // Mono's combo cells map no DisplayMember to a ValueMember, so the cells hold the
+                // domain names, and CellValueNeeded and CellValuePushed turn them into values.
+                var comboCol = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, DataSource = DataProvider.GetDomainFieldStrings(fieldInfo.Field).ConvertAll(choice => choice.Name) };
 
                 // A read-only domain column hides its drop-down button and shows only the name.
                 if (readOnly == true)
@@ -216,6 +218,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void RefreshGridOnRowChange(bool resizeColumn = true)
         {
+            // Before OnLoad the grid has no columns, and Mono refuses rows then; OnLoad sets them.
+            if (false == bLoaded)
+                return;
             // Both handlers stay detached while RowCount changes. Otherwise removing rows would
             // fire SelectionChanged, which rebuilds _selectedMuids from whatever is left selected
             // and loses the ids that UpdateSelectionInternals restores below.
@@ -506,12 +511,11 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                 return;
 
             var name = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
-            e.Value = row[name];
+            e.Value = DataProvider.FieldInfos[name].IsDomain ? DataProvider.GetDomainNameFromValue(name, (int)row[name]) : row[name];
 
             // Validation errors are keyed first by row id and then by field name.
             string muid = (string)row["id"];
             var validationErrors = DataProvider.ValidationErrors;
-            if (validationErrors == null) return;
 
             var readonly_ = DataProvider.CellReadOnly(e.RowIndex, name);
 
@@ -520,7 +524,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Read-only is set per cell from the provider, in addition to the column's ReadOnly
             // flag.
             cell.ReadOnly = readonly_;
-            if (validationErrors.TryGetValue(muid, out tunneleventErrors) && tunneleventErrors.ContainsKey(name))
+            // A list without validation still gets its read-only cells.
+            if (validationErrors != null && validationErrors.TryGetValue(muid, out tunneleventErrors) && tunneleventErrors.ContainsKey(name))
             {
                 cell.Style.BackColor = Color.Red;
                 cell.ToolTipText = tunneleventErrors[name];
@@ -543,7 +548,11 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             var name = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
             object oldValue = row[name];
 
-            PropertyUpdate(row["Id"] as string, name, e.Value, oldValue as string);
+            // Domain cells hold names (see AddGridColumn); the provider turns a name into its value.
+            if (DataProvider.FieldInfos[name].IsDomain)
+                DataProvider.SetRowTextValue(row["Id"] as string, name, (string)e.Value);
+            else
+                PropertyUpdate(row["Id"] as string, name, e.Value, oldValue as string);
         }
 
         public void PropertyUpdate(string muid, string field, object newValue, string oldValue)

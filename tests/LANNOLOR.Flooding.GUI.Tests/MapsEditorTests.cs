@@ -95,11 +95,15 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.Click(_editor, "toolStrip", "tsBtnUp");
             Select(0);
             UI.Click(_editor, "toolStrip", "tsBtnDelete");
-
             Assert.Equal(new[] { "Map 3", "Map 2" }, Maps.Select(m => m.Name));
             Assert.Equal("Map 3", _grid["Name", 0].Value);
             var control = UI.Find<DataGridView>(UI.Tab(_main, "Result maps"), "dgv");
             Assert.Equal(new[] { "Map 3", "Map 2" }, control.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value));
+
+            // The tab follows a removal of its current row.
+            UI.Tab(_main, tab);
+            UI.Click(_editor, "toolStrip", "tsBtnDelete");
+            Assert.Equal(new[] { "Map 2" }, control.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value));
         }
 
         [Theory]

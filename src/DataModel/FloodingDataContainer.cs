@@ -20,7 +20,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
             M21FMContainer = new M21FMParamsContainer();
             _domainValueStrings = new Dictionary<string, SortedList<int, string>>
             {
-                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
+                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") },
+                { "IResult2DFMDischargePeriod", Names(0, "Whole simulation", "User-defined period") }
             };
         }
 

@@ -78,5 +78,6 @@ namespace LANNOLOR.Flooding.GUI.DataModel
 
     public class M21FMResultSpec : IM21FMResultSpec
     {
+        public ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; } = Result2DFMDischarge.NewList();
     }
 }

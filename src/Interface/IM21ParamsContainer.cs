@@ -38,5 +38,6 @@ namespace LANNOLOR.Flooding.Interface.DataModule
     /// <summary>The 2D result outputs of the flexible-mesh model.</summary>
     public interface IM21FMResultSpec
     {
+        ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; }
     }
 }

@@ -22,6 +22,18 @@ namespace LANNOLOR.Flooding.GUI
             ClientSize = new Size(1100, 720);
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             Controls.Add(tabControl);
+            // Mono validates every box of every tab when the window closes; a box refusing its
+            // text (such as an empty one of an empty list) must not keep the window open.
+            FormClosing += (sender, e) => e.Cancel = false;
+
+            var dischargeControl = new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeControl();
+            dischargeControl.FloodingManager = manager;
+            dischargeControl.FloodingDataContainer = container;
+            AddTab("Result discharge", dischargeControl);
+            AddTab("Discharge", new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeEditor
+            {
+                DataProvider = new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeDataProvider(container, container.M21FMContainer.ResultSpec.Result2DDischargeList)
+            });
         }
 
         /// <summary>Adds a tab that the editor fills.</summary>

@@ -728,7 +728,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Only dirty text-box cells are checked. Combo, button and date cells return early.
-            if (!dgv.IsCurrentCellDirty)
+            // Mono never sets IsCurrentCellDirty; there the editing control tells of a change.
+            var editingControl = dgv.EditingControl as IDataGridViewEditingControl;
+            if (!dgv.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged))
                 return;
 
             if (dgv.EditingControl == null)
@@ -1205,6 +1207,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             switch (e.Action)
             {
                 case FloodingDataChangedAction.ListCleared:
+                // A move made in another view reorders the rows as well.
+                case FloodingDataChangedAction.MoveUp:
+                case FloodingDataChangedAction.MoveDown:
                     filldgv();
                     break;
                 case FloodingDataChangedAction.InstanceAdded:
@@ -1221,6 +1226,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                             dgv.Rows.RemoveAt(rowIndex);
                         }
                         enableOtherControls();
+                        // Mono tells the selection change while the row is still there.
+                        selectRowAfterDelete();
                     }
                     break;
                 case (FloodingDataChangedAction.NameChanged):
@@ -1317,6 +1324,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 // copy or paste control
                 if (e.Modifiers == Keys.Control)
                 {
+                    // Mono starts editing the current cell on Ctrl+C or Ctrl+V and hands it the
+                    // key; that edit is dropped and the grid keeps the focus.
+                    if (dgv.IsCurrentCellInEditMode && dgv.CancelEdit())
+                        dgv.Focus();
                     switch (e.KeyCode)
                     {
                         case Keys.C:
@@ -1367,6 +1378,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             DataObject copyObject = dgv.GetClipboardContent();
             if (copyObject != null)
             {
+                // Mono copies the hidden GuidColumn of whole rows as well; it is taken out.
+                string text = copyObject.GetText();
+                foreach (DataGridViewRow row in dgv.SelectedRows)
+                    text = text.Replace("\t" + row.Cells["GuidColumn"].Value + "\t", "\t");
+                copyObject.SetData(DataFormats.Text, text);
+                copyObject.SetData(DataFormats.UnicodeText, text);
                 // The data is not kept after exit. The call retries up to 5 times, 100 ms apart,
                 // if the clipboard is busy.
                 Clipboard.SetDataObject(copyObject, false, 5, 100);
@@ -1437,8 +1454,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                         // Advances to the next visible, non-frozen column. When there is none,
                         // currColumn stays the same, so any remaining values on that line are
                         // applied to the same last column.
-                        DataGridViewColumn dgvcol = dgv.Columns.GetNextColumn(dgv.Columns[currColumn],
-                            DataGridViewElementStates.Visible, DataGridViewElementStates.Frozen);
+                        DataGridViewColumn dgvcol = dgv.Columns.NextVisibleColumn(dgv.Columns[currColumn]);
                         if (dgvcol != null)
                             currColumn = dgvcol.Index;
                     }

@@ -45,6 +45,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             base.OnGridEmpty(bGridEmpty);
         }
 
+        protected override void OnGridCurrentRowChanged(DataRow currentRow)
+        {
+            // Mono tells a pick's index change before the pick is stored; the pickers follow the
+            // stored period once the row is refreshed.
+            cboPeriod_SelectedIndexChanged(this, null);
+        }
+
         private void enableControls(bool enable)
         {
             // grpPeriod is left out here, so its enabled state is not changed by whether the grid

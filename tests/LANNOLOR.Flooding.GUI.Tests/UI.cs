@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +52,32 @@ namespace LANNOLOR.Flooding.GUI.Tests
             typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | key) });
             Application.DoEvents();
+        }
+
+        /// <summary>Types text into a box and leaves it; false when the box refused the text.</summary>
+        public static bool Type(Control box, string text)
+        {
+            box.Text = text;
+            return !Raise(box, "OnValidating", new CancelEventArgs()).Cancel;
+        }
+
+        /// <summary>Calls a control's protected On... method, as the user's action would.</summary>
+        public static T Raise<T>(Control control, string method, T args) where T : EventArgs
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
+                .Invoke(control, new object[] { args });
+            Application.DoEvents();
+            return args;
+        }
+
+        /// <summary>Answers a save-file dialog with the path.</summary>
+        public static Action<Form> SaveAs(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            };
         }
 
         /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>

@@ -216,6 +216,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void RefreshGridOnRowChange(bool resizeColumn = true)
         {
+            // A grid not yet loaded (on a tab not yet shown) has no columns; OnLoad fills it.
+            if (!bLoaded)
+                return;
             // Both handlers stay detached while RowCount changes. Otherwise removing rows would
             // fire SelectionChanged, which rebuilds _selectedMuids from whatever is left selected
             // and loses the ids that UpdateSelectionInternals restores below.
@@ -857,8 +860,26 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         {
             // Mono parses the typed text before it raises CellValidating, so a text that does not
             // parse ends here; it is refused with the same message.
-            if (dataGridView.IsCurrentCellInEditMode && (e.Context & DataGridViewDataErrorContexts.Commit) != 0)
-                IsCellTextRefused(e.ColumnIndex, e.RowIndex);
+            if (dataGridView.IsCurrentCellInEditMode && (e.Context & DataGridViewDataErrorContexts.Commit) != 0
+                && !IsCellTextRefused(e.ColumnIndex, e.RowIndex))
+            {
+                // Mono's combo cells don't turn a domain's name into its value: the picked name is
+                // stored here.
+                string field = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
+                if (DataProvider.FieldInfos[field].IsDomain)
+                    DataProvider.SetRowTextValue(DataProvider.GetId(e.RowIndex), field, (string)dataGridView[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+            }
+        }
+
+        private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's combo cells show a domain's value, not its name.
+            string field = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
+            if (e.Value is int && DataProvider.FieldInfos.ContainsKey(field) && DataProvider.FieldInfos[field].IsDomain)
+            {
+                e.Value = DataProvider.GetDomainNameFromValue(field, (int)e.Value);
+                e.FormattingApplied = true;
+            }
         }
 
         private void toolTip_Popup(object sender, PopupEventArgs e)
@@ -996,6 +1017,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             this.dataGridView.CellValuePushed += new DataGridViewCellValueEventHandler(this.dataGridView_CellValuePushed);
             this.dataGridView.CurrentCellChanged += new EventHandler(this.dataGridView_CurrentCellChanged);
             this.dataGridView.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView_DataError);
+            this.dataGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             this.dataGridView.SelectionChanged += new EventHandler(this.dataGridView_SelectionChanged);
             this.dataGridView.KeyDown += new KeyEventHandler(this.dataGridView_KeyDown);
             // 

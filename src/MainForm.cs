@@ -38,6 +38,14 @@ namespace LANNOLOR.Flooding.GUI
             {
                 DataProvider = new LANNOLOR.Flooding.GUI.Result2DFMMapsEditor.Result2DFMMapsDataProvider(container, container.M21FMContainer.ResultSpec.Result2DMapList)
             });
+            var dischargeControl = new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeControl();
+            dischargeControl.FloodingManager = manager;
+            dischargeControl.FloodingDataContainer = container;
+            AddTab("Result discharge", dischargeControl);
+            AddTab("Discharge", new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeEditor
+            {
+                DataProvider = new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeDataProvider(container, container.M21FMContainer.ResultSpec.Result2DDischargeList)
+            });
         }
 
         /// <summary>Adds a tab that the editor fills.</summary>

@@ -27,7 +27,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
                 { "IResult2DFMMapContent", Names(0, "Time varying", "Maximum") },
                 { "IResult2DFMMapFloodDryTreatment", Names(0, "Wet elements only", "All elements") },
                 { "IResult2DFMMapExtent", Names(0, "Whole domain", "User-defined area") },
-                { "IResult2DFMMapPeriod", Names(0, "Whole simulation", "User-defined period") }
+                { "IResult2DFMMapPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMDischargePeriod", Names(0, "Whole simulation", "User-defined period") }
             };
         }
 

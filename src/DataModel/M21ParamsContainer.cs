@@ -80,5 +80,6 @@ namespace LANNOLOR.Flooding.GUI.DataModel
     public class M21FMResultSpec : IM21FMResultSpec
     {
         public ISimpleList<IResult2DFMMap> Result2DMapList { get; } = Result2DFMMap.NewList();
+        public ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; } = Result2DFMDischarge.NewList();
     }
 }

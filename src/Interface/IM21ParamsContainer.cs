@@ -40,5 +40,7 @@ namespace LANNOLOR.Flooding.Interface.DataModule
     public interface IM21FMResultSpec
     {
         ISimpleList<IResult2DFMMap> Result2DMapList { get; }
+
+        ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,20 +63,36 @@ namespace LANNOLOR.Flooding.GUI.Tests
             return tabs.SelectedTab.Controls[0];
         }
 
-        /// <summary>Calls a control's protected On... method, as the control does on a user's act.</summary>
-        public static void Raise(Control control, string method, EventArgs e)
+        /// <summary>Calls a control's protected On... method, as the user's action would.</summary>
+        public static T Raise<T>(Control control, string method, T args) where T : EventArgs
         {
-            control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
+                .Invoke(control, new object[] { args });
             Application.DoEvents();
+            return args;
         }
 
         /// <summary>Validates the control as when the focus leaves it; false when it refused its text.</summary>
         public static bool Validate(Control control)
         {
-            var e = new System.ComponentModel.CancelEventArgs();
-            Raise(control, "OnValidating", e);
-            return !e.Cancel;
+            return !Raise(control, "OnValidating", new CancelEventArgs()).Cancel;
+        }
+
+        /// <summary>Types text into a box and leaves it; false when the box refused the text.</summary>
+        public static bool Type(Control box, string text)
+        {
+            box.Text = text;
+            return Validate(box);
+        }
+
+        /// <summary>Answers a save-file dialog with the path.</summary>
+        public static Action<Form> SaveAs(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            };
         }
 
         /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>

@@ -13,7 +13,7 @@ namespace LANNOLOR.Flooding.GUI
             Application.SetCompatibleTextRenderingDefault(false);
             var container = new FloodingDataContainer();
             var manager = new FloodingManager(container);
-            Application.Run(new MainForm(container, manager));
+            Application.Run(new MainForm(container, manager, args.Length > 0 ? args[0] : null));
         }
     }
 }

@@ -15,7 +15,8 @@ namespace LANNOLOR.Generic.MikeZero
         eumIVelocity = 6,
         eumIFlowVelocity = 7,
         eumIDirection = 8,
-        eumIGeographicalCoordinate = 9
+        eumIGeographicalCoordinate = 9,
+        eumIBathymetry = 10
     }
 
     public static class EUMWrapper

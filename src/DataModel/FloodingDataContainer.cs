@@ -18,6 +18,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
             UndoManager = new LANNOLOR.UndoRedoManager.Interface.UndoRedoManager();
             M21Container = new M21ParamsContainer();
             M21FMContainer = new M21FMParamsContainer();
+            GridContainer = new GridContainer(() => Domain2DType == LANNOLOR.Flooding.Interface.DataModule.Domain2DType.TwoDim);
+            MdfContainer = new MdfContainer();
             _domainValueStrings = new Dictionary<string, SortedList<int, string>>
             {
                 { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
@@ -44,6 +46,10 @@ namespace LANNOLOR.Flooding.GUI.DataModel
         public IM21ParamsContainer M21Container { get; private set; }
 
         public IM21FMParamsContainer M21FMContainer { get; private set; }
+
+        public IGridContainer GridContainer { get; private set; }
+
+        public IMdfContainer MdfContainer { get; private set; }
 
         public SortedList<int, string> GetDomainValueStrings(string key)
         {

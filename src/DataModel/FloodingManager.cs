@@ -12,8 +12,11 @@ namespace LANNOLOR.Flooding.GUI.DataModel
         public FloodingManager(IFloodingDataContainer container)
         {
             UndoManager = container.UndoManager;
+            MeshGenerator = new MeshGenerator();
         }
 
         public IUndoRedoManager UndoManager { get; private set; }
+
+        public IMeshGenerator MeshGenerator { get; private set; }
     }
 }

@@ -20,6 +20,10 @@ namespace LANNOLOR.Flooding.Interface.DataModule
 
         IM21FMParamsContainer M21FMContainer { get; }
 
+        IGridContainer GridContainer { get; }
+
+        IMdfContainer MdfContainer { get; }
+
         /// <summary>
         /// Display names of a domain, by value. The key is the interface name plus the property
         /// name, such as "IFloodingDataContainerDomain2DType".

@@ -1,3 +1,4 @@
+using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.UndoRedoManager.Interface;
 
 namespace LANNOLOR.Flooding.Interface
@@ -5,5 +6,7 @@ namespace LANNOLOR.Flooding.Interface
     public interface IFloodingManager
     {
         IUndoRedoManager UndoManager { get; }
+
+        IMeshGenerator MeshGenerator { get; }
     }
 }

@@ -1,6 +1,5 @@
 using LANNOLOR.Flooding.Interface;
 using LANNOLOR.Flooding.Interface.DataModule;
-using LANNOLOR.Generic.MikeZero.DFS.dfsu;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -142,6 +141,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             textBoxCoarseFindRatio.Text = _gridDef.CoarseFineCellSpacingRatio.ToString(CultureInfo.CurrentCulture);
             textBoxRotation.Text = _gridDef.ProjNYCRotation.ToString(CultureInfo.CurrentCulture);
             textBoxAbsLandValue.Text = _gridDef.LandValue.ToString(CultureInfo.CurrentCulture);
+            textBoxRelativeLandValue.Text = _gridDef.LandValueRelative.ToString(CultureInfo.CurrentCulture);
             // Generation is allowed only when the lower-left corner lies strictly left of and
             // below the upper-right corner. Equal coordinates give an empty extent and keep the
             // button disabled.

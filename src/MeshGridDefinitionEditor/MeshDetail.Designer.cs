@@ -260,7 +260,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             this.textBoxMinAngle.Name = "textBoxMinAngle";
             this.textBoxMinAngle.Size = new System.Drawing.Size(131, 20);
             this.textBoxMinAngle.TabIndex = 1;
-            this.textBoxMinAngle.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.Integer;
+            this.textBoxMinAngle.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.PositiveDouble;
             this.textBoxMinAngle.TextChanged += new System.EventHandler(this.textBoxMinAngle_TextChanged);
             // 
             // textBoxMaxElemArea
@@ -269,7 +269,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             this.textBoxMaxElemArea.Name = "textBoxMaxElemArea";
             this.textBoxMaxElemArea.Size = new System.Drawing.Size(131, 20);
             this.textBoxMaxElemArea.TabIndex = 0;
-            this.textBoxMaxElemArea.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.Integer;
+            this.textBoxMaxElemArea.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.PositiveDouble;
             this.textBoxMaxElemArea.TextChanged += new System.EventHandler(this.textBoxMaxElemArea_TextChanged);
             // 
             // MeshDetail

@@ -109,11 +109,13 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             // The grid is rebuilt row by row, with columns in the order check box, Id, name, mesh
             // type, maximum area; the cell handlers index by that order.
+            dgvLocalPolygons.CellValueChanged -= dgvLocalPolygons_CellValueChanged;
             foreach (var polygon in _meshDef.PolygonIdentifiers.Values)
             {
                 dgvLocalPolygons.Rows.Add(polygon.UseLocalSetting, polygon.Id, polygon.Name,
                     polygon.MeshType, polygon.LocalMaximumArea);
             }
+            dgvLocalPolygons.CellValueChanged += dgvLocalPolygons_CellValueChanged;
         }
 
         private void textBoxMaxElemArea_TextChanged(object sender, EventArgs e)
@@ -345,11 +347,13 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {
                     case FloodingDataChangedAction.ItemAdded:
                         polyId = (IPolygonIdentifier) args.AffectedInstanceInfo.Instance;
+                        dgvLocalPolygons.CellValueChanged -= dgvLocalPolygons_CellValueChanged;
                         dgvLocalPolygons.Rows.Add(polyId.UseLocalSetting,
                             polyId.Id,
                             polyId.Name,
                             polyId.MeshType,
                             polyId.LocalMaximumArea);
+                        dgvLocalPolygons.CellValueChanged += dgvLocalPolygons_CellValueChanged;
                         break;
                     case FloodingDataChangedAction.ItemRemoved:
                         var id = ((IPolygonIdentifier) args.AffectedInstanceInfo.Instance).Id;

@@ -132,7 +132,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     // Builds the default path "<project
                     // folder>\<project>_Flooding\<project><ext>". _ext is set by the domain type
                     // handler, which runs when SelectedValue is set a few lines above.
-                    string pathName = fullPath + "\\" + projName + "_Flooding\\" + projName + _ext;
+                    string pathName = fullPath + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + _ext;
 
                     if (_floodingDataContainer.Domain2DType == (int)Domain2DType.Flexible)
                     {
@@ -158,7 +158,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                         }
                     }
                     //Reset Fine Bathy File name
-                    textBoxFineGridFile.Text = fullPath + "\\" + projName + "_Flooding\\" + projName + "_Fine.dfs2";
+                    textBoxFineGridFile.Text = fullPath + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + "_Fine.dfs2";
                     // Only the grid domain types, which compare below Flexible, get a default fine
                     // grid path stored. The fine text box is still filled in for every type, but
                     // it is hidden unless the type is TwoDim.
@@ -539,6 +539,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             {
                 return false;
             }
+            // An absolute path of a system without drive letters passes when it holds no invalid character.
+            if (Path.DirectorySeparatorChar == '/' && Path.IsPathRooted(path))
+                return path.IndexOfAny(Path.GetInvalidPathChars()) < 0;
             //Contains drive letter
             Regex driveCheck = new Regex(@"^[a-zA-Z]:\\$");
             // Matches only when the first three characters are a drive letter, a colon and a

@@ -29,6 +29,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {0, "Apply local maximum area"},
                 {1, "Exclude from mesh"}
             };
+            optionsColumn.CellTemplate = new ChoiceComboBoxCell();
             optionsColumn.DisplayMember = "Name";
             optionsColumn.ValueMember = "Value";
             optionsColumn.DataSource = Choice.GetChoices(sortList);
@@ -289,8 +290,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     break;
                 case 4: // Max area
                     double maxArea;
-                    // A max-area entry that fails to parse leaves LocalMaximumArea unchanged.
-                    if (double.TryParse((string) value, NumberStyles.Number, CultureInfo.CurrentCulture, out maxArea))
+                    // A max-area entry that fails to parse leaves LocalMaximumArea unchanged. Mono hands
+                    // the edit over already parsed into the cell's type, .NET as text.
+                    if (double.TryParse(Convert.ToString(value, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out maxArea))
                     {
                         polygon.LocalMaximumArea = maxArea;
                     }

@@ -62,6 +62,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         public GridDetail()
         {
             InitializeComponent();
+            // The corner boxes write the model with its notice detached, so Generate is re-checked here.
+            foreach (Control corner in new Control[] { textBoxLowerLeftX, textBoxLowerLeftY, textBoxUpperRightX, textBoxUpperRightY })
+                corner.Validated += (sender, e) => btnGenerateGrid.Enabled = _gridDef.Easting < _gridDef.UpperRightEasting && _gridDef.Northing < _gridDef.UpperRightNorthing;
         }
 
         /// <summary>

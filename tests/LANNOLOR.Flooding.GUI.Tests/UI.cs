@@ -52,6 +52,30 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Types text into a box and leaves it, as Tab does; false when the box refused it.</summary>
+        public static bool Type(TextBox box, string text)
+        {
+            box.Text = text;
+            var leaving = new System.ComponentModel.CancelEventArgs();
+            Invoke(box, "OnValidating", leaving);
+            if (!leaving.Cancel)
+                Invoke(box, "OnValidated", EventArgs.Empty);
+            Application.DoEvents();
+            return !leaving.Cancel;
+        }
+
+        /// <summary>The message of a shown MessageBox (Mono's form draws it itself).</summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+        }
+
+        private static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { e });
+        }
+
         /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>
         public static void Answering(Action act, params Action<Form>[] answers)
         {

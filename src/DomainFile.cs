@@ -25,7 +25,8 @@ namespace LANNOLOR.Flooding.GUI
         {
             if (path == null)
                 return;
-            Action<double, double> add = null;
+            // Points before the first section belong to none.
+            Action<double, double> add = (px, py) => { };
             foreach (string line in File.ReadAllLines(path))
             {
                 string[] words = line.Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);

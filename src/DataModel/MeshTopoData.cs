@@ -36,8 +36,6 @@ namespace LANNOLOR.Flooding.GUI.DataModel
                     ring.Add(nodes[node]);
                 MeshDomainPeripheryNodes.Add(ring);
             }
-            foreach (MeshNode node in nodes)
-                node.Attribute = 0;
             foreach (int node in _boundary)
                 nodes[node].Attribute = 1;
         }

@@ -16,8 +16,11 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 
 export MONO_IOMAP=all
+# Mono's file dialogs open in the desktop folder when the last folder used is gone; without one
+# they stop on a message box.
+mkdir -p "$HOME/Desktop"
 set +e
-output=$(cd tests/LANNOLOR.Flooding.GUI.Tests/bin/Debug/net48 && xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LANNOLOR.Flooding.GUI.Tests.dll 2>&1)
+output=$(cd tests/LANNOLOR.Flooding.GUI.Tests/bin/Debug/net48 && timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LANNOLOR.Flooding.GUI.Tests.dll 2>&1)
 status=$?
 set -e
 echo "$output"

@@ -29,6 +29,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {0, "Apply local maximum area"},
                 {1, "Exclude from mesh"}
             };
+            optionsColumn.CellTemplate = new ChoiceComboBoxCell();
             optionsColumn.DisplayMember = "Name";
             optionsColumn.ValueMember = "Value";
             optionsColumn.DataSource = Choice.GetChoices(sortList);
@@ -109,11 +110,13 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             // The grid is rebuilt row by row, with columns in the order check box, Id, name, mesh
             // type, maximum area; the cell handlers index by that order.
+            dgvLocalPolygons.CellValueChanged -= dgvLocalPolygons_CellValueChanged;
             foreach (var polygon in _meshDef.PolygonIdentifiers.Values)
             {
                 dgvLocalPolygons.Rows.Add(polygon.UseLocalSetting, polygon.Id, polygon.Name,
                     polygon.MeshType, polygon.LocalMaximumArea);
             }
+            dgvLocalPolygons.CellValueChanged += dgvLocalPolygons_CellValueChanged;
         }
 
         private void textBoxMaxElemArea_TextChanged(object sender, EventArgs e)
@@ -287,8 +290,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     break;
                 case 4: // Max area
                     double maxArea;
-                    // A max-area entry that fails to parse leaves LocalMaximumArea unchanged.
-                    if (double.TryParse((string) value, NumberStyles.Number, CultureInfo.CurrentCulture, out maxArea))
+                    // A max-area entry that fails to parse leaves LocalMaximumArea unchanged. Mono hands
+                    // the edit over already parsed into the cell's type, .NET as text.
+                    if (double.TryParse(Convert.ToString(value, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out maxArea))
                     {
                         polygon.LocalMaximumArea = maxArea;
                     }
@@ -345,11 +349,13 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {
                     case FloodingDataChangedAction.ItemAdded:
                         polyId = (IPolygonIdentifier) args.AffectedInstanceInfo.Instance;
+                        dgvLocalPolygons.CellValueChanged -= dgvLocalPolygons_CellValueChanged;
                         dgvLocalPolygons.Rows.Add(polyId.UseLocalSetting,
                             polyId.Id,
                             polyId.Name,
                             polyId.MeshType,
                             polyId.LocalMaximumArea);
+                        dgvLocalPolygons.CellValueChanged += dgvLocalPolygons_CellValueChanged;
                         break;
                     case FloodingDataChangedAction.ItemRemoved:
                         var id = ((IPolygonIdentifier) args.AffectedInstanceInfo.Instance).Id;

@@ -78,11 +78,20 @@ namespace LANNOLOR.Flooding.GUI.Tests
             return !Raise(control, "OnValidating", new CancelEventArgs()).Cancel;
         }
 
-        /// <summary>Types text into a box and leaves it; false when the box refused the text.</summary>
+        /// <summary>Types text into a box and leaves it, as Tab does; false when the box refused it.</summary>
         public static bool Type(Control box, string text)
         {
             box.Text = text;
-            return Validate(box);
+            if (!Validate(box))
+                return false;
+            Raise(box, "OnValidated", EventArgs.Empty);
+            return true;
+        }
+
+        /// <summary>The message of a shown MessageBox (Mono's form draws it itself).</summary>
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
         }
 
         /// <summary>Answers a save-file dialog with the path.</summary>

@@ -20,7 +20,11 @@ namespace LANNOLOR.Flooding.GUI.DataModel
             M21FMContainer = new M21FMParamsContainer();
             _domainValueStrings = new Dictionary<string, SortedList<int, string>>
             {
-                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") }
+                { "IFloodingDataContainerDomain2DType", Names(1, "Rectangular grid", "Rectangular grid (1D)", "Coarse/fine grid", "Flexible mesh") },
+                { "IResult2DTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMTimeSeriesInterpolationOption", Names(0, "Discrete values", "Interpolated values") },
+                { "IResult2DFMTimeSeriesFloodDryTreatment", Names(0, "Wet elements only", "All elements") }
             };
         }
 

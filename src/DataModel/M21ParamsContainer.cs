@@ -74,9 +74,11 @@ namespace LANNOLOR.Flooding.GUI.DataModel
 
     public class M21ResultSpec : IM21ResultSpec
     {
+        public ISimpleList<IResult2DTimeSeries> Result2DTimeSeriesList { get; } = Result2DTimeSeries.NewList();
     }
 
     public class M21FMResultSpec : IM21FMResultSpec
     {
+        public ISimpleList<IResult2DFMTimeSeries> Result2DTimeSeriesList { get; } = Result2DFMTimeSeries.NewList();
     }
 }

@@ -33,10 +33,12 @@ namespace LANNOLOR.Flooding.Interface.DataModule
     /// <summary>The 2D result outputs of the grid model.</summary>
     public interface IM21ResultSpec
     {
+        ISimpleList<IResult2DTimeSeries> Result2DTimeSeriesList { get; }
     }
 
     /// <summary>The 2D result outputs of the flexible-mesh model.</summary>
     public interface IM21FMResultSpec
     {
+        ISimpleList<IResult2DFMTimeSeries> Result2DTimeSeriesList { get; }
     }
 }

@@ -22,6 +22,19 @@ namespace LANNOLOR.Flooding.GUI
             ClientSize = new Size(1100, 720);
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
             Controls.Add(tabControl);
+
+            var timeSeriesControl = new Result2DTimeSeriesEditor.Result2DTimeSeriesControl();
+            timeSeriesControl.FloodingManager = manager;
+            timeSeriesControl.FloodingDataContainer = container;
+            AddTab("Result time series", timeSeriesControl);
+            AddTab("Time series (grid)", new LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor.Result2DTimeSeriesEditor
+            {
+                DataProvider = new Result2DTimeSeriesEditor.Result2DTimeSeriesDataProvider(container, container.M21Container.ResultSpec.Result2DTimeSeriesList)
+            });
+            AddTab("Time series (mesh)", new LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor.Result2DFMTimeSeriesEditor
+            {
+                DataProvider = new Result2DFMTimeSeriesEditor.Result2DFMTimeSeriesDataProvider(container, container.M21FMContainer.ResultSpec.Result2DTimeSeriesList)
+            });
         }
 
         /// <summary>Adds a tab that the editor fills.</summary>

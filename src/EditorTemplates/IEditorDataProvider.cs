@@ -38,5 +38,6 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates
         void PushTransactionEndNotification(string info);
         List<Choice> GetDomainFieldStrings(string field);
         string GetDomainNameFromValue(string field, int value);
+        int GetDomainValueFromName(string field, string newValue);
     }
 }

@@ -8,11 +8,9 @@ using System.IO;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.GUI.EditorTemplates;
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
-using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.EditorGrids;
 using LANNOLOR.Flooding.GUI.EditorTemplates.EditorBase;
 using LANNOLOR.Flooding.GUI.Utility;
 using LANNOLOR.Flooding.Interface.DataModule;
-using Environment = LANNOLOR.Flooding.Interface.Tools.Environment;
 using LANNOLOR.Flooding.GUI.Properties;
 
 #endregion
@@ -136,7 +134,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
                 // ISimpleList<ILocation2D>. The cast gives null when the value is null, and throws
                 // when it is another type.
                 var locs = (ISimpleList<ILocation2D>) row["LocationList"];
-                ((EditorDataProvider<ILocation2D>) locationGrid.DataProvider).SwapRawData(locs);
+                ((EditorDataProvider<ILocation2D>) locationGrid.DataProvider).ResetRawData(dataProvider.FloodingDataContainer, locs);
+                // A period picked in the box reaches the row only after SelectedIndexChanged.
+                cboPeriod_SelectedIndexChanged(this, null);
                 setCheckItems();
             }
 

@@ -465,7 +465,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             // TSIDColumn
             // 
             this.TSIDColumn.HeaderText = "Id";
-            this.TSIDColumn.Name = "TSIDColumn";
+            this.TSIDColumn.Name = "TSIdColumn";
             this.TSIDColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.TSIDColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
@@ -502,7 +502,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             // TsPeriodColumn
             // 
             this.TsPeriodColumn.HeaderText = "Period";
-            this.TsPeriodColumn.Name = "TsPeriodColumn";
+            this.TsPeriodColumn.Name = "TSPeriodColumn";
             this.TsPeriodColumn.Width = 120;
             // 
             // TSStartColumn

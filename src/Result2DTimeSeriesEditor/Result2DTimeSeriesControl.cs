@@ -155,7 +155,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         /// <summary>
         /// Re-reads the domain type and binds to the matching result list. A list from the previous
-        /// type keeps its subscription, but its handler acts only on its own sender type.
+        /// type keeps its subscription, but its handler acts only while its type is the current one.
         /// </summary>
         private void InvokeDomain2DType()
         {
@@ -940,7 +940,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     _timeSeriesList.ListDataChanged += OnTimeSeriesDataChanged;
                 }
 
+                dgv.SelectionChanged -= dgv_SelectionChanged;
                 dgv.Rows.Remove(row);
+                dgv.SelectionChanged += dgv_SelectionChanged;
 
                 enableAllControls();
                 selectRowAfterDelete();
@@ -961,8 +963,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         }
 
         /// <summary>
-        /// Enables the detail groups only when the bound list has records. In non-FM mode it also
-        /// hides the type and treatment inputs and grid columns, which exist only for FM records.
+        /// Enables the detail groups only when the bound list has records. The type and treatment
+        /// inputs and grid columns exist only for FM records, so they show only in FM mode.
         /// </summary>
         private void enableAllControls()
         {
@@ -993,13 +995,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     grpItems.Enabled = dgvLocation.Enabled = true;
                     grpGeneral.Enabled = grpPeriod.Enabled = grpItems.Enabled = grpLocation.Enabled = true;
                 }
-
-                lblType.Visible =
-                    cboType.Visible =
-                    lblTreatment.Visible = cboTreatment.Visible = false;
-                dgv.Columns[dgv.Columns["TSTypeColumn"].Index].Visible = false;
-                dgv.Columns[dgv.Columns["TSTreatmentColumn"].Index].Visible = false;
             }
+
+            bool flexible = _domain2DType == Domain2DTypeHelper.Flexible;
+            lblType.Visible =
+                cboType.Visible =
+                lblTreatment.Visible = cboTreatment.Visible = flexible;
+            dgv.Columns[dgv.Columns["TSTypeColumn"].Index].Visible = flexible;
+            dgv.Columns[dgv.Columns["TSTreatmentColumn"].Index].Visible = flexible;
 
             enableItemsControls();
         }
@@ -1047,7 +1050,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
                 // Assumes the file-name cell is never null; new records set FilePath to an empty
                 // string.
-                var strFileName = dgv[dgv.Columns["TsFileNameColumn"].Index, e.RowIndex].Value.ToString();
+                var strFileName = dgv[dgv.Columns["TSFileNameColumn"].Index, e.RowIndex].Value.ToString();
                 if (!string.IsNullOrEmpty(strFileName))
                 {
                     saveFile.FileName = strFileName;
@@ -1838,6 +1841,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             _errorProvider.Clear();
 
+            // Mono validates the boxes when the window closes, even with no output to show.
+            if (dgv.CurrentRow == null)
+            {
+                return;
+            }
+
             if (string.IsNullOrEmpty(txtID.Text))
             {
                 e.Cancel = true;
@@ -1895,6 +1904,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             _errorProvider.Clear();
 
+            if (dgv.CurrentRow == null)
+            {
+                return;
+            }
+
             var tb = sender as TextBox;
 
             if (tb != null && tb.Text.Trim() == string.Empty)
@@ -1937,8 +1951,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Validation runs only for cells the user actually changed in an active editor; a cell
-            // being left without edits passes untouched.
-            if (!dgv.IsCurrentCellDirty)
+            // being left without edits passes untouched. Mono never sets IsCurrentCellDirty; there
+            // the editing control tells whether the text changed.
+            var editingControl = dgv.EditingControl as IDataGridViewEditingControl;
+            if (!dgv.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged))
             {
                 return;
             }
@@ -2267,9 +2283,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void OnFMTimeSeriesDataChanged(object sender, FloodingDataChangedEventArgs e)
         {
-            // Only notifications raised by the FM result list itself are handled; events bubbling
-            // up from other senders are ignored.
-            if (!(sender is ISimpleList<IResult2DFMTimeSeries>))
+            // Only notifications raised by the FM result list itself, while it is shown, are
+            // handled; events bubbling up from other senders are ignored.
+            if (!(sender is ISimpleList<IResult2DFMTimeSeries>) || _domain2DType != Domain2DTypeHelper.Flexible)
             {
                 return;
             }
@@ -2289,11 +2305,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     int deleteIndex = FindRowIndex(((IResult2DFMTimeSeries)e.AffectedInstanceInfo.Instance).Id);
                     if (deleteIndex != -1)
                     {
+                        dgv.SelectionChanged -= dgv_SelectionChanged;
                         dgv.Rows.RemoveAt(deleteIndex);
+                        dgv.SelectionChanged += dgv_SelectionChanged;
                     }
                     // The controls are re-enabled after removal so the detail panel greys out when
                     // the last record disappears.
                     enableAllControls();
+                    selectRowAfterDelete();
                     break;
                 case FloodingDataChangedAction.ModifyObject:
                     AffectedInstanceInfo FMInstanceInfo = e.AffectedInstanceInfo;
@@ -2368,7 +2387,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void OnTimeSeriesDataChanged(object sender, FloodingDataChangedEventArgs e)
         {
-            if (!(sender is ISimpleList<IResult2DTimeSeries>))
+            if (!(sender is ISimpleList<IResult2DTimeSeries>) || _domain2DType == Domain2DTypeHelper.Flexible)
             {
                 return;
             }
@@ -2386,9 +2405,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     int deleteIndex = FindRowIndex(((IResult2DTimeSeries)e.AffectedInstanceInfo.Instance).Id);
                     if (deleteIndex != -1)
                     {
+                        dgv.SelectionChanged -= dgv_SelectionChanged;
                         dgv.Rows.RemoveAt(deleteIndex);
+                        dgv.SelectionChanged += dgv_SelectionChanged;
                     }
                     enableAllControls();
+                    selectRowAfterDelete();
                     break;
                 case FloodingDataChangedAction.ModifyObject:
                     AffectedInstanceInfo instanceInfo = e.AffectedInstanceInfo;
@@ -2609,8 +2631,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                         // hidden columns such as the guid are stepped over. When there is no next
                         // column, iCol stays put and the remaining clipboard values land on the
                         // same last column.
-                        DataGridViewColumn dgvColumn = dgv.Columns.GetNextColumn(dgv.Columns[iCol],
-                            DataGridViewElementStates.Visible, DataGridViewElementStates.Frozen);
+                        DataGridViewColumn dgvColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iCol]);
                         if (dgvColumn != null)
                         {
                             iCol = dgvColumn.Index;

@@ -101,8 +101,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 var dp = locationGrid.DataProvider as EditorTemplates.ComponentsBase.EditorDataProvider<ILocation2D>;
                 // The grid edits the row's own location list, so changes land in that row without
                 // a separate save step.
-                dp.SwapRawData(locations);
+                dp.ResetRawData(dataProvider.FloodingDataContainer, locations);
 
+                // A period picked in the box reaches the row only after SelectedIndexChanged.
+                cboPeriod_SelectedIndexChanged(this, null);
                 setCheckItems();
             }
             base.OnGridCurrentRowChanged(currentRow);

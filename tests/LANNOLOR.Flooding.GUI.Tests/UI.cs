@@ -52,6 +52,43 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Shows the main window's tab and gives the editor on it.</summary>
+        public static T Tab<T>(Form mainForm, string title) where T : Control
+        {
+            var tabs = Find<TabControl>(mainForm, "tabControl");
+            tabs.SelectedTab = tabs.TabPages[title];
+            Application.DoEvents();
+            return (T)tabs.SelectedTab.Controls[0];
+        }
+
+        /// <summary>Leaves the control as a user moving on would; false when it refused its text.</summary>
+        public static bool Leave(Control control)
+        {
+            var e = new System.ComponentModel.CancelEventArgs();
+            Raise(control, "OnLeave", EventArgs.Empty);
+            Raise(control, "OnValidating", e);
+            if (!e.Cancel)
+                Raise(control, "OnValidated", EventArgs.Empty);
+            Application.DoEvents();
+            return !e.Cancel;
+        }
+
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { e });
+        }
+
+        /// <summary>An answer for Answering: types the path into a save dialog and saves.</summary>
+        public static Action<Form> SaveAs(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            };
+        }
+
         /// <summary>Runs answer on each modal form shown while act runs, in the order they open.</summary>
         public static void Answering(Action act, params Action<Form>[] answers)
         {

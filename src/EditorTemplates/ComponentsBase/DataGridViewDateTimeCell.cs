@@ -41,9 +41,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            var picker = (DateTimeEditingControl)DataGridView.EditingControl;
+            // Mono edits the cell in its text box editing control instead of EditType's picker.
+            var picker = DataGridView.EditingControl as DateTimeEditingControl;
             DateTime time;
-            if (ToDateTime(Value, out time) || ToDateTime(initialFormattedValue, out time))
+            if (picker != null && (ToDateTime(Value, out time) || ToDateTime(initialFormattedValue, out time)))
                 picker.Value = time;
         }
 

@@ -153,7 +153,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             var readOnly = fieldInfo.IsReadOnly;
             if (fieldInfo.IsDomain)
             {
-                var comboCol = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, DisplayMember = "Name", ValueMember = "Value", DataSource = DataProvider.GetDomainFieldStrings(fieldInfo.Field) };
+                // The names alone: Mono's combo cells neither show nor take back a ValueMember.
+                var comboCol = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, DataSource = DataProvider.GetDomainFieldStrings(fieldInfo.Field).ConvertAll(c => c.Name) };
 
                 // A read-only domain column hides its drop-down button and shows only the name.
                 if (readOnly == true)
@@ -211,7 +212,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         void IEditorGrid.RefreshGrid()
         {
-            RefreshGridOnRowChange();
+            // A grid not yet loaded has no columns (Mono refuses rows then); OnLoad fills it.
+            if (bLoaded)
+                RefreshGridOnRowChange();
         }
 
         private void RefreshGridOnRowChange(bool resizeColumn = true)
@@ -506,12 +509,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                 return;
 
             var name = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
-            e.Value = row[name];
+            // A domain cell holds the name of its value; CellValuePushed turns it back.
+            e.Value = DataProvider.FieldInfos[name].IsDomain ? DataProvider.GetDomainNameFromValue(name, (int)row[name]) : row[name];
 
             // Validation errors are keyed first by row id and then by field name.
             string muid = (string)row["id"];
             var validationErrors = DataProvider.ValidationErrors;
-            if (validationErrors == null) return;
 
             var readonly_ = DataProvider.CellReadOnly(e.RowIndex, name);
 
@@ -520,7 +523,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Read-only is set per cell from the provider, in addition to the column's ReadOnly
             // flag.
             cell.ReadOnly = readonly_;
-            if (validationErrors.TryGetValue(muid, out tunneleventErrors) && tunneleventErrors.ContainsKey(name))
+            if (validationErrors != null && validationErrors.TryGetValue(muid, out tunneleventErrors) && tunneleventErrors.ContainsKey(name))
             {
                 cell.Style.BackColor = Color.Red;
                 cell.ToolTipText = tunneleventErrors[name];
@@ -542,6 +545,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
             var name = dataGridView.Columns[e.ColumnIndex].DataPropertyName;
             object oldValue = row[name];
+            if (DataProvider.FieldInfos[name].IsDomain && e.Value is string)
+                e.Value = DataProvider.GetDomainValueFromName(name, (string)e.Value);
 
             PropertyUpdate(row["Id"] as string, name, e.Value, oldValue as string);
         }

@@ -1930,6 +1930,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // The validating handler is attached only while a cell is in edit mode and detached in
             // CellEndEdit. The designer also wires it permanently, so during an edit the handler
             // may be attached more than once.

@@ -462,6 +462,13 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // Values that are not strings are recorded as null.
             _cellOriginalValue = dataGridView.CurrentCell.Value as string;
             dataGridView.CellValidating += dataGridView_CellValidating;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.GUI.DataModel;
@@ -129,13 +130,17 @@ namespace LANNOLOR.Flooding.GUI.Tests
         public void StartAndEndAreLockedForTheWholeSimulation(string tab)
         {
             var list = Open(tab);
-            Add(_grid, 1);
+            Add(_grid, 2);
+            list()[0].Period = PeriodType.UserDefined;
+            _view.Refresh();
 
-            Assert.True(_view["StartTime", 0].ReadOnly);
-            Assert.True(_view["EndTime", 0].ReadOnly);
+            Assert.True(_view["StartTime", 1].ReadOnly);
+            Assert.Equal(Color.DarkGray, _view["EndTime", 1].Style.BackColor);
+            Assert.NotEqual(Color.DarkGray, _view["EndTime", 0].Style.BackColor);
+            Assert.True(UI.Find<DateTimePicker>(_editor, "dateTimeStart").Enabled);
+            Select(1);
             Assert.False(UI.Find<DateTimePicker>(_editor, "dateTimeStart").Enabled);
 
-            list()[0].Period = PeriodType.UserDefined;
             Assert.True(UI.EditCell(_view, 0, "StartTime", "2020-01-01"));
             Assert.Equal(new DateTime(2020, 1, 1), list()[0].StartTime);
         }

@@ -538,8 +538,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             else
             {
                 // Read-only cells are shown in dark gray. Color.Empty falls back to the row or
-                // alternating style.
-                cell.Style.BackColor = readonly_ ? Color.DarkGray : Color.Empty;
+                // alternating style. Mono's rows share one style object, so each cell gets its own.
+                var backColor = readonly_ ? Color.DarkGray : Color.Empty;
+                if (cell.Style.BackColor != backColor)
+                    cell.Style = new DataGridViewCellStyle(cell.Style) { BackColor = backColor };
                 cell.ToolTipText = null;
             }
         }

@@ -2299,7 +2299,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
             switch (e.Action)
             {
+                // A move made elsewhere refills too, so that grid row i stays list item i.
                 case FloodingDataChangedAction.Initialize:
+                case FloodingDataChangedAction.MoveUp:
+                case FloodingDataChangedAction.MoveDown:
                     filldgv();
                     break;
                 case FloodingDataChangedAction.AddObject:
@@ -2401,7 +2404,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
             switch (e.Action)
             {
+                // A move made elsewhere refills too, so that grid row i stays list item i.
                 case FloodingDataChangedAction.Initialize:
+                case FloodingDataChangedAction.MoveUp:
+                case FloodingDataChangedAction.MoveDown:
                     filldgv();
                     break;
                 case FloodingDataChangedAction.AddObject:

@@ -290,5 +290,22 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Assert.Equal(42.0, Find<DataGridView>("dgvLocation")["LocXColumn", 0].Value);
         }
+
+        [Fact]
+        public void AnOutputMovedInTheGridEditorMovesHere()
+        {
+            Add(1, 2);
+            var grid = UI.Find<Control>(UI.Tab<Control>(_form, "Time series (grid)"), "editorGrid");
+            var view = UI.Find<DataGridView>(grid, "dataGridView");
+            view.CurrentCell = view["Name", 1];
+            UI.Click(grid, "toolStrip", "tsBtnUp");
+            UI.Tab<Control>(_form, "Result time series");
+
+            Select(0);
+            Assert.True(Type("txtFrequency", "9"));
+            Assert.Equal("Time series 2", _dgv["TSIdColumn", 0].Value);
+            Assert.Equal(9, Outputs[0].Frequency);
+            Assert.Equal(1, Outputs[1].Frequency);
+        }
     }
 }

@@ -737,6 +737,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             if (row.Index != -1)
             {
+                // Mono's new cells share one style object; each gets its own before it is coloured.
+                dgv[dgv.Columns["TSStartColumn"].Index, row.Index].Style = new DataGridViewCellStyle(dgv[dgv.Columns["TSStartColumn"].Index, row.Index].Style);
+                dgv[dgv.Columns["TSEndColumn"].Index, row.Index].Style = new DataGridViewCellStyle(dgv[dgv.Columns["TSEndColumn"].Index, row.Index].Style);
+
                 if (row.Cells[dgv.Columns["TSPeriodColumn"].Index].Value.ToString() ==
                     _periodTypeList[0])
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.GUI.DataModel;
@@ -143,25 +144,27 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [InlineData(4)]
         public void PeriodWithStartAndEnd(int domain)
         {
-            Add(domain, 1);
+            Add(domain, 2);
             var start = Find<DateTimePicker>("dateTimeStart");
             var end = Find<DateTimePicker>("dateTimeEnd");
             Assert.False(start.Enabled);
-            Assert.True(_dgv["TSStartColumn", 0].ReadOnly);
+            Assert.True(_dgv["TSStartColumn", 1].ReadOnly);
 
             Find<ComboBox>("cboPeriod").SelectedIndex = 1;
             Assert.True(start.Enabled);
-            Assert.False(_dgv["TSStartColumn", 0].ReadOnly);
+            Assert.False(_dgv["TSStartColumn", 1].ReadOnly);
+            Assert.Equal(Color.LightGray, _dgv["TSStartColumn", 0].Style.BackColor);
+            Assert.Equal(Color.Empty, _dgv["TSStartColumn", 1].Style.BackColor);
             start.Value = new DateTime(2020, 1, 2, 3, 4, 5);
             UI.Leave(start);
             end.Value = new DateTime(2020, 2, 1);
             UI.Leave(end);
 
-            Assert.Equal(PeriodType.UserDefined, Outputs[0].Period);
-            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), Outputs[0].StartTime);
-            Assert.Equal(new DateTime(2020, 2, 1), Outputs[0].EndTime);
-            Assert.Equal("User-defined period", _dgv["TSPeriodColumn", 0].Value);
-            Assert.Equal("2020-01-02 03:04:05", _dgv["TSStartColumn", 0].Value);
+            Assert.Equal(PeriodType.UserDefined, Outputs[1].Period);
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), Outputs[1].StartTime);
+            Assert.Equal(new DateTime(2020, 2, 1), Outputs[1].EndTime);
+            Assert.Equal("User-defined period", _dgv["TSPeriodColumn", 1].Value);
+            Assert.Equal("2020-01-02 03:04:05", _dgv["TSStartColumn", 1].Value);
         }
 
         [Theory]

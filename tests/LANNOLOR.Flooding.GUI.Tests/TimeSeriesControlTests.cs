@@ -231,22 +231,29 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [InlineData(4)]
         public void CopyAndPasteRows(int domain)
         {
-            Add(domain, 1);
+            Add(domain, 2);
+            Outputs[0].FilePath = "c:\\a.dfs0";
+            Outputs[0].Frequency = 3;
             _dgv.ClearSelection();
-            _dgv["TSIdColumn", 0].Selected = true;
-            _dgv["TSFileNameColumn", 0].Selected = true;
+            _dgv.Rows[0].Selected = true;
             UI.CtrlKey(_dgv, Keys.C);
-            Assert.Equal("Time series 1\t", Clipboard.GetText().Trim('\r', '\n'));
+
+            _dgv.ClearSelection();
+            _dgv.Rows[1].Selected = true;
+            UI.CtrlKey(_dgv, Keys.V);
+            Assert.Equal(new[] { "Time series 1", "Time series 2" }, Outputs.Select(o => o.Name));
+            Assert.Equal("c:\\a.dfs0", Outputs[1].FilePath);
+            Assert.Equal(3, Outputs[1].Frequency);
 
             // A block longer than the grid adds outputs.
-            Clipboard.SetText("A\tc:\\a.dfs0\r\nB\tc:\\b.dfs0\r\n");
+            Clipboard.SetText("A\tc:\\b.dfs0\r\nB\tc:\\c.dfs0\r\n");
             _dgv.ClearSelection();
-            _dgv["TSIdColumn", 0].Selected = true;
+            _dgv["TSIdColumn", 1].Selected = true;
             UI.CtrlKey(_dgv, Keys.V);
 
-            Assert.Equal(new[] { "A", "B" }, Outputs.Select(o => o.Name));
-            Assert.Equal(new[] { "c:\\a.dfs0", "c:\\b.dfs0" }, Outputs.Select(o => o.FilePath));
-            Assert.Equal("c:\\b.dfs0", _dgv["TSFileNameColumn", 1].Value);
+            Assert.Equal(new[] { "Time series 1", "A", "B" }, Outputs.Select(o => o.Name));
+            Assert.Equal("c:\\c.dfs0", Outputs[2].FilePath);
+            Assert.Equal("c:\\c.dfs0", _dgv["TSFileNameColumn", 2].Value);
         }
 
         [Theory]

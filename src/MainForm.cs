@@ -47,6 +47,18 @@ namespace LANNOLOR.Flooding.GUI
             {
                 DataProvider = new LANNOLOR.Flooding.GUI.Result2DFMMapsEditor.Result2DFMMapsDataProvider(container, container.M21FMContainer.ResultSpec.Result2DMapList)
             });
+            var timeSeriesControl = new Result2DTimeSeriesEditor.Result2DTimeSeriesControl();
+            timeSeriesControl.FloodingManager = manager;
+            timeSeriesControl.FloodingDataContainer = container;
+            AddTab("Result time series", timeSeriesControl);
+            AddTab("Time series (grid)", new LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor.Result2DTimeSeriesEditor
+            {
+                DataProvider = new Result2DTimeSeriesEditor.Result2DTimeSeriesDataProvider(container, container.M21Container.ResultSpec.Result2DTimeSeriesList)
+            });
+            AddTab("Time series (mesh)", new LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor.Result2DFMTimeSeriesEditor
+            {
+                DataProvider = new Result2DFMTimeSeriesEditor.Result2DFMTimeSeriesDataProvider(container, container.M21FMContainer.ResultSpec.Result2DTimeSeriesList)
+            });
             var dischargeControl = new LANNOLOR.Flooding.GUI.Result2DDischargeEditor.Result2DDischargeControl();
             dischargeControl.FloodingManager = manager;
             dischargeControl.FloodingDataContainer = container;

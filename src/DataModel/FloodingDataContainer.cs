@@ -30,7 +30,11 @@ namespace LANNOLOR.Flooding.GUI.DataModel
                 { "IResult2DFMMapFloodDryTreatment", Names(0, "Wet elements only", "All elements") },
                 { "IResult2DFMMapExtent", Names(0, "Whole domain", "User-defined area") },
                 { "IResult2DFMMapPeriod", Names(0, "Whole simulation", "User-defined period") },
-                { "IResult2DFMDischargePeriod", Names(0, "Whole simulation", "User-defined period") }
+                { "IResult2DFMDischargePeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
+                { "IResult2DFMTimeSeriesInterpolationOption", Names(0, "Discrete values", "Interpolated values") },
+                { "IResult2DFMTimeSeriesFloodDryTreatment", Names(0, "Wet elements only", "All elements") }
             };
         }
 

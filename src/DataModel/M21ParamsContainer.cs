@@ -75,11 +75,13 @@ namespace LANNOLOR.Flooding.GUI.DataModel
     public class M21ResultSpec : IM21ResultSpec
     {
         public ISimpleList<IResult2DMap> Result2DMapList { get; } = Result2DMap.NewList();
+        public ISimpleList<IResult2DTimeSeries> Result2DTimeSeriesList { get; } = Result2DTimeSeries.NewList();
     }
 
     public class M21FMResultSpec : IM21FMResultSpec
     {
         public ISimpleList<IResult2DFMMap> Result2DMapList { get; } = Result2DFMMap.NewList();
         public ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; } = Result2DFMDischarge.NewList();
+        public ISimpleList<IResult2DFMTimeSeries> Result2DTimeSeriesList { get; } = Result2DFMTimeSeries.NewList();
     }
 }

@@ -34,6 +34,8 @@ namespace LANNOLOR.Flooding.Interface.DataModule
     public interface IM21ResultSpec
     {
         ISimpleList<IResult2DMap> Result2DMapList { get; }
+
+        ISimpleList<IResult2DTimeSeries> Result2DTimeSeriesList { get; }
     }
 
     /// <summary>The 2D result outputs of the flexible-mesh model.</summary>
@@ -42,5 +44,7 @@ namespace LANNOLOR.Flooding.Interface.DataModule
         ISimpleList<IResult2DFMMap> Result2DMapList { get; }
 
         ISimpleList<IResult2DFMDischarge> Result2DDischargeList { get; }
+
+        ISimpleList<IResult2DFMTimeSeries> Result2DTimeSeriesList { get; }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
@@ -155,7 +156,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         /// <summary>
         /// Re-reads the domain type and binds to the matching result list. A list from the previous
-        /// type keeps its subscription, but its handler acts only on its own sender type.
+        /// type keeps its subscription, but its handler acts only while its type is the current one.
         /// </summary>
         private void InvokeDomain2DType()
         {
@@ -737,6 +738,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             if (row.Index != -1)
             {
+                // Mono's new cells share one style object; each gets its own before it is coloured.
+                dgv[dgv.Columns["TSStartColumn"].Index, row.Index].Style = new DataGridViewCellStyle(dgv[dgv.Columns["TSStartColumn"].Index, row.Index].Style);
+                dgv[dgv.Columns["TSEndColumn"].Index, row.Index].Style = new DataGridViewCellStyle(dgv[dgv.Columns["TSEndColumn"].Index, row.Index].Style);
+
                 if (row.Cells[dgv.Columns["TSPeriodColumn"].Index].Value.ToString() ==
                     _periodTypeList[0])
                 {
@@ -940,7 +945,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     _timeSeriesList.ListDataChanged += OnTimeSeriesDataChanged;
                 }
 
+                dgv.SelectionChanged -= dgv_SelectionChanged;
                 dgv.Rows.Remove(row);
+                dgv.SelectionChanged += dgv_SelectionChanged;
 
                 enableAllControls();
                 selectRowAfterDelete();
@@ -961,8 +968,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         }
 
         /// <summary>
-        /// Enables the detail groups only when the bound list has records. In non-FM mode it also
-        /// hides the type and treatment inputs and grid columns, which exist only for FM records.
+        /// Enables the detail groups only when the bound list has records. The type and treatment
+        /// inputs and grid columns exist only for FM records, so they show only in FM mode.
         /// </summary>
         private void enableAllControls()
         {
@@ -993,13 +1000,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     grpItems.Enabled = dgvLocation.Enabled = true;
                     grpGeneral.Enabled = grpPeriod.Enabled = grpItems.Enabled = grpLocation.Enabled = true;
                 }
-
-                lblType.Visible =
-                    cboType.Visible =
-                    lblTreatment.Visible = cboTreatment.Visible = false;
-                dgv.Columns[dgv.Columns["TSTypeColumn"].Index].Visible = false;
-                dgv.Columns[dgv.Columns["TSTreatmentColumn"].Index].Visible = false;
             }
+
+            bool flexible = _domain2DType == Domain2DTypeHelper.Flexible;
+            lblType.Visible =
+                cboType.Visible =
+                lblTreatment.Visible = cboTreatment.Visible = flexible;
+            dgv.Columns[dgv.Columns["TSTypeColumn"].Index].Visible = flexible;
+            dgv.Columns[dgv.Columns["TSTreatmentColumn"].Index].Visible = flexible;
 
             enableItemsControls();
         }
@@ -1047,7 +1055,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
                 // Assumes the file-name cell is never null; new records set FilePath to an empty
                 // string.
-                var strFileName = dgv[dgv.Columns["TsFileNameColumn"].Index, e.RowIndex].Value.ToString();
+                var strFileName = dgv[dgv.Columns["TSFileNameColumn"].Index, e.RowIndex].Value.ToString();
                 if (!string.IsNullOrEmpty(strFileName))
                 {
                     saveFile.FileName = strFileName;
@@ -1838,6 +1846,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             _errorProvider.Clear();
 
+            // Mono validates the boxes when the window closes, even with no output to show.
+            if (dgv.CurrentRow == null)
+            {
+                return;
+            }
+
             if (string.IsNullOrEmpty(txtID.Text))
             {
                 e.Cancel = true;
@@ -1895,6 +1909,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             _errorProvider.Clear();
 
+            if (dgv.CurrentRow == null)
+            {
+                return;
+            }
+
             var tb = sender as TextBox;
 
             if (tb != null && tb.Text.Trim() == string.Empty)
@@ -1916,6 +1935,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // The validating handler is attached only while a cell is in edit mode and detached in
             // CellEndEdit. The designer also wires it permanently, so during an edit the handler
             // may be attached more than once.
@@ -1937,8 +1963,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Validation runs only for cells the user actually changed in an active editor; a cell
-            // being left without edits passes untouched.
-            if (!dgv.IsCurrentCellDirty)
+            // being left without edits passes untouched. Mono never sets IsCurrentCellDirty; there
+            // the editing control tells whether the text changed.
+            var editingControl = dgv.EditingControl as IDataGridViewEditingControl;
+            if (!dgv.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged))
             {
                 return;
             }
@@ -2267,16 +2295,19 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void OnFMTimeSeriesDataChanged(object sender, FloodingDataChangedEventArgs e)
         {
-            // Only notifications raised by the FM result list itself are handled; events bubbling
-            // up from other senders are ignored.
-            if (!(sender is ISimpleList<IResult2DFMTimeSeries>))
+            // Only notifications raised by the FM result list itself, while it is shown, are
+            // handled; events bubbling up from other senders are ignored.
+            if (!(sender is ISimpleList<IResult2DFMTimeSeries>) || _domain2DType != Domain2DTypeHelper.Flexible)
             {
                 return;
             }
 
             switch (e.Action)
             {
+                // A move made elsewhere refills too, so that grid row i stays list item i.
                 case FloodingDataChangedAction.Initialize:
+                case FloodingDataChangedAction.MoveUp:
+                case FloodingDataChangedAction.MoveDown:
                     filldgv();
                     break;
                 case FloodingDataChangedAction.AddObject:
@@ -2289,11 +2320,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     int deleteIndex = FindRowIndex(((IResult2DFMTimeSeries)e.AffectedInstanceInfo.Instance).Id);
                     if (deleteIndex != -1)
                     {
+                        dgv.SelectionChanged -= dgv_SelectionChanged;
                         dgv.Rows.RemoveAt(deleteIndex);
+                        dgv.SelectionChanged += dgv_SelectionChanged;
                     }
                     // The controls are re-enabled after removal so the detail panel greys out when
                     // the last record disappears.
                     enableAllControls();
+                    selectRowAfterDelete();
                     break;
                 case FloodingDataChangedAction.ModifyObject:
                     AffectedInstanceInfo FMInstanceInfo = e.AffectedInstanceInfo;
@@ -2368,14 +2402,17 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
         private void OnTimeSeriesDataChanged(object sender, FloodingDataChangedEventArgs e)
         {
-            if (!(sender is ISimpleList<IResult2DTimeSeries>))
+            if (!(sender is ISimpleList<IResult2DTimeSeries>) || _domain2DType == Domain2DTypeHelper.Flexible)
             {
                 return;
             }
 
             switch (e.Action)
             {
+                // A move made elsewhere refills too, so that grid row i stays list item i.
                 case FloodingDataChangedAction.Initialize:
+                case FloodingDataChangedAction.MoveUp:
+                case FloodingDataChangedAction.MoveDown:
                     filldgv();
                     break;
                 case FloodingDataChangedAction.AddObject:
@@ -2386,9 +2423,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     int deleteIndex = FindRowIndex(((IResult2DTimeSeries)e.AffectedInstanceInfo.Instance).Id);
                     if (deleteIndex != -1)
                     {
+                        dgv.SelectionChanged -= dgv_SelectionChanged;
                         dgv.Rows.RemoveAt(deleteIndex);
+                        dgv.SelectionChanged += dgv_SelectionChanged;
                     }
                     enableAllControls();
+                    selectRowAfterDelete();
                     break;
                 case FloodingDataChangedAction.ModifyObject:
                     AffectedInstanceInfo instanceInfo = e.AffectedInstanceInfo;
@@ -2517,11 +2557,33 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             DataObject dataObj = dgv.GetClipboardContent();
             if (dataObj != null)
             {
+                // Mono copies the hidden columns inside the selection too, which paste steps over.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    dataObj = new DataObject(WithoutHiddenColumns(dataObj.GetText()));
+                }
+
                 // The clipboard set is retried up to 5 times, 100 ms apart, because another
                 // process may briefly hold the clipboard. Passing false means the data is not kept
                 // after this application exits.
                 Clipboard.SetDataObject(dataObj, false, 5, 100);
             }
+        }
+
+        /// <summary>
+        /// Drops the values of hidden columns from Mono's copy, which holds every column from the
+        /// first to the last selected one, after the row header when whole rows are selected.
+        /// </summary>
+        private string WithoutHiddenColumns(string text)
+        {
+            var columns = dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
+            var lines = text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
+            {
+                var values = line.Split('\t');
+                int header = values.Length - (columns.Max() - columns.Min() + 1);
+                return string.Join("\t", values.Where((value, k) => k < header || dgv.Columns[columns.Min() + k - header].Visible));
+            });
+            return string.Join("\r\n", lines);
         }
 
         private void PasteClipboardValue()
@@ -2609,8 +2671,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                         // hidden columns such as the guid are stepped over. When there is no next
                         // column, iCol stays put and the remaining clipboard values land on the
                         // same last column.
-                        DataGridViewColumn dgvColumn = dgv.Columns.GetNextColumn(dgv.Columns[iCol],
-                            DataGridViewElementStates.Visible, DataGridViewElementStates.Frozen);
+                        DataGridViewColumn dgvColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iCol]);
                         if (dgvColumn != null)
                         {
                             iCol = dgvColumn.Index;

@@ -25,7 +25,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
             _list = _container.M21FMContainer.ResultSpec.Result2DDischargeList;
             _form = new MainForm(_container, new FloodingManager(_container));
             _form.Show();
-            UI.Tab(_form, "Result discharge");
+            UI.Tab<Control>(_form, "Result discharge");
             _control = UI.Find<TabPage>(_form, "Result discharge");
             _editor = UI.Find<TabPage>(_form, "Discharge");
             _dgv = UI.Find<DataGridView>(_control, "dgv");

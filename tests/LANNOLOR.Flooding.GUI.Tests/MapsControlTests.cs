@@ -23,7 +23,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         {
             _main = new MainForm(_container, new FloodingManager(_container));
             _main.Show();
-            _control = (Result2DMapsControl)UI.Tab(_main, "Result maps");
+            _control = UI.Tab<Result2DMapsControl>(_main, "Result maps");
             _grid = Find<DataGridView>("dgv");
         }
 

@@ -38,7 +38,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         /// <summary>Shows the tab with maps added through its grid.</summary>
         private void Open(string tab, int maps)
         {
-            _editor = UI.Tab(_main, tab);
+            _editor = UI.Tab<Control>(_main, tab);
             _grid = UI.Find<DataGridView>(_editor, "dataGridView");
             for (int i = 0; i < maps; i++)
                 UI.Click(_editor, "toolStrip", "tsBtnAdd");
@@ -97,11 +97,11 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.Click(_editor, "toolStrip", "tsBtnDelete");
             Assert.Equal(new[] { "Map 3", "Map 2" }, Maps.Select(m => m.Name));
             Assert.Equal("Map 3", _grid["Name", 0].Value);
-            var control = UI.Find<DataGridView>(UI.Tab(_main, "Result maps"), "dgv");
+            var control = UI.Find<DataGridView>(UI.Tab<Control>(_main, "Result maps"), "dgv");
             Assert.Equal(new[] { "Map 3", "Map 2" }, control.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value));
 
             // The tab follows a removal of its current row.
-            UI.Tab(_main, tab);
+            UI.Tab<Control>(_main, tab);
             UI.Click(_editor, "toolStrip", "tsBtnDelete");
             Assert.Equal(new[] { "Map 2" }, control.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value));
         }

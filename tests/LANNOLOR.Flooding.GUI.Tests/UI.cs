@@ -54,13 +54,13 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Shows the tab with the title and returns its editor.</summary>
-        public static Control Tab(MainForm main, string title)
+        /// <summary>Shows the main window's tab and gives the editor on it.</summary>
+        public static T Tab<T>(Form mainForm, string title) where T : Control
         {
-            var tabs = Find<TabControl>(main, "tabControl");
+            var tabs = Find<TabControl>(mainForm, "tabControl");
             tabs.SelectedTab = tabs.TabPages[title];
             Application.DoEvents();
-            return tabs.SelectedTab.Controls[0];
+            return (T)tabs.SelectedTab.Controls[0];
         }
 
         /// <summary>Calls a control's protected On... method, as the user's action would.</summary>
@@ -78,14 +78,21 @@ namespace LANNOLOR.Flooding.GUI.Tests
             return !Raise(control, "OnValidating", new CancelEventArgs()).Cancel;
         }
 
+        /// <summary>Leaves the control as a user moving on would; false when it refused its text.</summary>
+        public static bool Leave(Control control)
+        {
+            Raise(control, "OnLeave", EventArgs.Empty);
+            if (!Validate(control))
+                return false;
+            Raise(control, "OnValidated", EventArgs.Empty);
+            return true;
+        }
+
         /// <summary>Types text into a box and leaves it, as Tab does; false when the box refused it.</summary>
         public static bool Type(Control box, string text)
         {
             box.Text = text;
-            if (!Validate(box))
-                return false;
-            Raise(box, "OnValidated", EventArgs.Empty);
-            return true;
+            return Leave(box);
         }
 
         /// <summary>The message of a shown MessageBox (Mono's form draws it itself).</summary>

@@ -464,6 +464,13 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // Values that are not strings are recorded as null.
             _cellOriginalValue = dataGridView.CurrentCell.Value as string;
             dataGridView.CellValidating += dataGridView_CellValidating;
@@ -533,8 +540,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             else
             {
                 // Read-only cells are shown in dark gray. Color.Empty falls back to the row or
-                // alternating style.
-                cell.Style.BackColor = readonly_ ? Color.DarkGray : Color.Empty;
+                // alternating style. Mono's rows share one style object, so each cell gets its own.
+                var backColor = readonly_ ? Color.DarkGray : Color.Empty;
+                if (cell.Style.BackColor != backColor)
+                    cell.Style = new DataGridViewCellStyle(cell.Style) { BackColor = backColor };
                 cell.ToolTipText = null;
             }
         }

@@ -177,7 +177,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             if (File.Exists(txtFilename.Text))
             {
-                Process.Start(txtFilename.Text);
+                Utility.SystemFile.Open(txtFilename.Text);
             }
         }
 

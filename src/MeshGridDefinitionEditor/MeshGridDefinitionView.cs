@@ -594,9 +594,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     }
                     if (File.Exists(textBoxFileName.Text))
                     {
-                        // The file is opened with the program that Windows associates with its
+                        // The file is opened with the program that the system associates with its
                         // extension.
-                        Process.Start(textBoxFileName.Text);
+                        Utility.SystemFile.Open(textBoxFileName.Text);
                     }
                     else
                     {
@@ -614,7 +614,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     }
                     if (File.Exists(textBoxFileName.Text))
                     {
-                        Process.Start(textBoxFileName.Text);
+                        Utility.SystemFile.Open(textBoxFileName.Text);
                     }
                     else
                     {
@@ -643,7 +643,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             }
             if (File.Exists(textBoxFineGridFile.Text))
             {
-                Process.Start(textBoxFineGridFile.Text);
+                Utility.SystemFile.Open(textBoxFineGridFile.Text);
             }
             else
             {

@@ -284,7 +284,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 return;
             }
 
-            Process.Start(txtFileName.Text);
+            Utility.SystemFile.Open(txtFileName.Text);
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             // Opens the file with its associated program only when the file already exists;
             // otherwise the click does nothing.
             if (File.Exists(txtFileName.Text))
-                Process.Start(txtFileName.Text);
+                Utility.SystemFile.Open(txtFileName.Text);
         }
     }
 }

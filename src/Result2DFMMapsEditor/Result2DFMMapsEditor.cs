@@ -347,7 +347,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
             // click does nothing.
             if (File.Exists(txtFileName.Text))
             {
-                Process.Start(txtFileName.Text);
+                Utility.SystemFile.Open(txtFileName.Text);
             }
         }
 

@@ -230,7 +230,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
 	    {
 	        if (File.Exists(txtFileName.Text))
 	        {
-	            System.Diagnostics.Process.Start(txtFileName.Text);
+	            Utility.SystemFile.Open(txtFileName.Text);
 	        }
 	    }
 

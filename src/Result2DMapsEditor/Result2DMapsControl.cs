@@ -659,7 +659,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         private void btnEdit_Click(object sender, EventArgs e)
         {
             if (File.Exists(txtFileName.Text))
-                Process.Start(txtFileName.Text);
+                Utility.SystemFile.Open(txtFileName.Text);
         }
 
         /// <summary>

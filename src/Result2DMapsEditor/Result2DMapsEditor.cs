@@ -264,10 +264,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            // Opening is attempted only for a file that already exists. Process.Start opens it
-            // with whatever program the shell associates with the extension.
+            // Opening is attempted only for a file that already exists. SystemFile.Open opens it
+            // with whatever program the system associates with the extension.
             if (File.Exists(this.txtFileName.Text))
-                Process.Start(this.txtFileName.Text);
+                Utility.SystemFile.Open(this.txtFileName.Text);
         }
 
         #region 设计器生成段

@@ -563,7 +563,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             {
                 // Opens the file with the program the shell associates with its extension; nothing
                 // happens if the path does not exist yet.
-                System.Diagnostics.Process.Start(txtFileName.Text);
+                Utility.SystemFile.Open(txtFileName.Text);
             }
         }
 

@@ -230,7 +230,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             // shell-associated program.
             if (File.Exists(txtFileName.Text))
             {
-                Process.Start(txtFileName.Text);
+                Utility.SystemFile.Open(txtFileName.Text);
             }
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,10 +63,26 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Clicks an Edit button; no program opens data files here, so the system refuses.</summary>
-        private void Edit(string button)
+        /// <summary>Clicks an Edit button and gives the file handed to the system to open, as a stand-in
+        /// xdg-open first on the PATH writes it down.</summary>
+        private string Edit(string button)
         {
-            Assert.Throws<Win32Exception>(() => Find<Button>(button).PerformClick());
+            string opened = Path.Combine(_folder, "opened"), path = Environment.GetEnvironmentVariable("PATH");
+            File.Delete(opened);
+            File.WriteAllText(Path.Combine(_folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(_folder, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", _folder + ":" + path);
+            try
+            {
+                Find<Button>(button).PerformClick();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.ReadAllText(opened).Trim();
         }
 
         private void Type(string box, string text)
@@ -173,12 +188,12 @@ namespace LANNOLOR.Flooding.GUI.Tests
             ChooseDomainType(3);
             string coarse = _container.M21Container.GridFilePath, fine = _container.M21Container.FineGridFilePath;
 
-            Edit("btnEdit");
+            Assert.Equal(coarse, Edit("btnEdit"));
             string[] lines = File.ReadAllLines(coarse);
             Assert.Equal(new[] { "items 1", "10 Bathymetry", "grid 4 2 0 0 10 10 0", "0 0 0 0", "0 0 0 0" }, lines);
 
             File.WriteAllText(coarse, "edited");
-            Edit("btnFineGridEdit");
+            Assert.Equal(fine, Edit("btnFineGridEdit"));
             Assert.Equal("edited", File.ReadAllText(coarse));
             lines = File.ReadAllLines(fine);
             Assert.Equal("grid 8 4 0 0 5 5 0", lines[2]);
@@ -241,7 +256,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(unsmoothed.Nodes.Count, mesh.Nodes.Count);
             Assert.Contains(mesh.Nodes.Zip(unsmoothed.Nodes, (a, b) => a.X != b.X || a.Y != b.Y), moved => moved);
 
-            Edit("btnEdit");
+            Assert.Equal(_container.M21FMContainer.MeshFilePath, Edit("btnEdit"));
             Assert.Equal(mesh.Nodes.Count + " LOCAL", File.ReadLines(_container.M21FMContainer.MeshFilePath).First());
         }
 

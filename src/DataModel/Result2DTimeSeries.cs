@@ -1,4 +1,3 @@
-using System;
 using LANNOLOR.Flooding.Interface.DataModule;
 
 namespace LANNOLOR.Flooding.GUI.DataModel
@@ -7,58 +6,19 @@ namespace LANNOLOR.Flooding.GUI.DataModel
     /// A time series output of the grid model. A change of its items or locations is told as a
     /// change of ItemTypes or LocationList.
     /// </summary>
-    public class Result2DTimeSeries : ModelItem, IResult2DTimeSeries
+    public class Result2DTimeSeries : Result2DOutput, IResult2DTimeSeries
     {
         private readonly SimpleValueList<int> _itemTypes = new SimpleValueList<int>();
-        private string _filePath = string.Empty;
-        private PeriodType _period;
-        private DateTime _startTime = DateTime.Today;
-        private DateTime _endTime = DateTime.Today;
-        private int _frequency = 1;
 
-        public Result2DTimeSeries(string id, string name) : base(id, name)
+        public Result2DTimeSeries(string id, string name) : base(id, name, Location2D.NewList())
         {
-            LocationList = Location2D.NewList();
-            Hold(LocationList, "LocationList");
             _itemTypes.Changed += (sender, e) => OnChanged(new FloodingDataChangedEventArgs(FloodingDataChangedAction.PropertyChanged, "ItemTypes"));
-        }
-
-        public string FilePath
-        {
-            get { return _filePath; }
-            set { Set(ref _filePath, value, "FilePath"); }
-        }
-
-        public PeriodType Period
-        {
-            get { return _period; }
-            set { Set(ref _period, value, "Period"); }
-        }
-
-        public DateTime StartTime
-        {
-            get { return _startTime; }
-            set { Set(ref _startTime, value, "StartTime"); }
-        }
-
-        public DateTime EndTime
-        {
-            get { return _endTime; }
-            set { Set(ref _endTime, value, "EndTime"); }
-        }
-
-        public int Frequency
-        {
-            get { return _frequency; }
-            set { Set(ref _frequency, value, "Frequency"); }
         }
 
         public ISimpleValueList<int> ItemTypes
         {
             get { return _itemTypes; }
         }
-
-        public ISimpleList<ILocation2D> LocationList { get; private set; }
 
         /// <summary>A list of outputs named "Time series 1", "Time series 2", ...</summary>
         public static SimpleList<IResult2DTimeSeries> NewList()

@@ -35,6 +35,11 @@ namespace LANNOLOR.Flooding.GUI
             // refuses its text (an empty Id of an empty list) would keep the window open.
             FormClosing += (sender, e) => e.Cancel = false;
 
+            var boundaries = new LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor.Flow2DBoundaryControl();
+            boundaries.FloodingManager = manager;
+            boundaries.FloodingDataContainer = container;
+            AddTab("Boundaries", boundaries);
+
             var maps = new LANNOLOR.Flooding.GUI.Result2DMapsEditor.Result2DMapsControl();
             maps.FloodingManager = manager;
             maps.FloodingDataContainer = container;

@@ -34,7 +34,17 @@ namespace LANNOLOR.Flooding.GUI.DataModel
                 { "IResult2DTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
                 { "IResult2DFMTimeSeriesPeriod", Names(0, "Whole simulation", "User-defined period") },
                 { "IResult2DFMTimeSeriesInterpolationOption", Names(0, "Discrete values", "Interpolated values") },
-                { "IResult2DFMTimeSeriesFloodDryTreatment", Names(0, "Wet elements only", "All elements") }
+                { "IResult2DFMTimeSeriesFloodDryTreatment", Names(0, "Wet elements only", "All elements") },
+                { "IM21BoundaryBndType", Names(0, "Discharge", "Water level", "Q-h relation", "Point source", "Net source", "Rainfall", "Evaporation") },
+                { "IM21FMBoundaryBndType", Names(0, "Discharge", "Water level", "Q-h relation", "Point source", "Net source", "Rainfall", "Evaporation", "Closed") },
+                { "IM21FMBoundaryFormat2", Names(0, "Constant", "Time series") },
+                { "IM21FMBoundaryFormat3", Names(0, "Constant", "Time series", "Varying along boundary") },
+                { "IM2DHDQHCurveQHType", Names(0, "Q-h table", "Relative to reference level") },
+                { "IM21BoundarySourceType", Names(0, "Discharge, speed and direction", "Discharge", "Connected: speed and direction") },
+                { "IM21FMBoundarySourceType", Names(0, "Discharge, u and v velocity", "Discharge", "Connected: u and v velocity") },
+                { "IM21FMBoundaryClosedType", Names(0, "Zero normal velocity", "Zero velocity") },
+                { "IM21FMBoundaryInterpolationType", Names(0, "Linear", "Piecewise cubic") },
+                { "IM21FMBoundaryInterpolationOrder", Names(0, "First order", "Second order") }
             };
         }
 

@@ -32,6 +32,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
 
         public IM21ResultSpec ResultSpec { get; private set; }
 
+        public IM21BoundaryList Boundaries { get; } = new M21BoundaryList();
+
         private void SetPath(ref string field, string value, string property)
         {
             if (field == value)
@@ -70,6 +72,8 @@ namespace LANNOLOR.Flooding.GUI.DataModel
         }
 
         public IM21FMResultSpec ResultSpec { get; private set; }
+
+        public IM21FMBoundaryList Boundaries { get; } = new M21FMBoundaryList();
     }
 
     public class M21ResultSpec : IM21ResultSpec

@@ -9,9 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
-using LANNOLOR.Flooding.GUI.EditorTemplates.FormatProvider;
 using LANNOLOR.Flooding.Interface.DataModule;
-using LANNOLOR.Flooding.Resource.GUI;
 using LANNOLOR.Generic.DfsSelection.Constraints;
 using LANNOLOR.Generic.DfsSelection.GUI;
 using ThinkGeo.MapSuite.Core;
@@ -45,7 +43,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             newRow.CreateCells(dgv);
 
             newRow.Cells[dgv.Columns["colGuid"].Index].Value = boundary.Id;
-            newRow.Cells[dgv.Columns["colId"].Index].Value = boundary.Name;
+            newRow.Cells[dgv.Columns["colID"].Index].Value = boundary.Name;
 
             DataGridViewComboBoxCell cbbTypeCell = newRow.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
             fillCellItems(cbbTypeCell, _boundaryTypeList);
@@ -111,7 +109,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 enableAllControls(true);
                 dgv.SelectionChanged -= dgv_SelectionChanged;
-                dgv.CurrentCell = dgv.Rows[rowIndex].Cells[dgv.Columns["colId"].Index];
+                dgv.CurrentCell = dgv.Rows[rowIndex].Cells[dgv.Columns["colID"].Index];
                 dgv.SelectionChanged += dgv_SelectionChanged;
                 updateControlsByRow(rowIndex);
             }
@@ -149,9 +147,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 string guid = dgv[dgv.Columns["colGuid"].Index, row].Value.ToString();
 
                 txtID.Text = string.Empty;
-                if (dgv[dgv.Columns["colId"].Index, row].Value != null)
+                if (dgv[dgv.Columns["colID"].Index, row].Value != null)
                 {
-                    txtID.Text = dgv[dgv.Columns["colId"].Index, row].Value.ToString();
+                    txtID.Text = dgv[dgv.Columns["colID"].Index, row].Value.ToString();
                 }
 
                 // The type is found from the cell's displayed text, so the combo text and
@@ -169,9 +167,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 string guid = dgv[dgv.Columns["colGuid"].Index, row].Value.ToString();
 
                 txtID.Text = string.Empty;
-                if (dgv[dgv.Columns["colId"].Index, row].Value != null)
+                if (dgv[dgv.Columns["colID"].Index, row].Value != null)
                 {
-                    txtID.Text = dgv[dgv.Columns["colId"].Index, row].Value.ToString();
+                    txtID.Text = dgv[dgv.Columns["colID"].Index, row].Value.ToString();
                 }
 
                 Boundary2DType bndType = getBndType(dgv[dgv.Columns["colBndType"].Index, row].FormattedValue.ToString());

@@ -4,16 +4,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Flooding.GUI.Properties;
-using LANNOLOR.Generic.MikeZero.DataUtilities;
 using LANNOLOR.Generic.MikeZero.DFS;
-using LANNOLOR.Generic.MikeZero.GUI.Dialogs;
-using LANNOLOR.Generic.MikeZero.GUI.MapControl;
 using ThinkGeo.MapSuite.Core;
 using ThinkGeo.MapSuite.DesktopEdition;
 using Vertex = ThinkGeo.MapSuite.Core.Vertex;
-using LANNOLOR.Generic.MikeZero.EUM;
-using LANNOLOR.Generic.MikeZero.EUM.FM;
-using LANNOLOR.Flooding.GUI.Common;
 
 namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 {
@@ -57,7 +51,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             // The GUID cell must hold a value. A row without one fails here, before any column is
             // handled.
             string boundnaryGuid = dgv[dgv.Columns["colGuid"].Index, row].Value.ToString();
-            if (col == dgv.Columns["colId"].Index)
+            if (col == dgv.Columns["colID"].Index)
             {
                 txtID.Text = dgv[col, row].Value.ToString();
                 // Sources connected to this boundary are updated with the new ID before the record
@@ -211,7 +205,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (dgv.CurrentCellAddress.Y == -1 || dgv.CurrentCellAddress.Y == _currentRowIndex)
                 return;
             _currentRowIndex = dgv.CurrentCellAddress.Y;
-            if (CurrentRowChanged != null)
+            if (_gridCurrentRowChanged != null)
             {
                 string boundnaryGuid = dgv[dgv.Columns["colGuid"].Index, _currentRowIndex].Value.ToString();
                 if (_domain2DType == 4)//FM
@@ -219,12 +213,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     IM21FMBoundary fmBoundary = getFMBoundary(boundnaryGuid);
                     // The fixed first FM row is never reported to listeners.
                     if (_currentRowIndex != 0)
-                        this.CurrentRowChanged(this, new DataEventArgs<object>(fmBoundary));
+                        this._gridCurrentRowChanged(this, new DataEventArgs<object>(fmBoundary));
                 }
                 else
                 {
                     IM21Boundary boundary = getBoundary(boundnaryGuid);
-                    this.CurrentRowChanged(this, new DataEventArgs<object>(boundary));
+                    this._gridCurrentRowChanged(this, new DataEventArgs<object>(boundary));
                 }
                 // Error marks belong to the previous row's inputs, so they are cleared when the
                 // row changes.
@@ -248,19 +242,19 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (dgv.CurrentRow != null && dgv.CurrentRow.Index > -1)
             {
                 updateControlsByRow(dgv.CurrentRow.Index);
-                if (CurrentRowChanged != null)
+                if (_gridSelectionChanged != null)
                 {
                     string boundnaryGuid = dgv[dgv.Columns["colGuid"].Index, dgv.CurrentRow.Index].Value.ToString();
                     if (_domain2DType == 4)//FM
                     {
                         IM21FMBoundary fmBoundary = getFMBoundary(boundnaryGuid);
                         if (dgv.CurrentRow.Index != 0)
-                            this.BoundarySelectionChanged(this, new DataEventArgs<object>(fmBoundary));
+                            this._gridSelectionChanged(this, new DataEventArgs<object>(fmBoundary));
                     }
                     else
                     {
                         IM21Boundary boundary = getBoundary(boundnaryGuid);
-                        this.BoundarySelectionChanged(this, new DataEventArgs<object>(boundary));
+                        this._gridSelectionChanged(this, new DataEventArgs<object>(boundary));
                     }
                 }
                 _errorProvider.Clear();

@@ -5,13 +5,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.Interface;
 using LANNOLOR.UndoRedoManager;
-using LANNOLOR.Flooding.Interface.CommandPattern;
 using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Flooding.GUI.Utility;
-using LANNOLOR.Flooding.GUI.Flow2DCrosssectionSelection;
 using LANNOLOR.Generic.MikeZero;
 using LANNOLOR.Generic.MikeZero.DFS;
-using LANNOLOR.Generic.MikeZero.EUM;
 using LANNOLOR.Generic.DfsSelection.Constraints;
 using LANNOLOR.Generic.DfsSelection.GUI;
 using LANNOLOR.Flooding.GUI.Properties;
@@ -24,7 +21,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
         /// <summary>
         /// Chooses which HD point type list the combo offers. The longer list, the one without the
-        /// trailing 2, is used only when some other boundary is a Discharge boundary, because only
+        /// trailing 2, is used only when some other boundary is a DischargeCell boundary, because only
         /// then is there a source to connect to. For the non-FM domain, that other boundary must
         /// also have a Type1 HD source. The current row's own boundary is excluded by its guid.
         /// With no current row, the shorter list is always returned.
@@ -41,7 +38,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     var guid = dgv[dgv.Columns["colGuid"].Index, currentRow.Index].Value.ToString();
                     foreach (var boundary in _m21FMBoundaryList.Values)
                     {
-                        if (boundary.Id != guid && boundary.BndType == Boundary2DType.Discharge)
+                        if (boundary.Id != guid && boundary.BndType == Boundary2DType.DischargeCell)
                         {
                             haveInterpolation = true;
                             break;
@@ -67,7 +64,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     var guid = dgv[dgv.Columns["colGuid"].Index, currentRow.Index].Value.ToString();
                     foreach (var boundary in _m21BoundaryList.Values)
                     {
-                        if (boundary.Id != guid && boundary.BndType == Boundary2DType.Discharge && boundary.HDSource.SourceType == BndSourceType.Type1)
+                        if (boundary.Id != guid && boundary.BndType == Boundary2DType.DischargeCell && boundary.HDSource.SourceType == BndSourceType.Type1)
                         {
                             haveInterpolation = true;
                             break;
@@ -102,7 +99,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // The boundary type combo index is cast directly to Boundary2DType, so its item
                 // order must follow the enum.
                 var boundaryType = (Boundary2DType)cboBoundaryType.SelectedIndex;
-                if ((boundaryType == Boundary2DType.Discharge || boundaryType == Boundary2DType.WaterLevel))
+                if ((boundaryType == Boundary2DType.DischargeCell || boundaryType == Boundary2DType.NetSource))
                 {
                     int cboSelectedIndex = cboHdBoundaryType.SelectedIndex;
 
@@ -132,7 +129,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         }
 
         /// <summary>
-        /// Lists every Discharge boundary other than the current one, compared by name, as a
+        /// Lists every DischargeCell boundary other than the current one, compared by name, as a
         /// candidate connected source. The non-FM domain also requires a Type1 HD source, which
         /// matches the rule in getCboHdBoundaryTypeDataSourceList. Keys run 0, 1, 2 and so on in
         /// the order the boundaries are enumerated.
@@ -149,7 +146,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 var index = 0;
                 foreach (var boundary in _m21FMBoundaryList.Values)
                 {
-                    if (boundary.BndType == Boundary2DType.Discharge &&
+                    if (boundary.BndType == Boundary2DType.DischargeCell &&
                         getFMBoundary(guid).Name != boundary.Name)
                     {
                         connectedSourceDataSource.Add(index, boundary.Name);
@@ -166,7 +163,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 var index = 0;
                 foreach (var boundary in _m21BoundaryList.Values)
                 {
-                    if (boundary.BndType == Boundary2DType.Discharge &&
+                    if (boundary.BndType == Boundary2DType.DischargeCell &&
                         getBoundary(guid).Name != boundary.Name &&
                         boundary.HDSource.SourceType == BndSourceType.Type1)
                     {
@@ -723,7 +720,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 fillCellItems(cell, _boundaryHDDischargeTypeList);
             }
-            else if (type == Boundary2DType.Discharge || type == Boundary2DType.WaterLevel)
+            else if (type == Boundary2DType.DischargeCell || type == Boundary2DType.NetSource)
             {
                 var hdBoundaryPointTypeList = getCboHdBoundaryTypeDataSourceList();
                 fillCellItems(cell, hdBoundaryPointTypeList);

@@ -405,7 +405,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (i != dgv.CurrentRow.Index)
                 {
-                    string oid = dgv.Rows[i].Cells[dgv.Columns["colId"].Index].Value.ToString();
+                    string oid = dgv.Rows[i].Cells[dgv.Columns["colID"].Index].Value.ToString();
                     if (oid == id)
                         return false;
                 }
@@ -420,7 +420,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
             for (int i = 0; i < dgv.RowCount; i++)
             {
-                string oid = dgv.Rows[i].Cells[dgv.Columns["colId"].Index].Value.ToString();
+                string oid = dgv.Rows[i].Cells[dgv.Columns["colID"].Index].Value.ToString();
                 if (oid == id)
                     return false;
             }
@@ -475,7 +475,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 string uniqueId = dgv[dgv.Columns["colGuid"].Index, oldRow.Index].Value.ToString();
 
+                EnableDataChangedEvent(false);
                 syncConnectedSource(uniqueId, txtID.Text);
+                EnableDataChangedEvent(true);
 
                 if (_domain2DType == 4)
                 {
@@ -491,7 +493,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
                 dgv.SelectionChanged -= dgv_SelectionChanged;
                 dgv.CellValueChanged -= dgv_CellValueChanged;
-                dgv.Rows[oldRow.Index].Cells["colId"].Value = txtID.Text;
+                dgv.Rows[oldRow.Index].Cells["colID"].Value = txtID.Text;
                 dgv.CellValueChanged += dgv_CellValueChanged;
                 dgv.SelectionChanged += dgv_SelectionChanged;
             }

@@ -8,15 +8,7 @@ using DevExpress.XtraEditors;
 using LANNOLOR.Flooding.GUI.DataModel;
 using LANNOLOR.Generic.MikeZero;
 using LANNOLOR.Generic.MikeZero.DFS;
-using LANNOLOR.Flooding.GUI.InputSetupEditorCommon;
-using LANNOLOR.Flooding.GUI.TimeSeriesEditor;
 using LANNOLOR.Flooding.Interface.DataModule;
-using LANNOLOR.Generic.MikeZero.DFS.dfs123;
-using LANNOLOR.Flooding.Interface.OutputModule;
-using LANNOLOR.Flooding.Interface.DfsSelection;
-using LANNOLOR.Flooding.GUI.Editors;
-using LANNOLOR.Flooding.GUI.Modules;
-using LANNOLOR.Generic.DfsSelection.UI;
 using File = System.IO.File;
 using Path = System.IO.Path;
 
@@ -165,6 +157,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
             dgv.CellValidating += dgv_CellValidating;
         }
 
@@ -182,7 +180,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
 			// Unchanged cells are skipped, so an existing bad value does not trap the user in a
 			// cell they only visited.
-			if (!dgv.IsCurrentCellDirty) return;
+			if (!dgv.IsCurrentCellDirty && !(dgv.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)dgv.EditingControl).EditingControlValueChanged)) return;
 			if (dgv.EditingControl == null) return;
             // Combo, button and check box columns are left to their own editors.
             if (dgv.Columns[e.ColumnIndex].GetType() != typeof(DataGridViewTextBoxColumn)) return;
@@ -197,7 +195,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 cell.Style.Padding = new Padding(0, 0, 18, 0);
             }
 
-            if (e.ColumnIndex == dgv.Columns[colId.Name].Index)
+            if (e.ColumnIndex == dgv.Columns[colID.Name].Index)
             {
                 string id = e.FormattedValue.ToString().Trim();
                 if (string.IsNullOrEmpty(id))
@@ -295,7 +293,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         private void dgvQH_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!dgvQH.IsCurrentCellDirty) return;
+            if (!dgvQH.IsCurrentCellDirty && !(dgvQH.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)dgvQH.EditingControl).EditingControlValueChanged)) return;
             if (dgvQH.EditingControl == null) return;
             
             DataGridViewCell cell = dgvQH[e.ColumnIndex, e.RowIndex];

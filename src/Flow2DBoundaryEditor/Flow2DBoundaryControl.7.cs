@@ -11,14 +11,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
     using LANNOLOR.Flooding.Interface;
     using LANNOLOR.Flooding.Interface.DataModule;
     using LANNOLOR.Flooding.GUI.EditorTemplates;
-    using LANNOLOR.Flooding.GUI.EditorTemplates.Base;
     using LANNOLOR.Flooding.GUI.EditorTemplates.CustomDataTypes;
     using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
 
     using LANNOLOR.Generic.DfsSelection.Constraints;
 
     using LANNOLOR.Flooding.GUI.Properties;
-    using LANNOLOR.Flooding.GUI.QeditorWizard;
 
     public partial class Flow2DBoundaryControl : FloodingContainerControl
     {
@@ -106,12 +104,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                     break;
 
                                 case "FromX":
-                                    txtFromX.Text = item.SourceX.ToString();
+                                    txtFromX.Text = item.FromX.ToString();
                                     setTxtFromTo(txtFromX);
                                     break;
 
                                 case "FromY":
-                                    txtFromY.Text = item.SourceY.ToString();
+                                    txtFromY.Text = item.FromY.ToString();
                                     setTxtFromTo(txtFromY);
                                     break;
 
@@ -206,6 +204,11 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 DataObject d = dgv.GetClipboardContent();
                 if (d != null)
                 {
+                    // Mono copies the hidden colGuid of whole rows too; the paste would shift by it.
+                    string text = d.GetText();
+                    foreach (DataGridViewRow row in dgv.SelectedRows)
+                        text = text.Replace("\t" + row.Cells["colGuid"].Value + "\t", "\t");
+                    d = new DataObject(DataFormats.UnicodeText, text);
                     // Clipboard access can fail while another process holds it; this retries up to
                     // 5 times, 100 ms apart, without keeping the data after this process exits.
                     Clipboard.SetDataObject(d, false, 5, 100);
@@ -272,7 +275,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                 {
                                     // Do not paste cell value into the Guid column
                                 }
-                                else if (iColumnIndex == dgv.Columns["colId"].Index)
+                                else if (iColumnIndex == dgv.Columns["colID"].Index)
                                 {
                                     // A pasted identifier is applied only if it is unique;
                                     // otherwise the cell is left unchanged silently and the paste
@@ -294,9 +297,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         // Moves to the next visible, non-frozen column by grid order, so hidden
                         // columns are skipped. At the last such column the index stays put, so
                         // further values in the row are pasted into that same column again.
-                        var nextColumn = dgv.Columns.GetNextColumn(dgv.Columns[iColumnIndex],
-                                                                   DataGridViewElementStates.Visible,
-                                                                   DataGridViewElementStates.Frozen);
+                        var nextColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iColumnIndex]);
                         if (nextColumn != null)
                         {
                             iColumnIndex = nextColumn.Index;
@@ -367,12 +368,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 if (dgv.Columns[col] is DataGridViewTextBoxColumn)
                 {
-                    int dummy;
-                    // The constant column accepts only whole numbers. Other input is ignored yet
-                    // still reported as success, so the record update then runs on the old value.
+                    double dummy;
+                    // The constant column accepts only numbers. Other input is ignored yet still
+                    // reported as success, so the record update then runs on the old value.
                     if (col == dgv.Columns["colConstant"].Index)
                     {
-                        if (Int32.TryParse(myValue, out dummy))
+                        if (Double.TryParse(myValue, out dummy))
                         {
                             dgv[col, row].Value = myValue;
                         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.Interface.DataModule;
-using LANNOLOR.Generic.MikeZero.Desktop;
 using LANNOLOR.Flooding.Interface;
 
 namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
@@ -748,7 +747,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 //no displayed field, guid
                 row.Cells[dgv.Columns["colGuid"].Index].Value = newFMBoundary.Id;
-                row.Cells[dgv.Columns["colId"].Index].Value = newFMBoundary.Name;
+                row.Cells[dgv.Columns["colID"].Index].Value = newFMBoundary.Name;
 
                 //for ColBndType
                 DataGridViewComboBoxCell boundaryType = (DataGridViewComboBoxCell)row.Cells[dgv.Columns["colBndType"].Index];
@@ -811,7 +810,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 //no displayed field, guid
                 row.Cells[dgv.Columns["colGuid"].Index].Value = newBoundary.Id;
-                row.Cells[dgv.Columns["colId"].Index].Value = newBoundary.Name;
+                row.Cells[dgv.Columns["colID"].Index].Value = newBoundary.Name;
 
                 //for ColBndType
                 DataGridViewComboBoxCell boundaryType = (DataGridViewComboBoxCell)row.Cells[dgv.Columns["colBndType"].Index];

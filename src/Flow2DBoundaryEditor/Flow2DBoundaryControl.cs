@@ -11,7 +11,6 @@ using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Flooding.GUI.EditorTemplates;
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
 using LANNOLOR.Flooding.GUI.Utility;
-using LANNOLOR.Generic.MikeZero.EUM;
 
 namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 {
@@ -144,6 +143,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         public Flow2DBoundaryControl()
         {
             InitializeComponent();
+            // Mono gives a text box shown before its parent has a window a window outside the
+            // control, where it is never drawn; the windows are made first.
+            CreateControl();
 
             // The error provider and tooltip are created after InitializeComponent, so the
             // designer controls they attach to already exist.
@@ -448,7 +450,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             row.CreateCells(dgv);
 
                             row.Cells[dgv.Columns["colGuid"].Index].Value = bnd.Id;
-                            row.Cells[dgv.Columns["colId"].Index].Value = bnd.Name;
+                            row.Cells[dgv.Columns["colID"].Index].Value = bnd.Name;
 
                             var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
                             fillCellItems(cccbc, _boundaryTypeList);
@@ -493,7 +495,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             row.CreateCells(dgv);
 
                             row.Cells[dgv.Columns["colGuid"].Index].Value = bd.Id;
-                            row.Cells[dgv.Columns["colId"].Index].Value =bd.Name;
+                            row.Cells[dgv.Columns["colID"].Index].Value =bd.Name;
 
                             var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
                             fillCellItems(cccbc, _boundaryTypeList);
@@ -621,7 +623,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             row.CreateCells(dgv);
 
             row.Cells[dgv.Columns["colGuid"].Index].Value = bd.Id;
-            row.Cells[dgv.Columns["colId"].Index].Value = bd.Name;
+            row.Cells[dgv.Columns["colID"].Index].Value = bd.Name;
 
             var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
             fillCellItems(cccbc, _boundaryTypeList);

@@ -15,6 +15,8 @@ namespace LANNOLOR.Flooding.Interface.DataModule
         event EventHandler<FloodingDataChangedEventArgs> DomainFilePathChanged;
 
         IM21ResultSpec ResultSpec { get; }
+
+        IM21BoundaryList Boundaries { get; }
     }
 
     /// <summary>
@@ -28,6 +30,8 @@ namespace LANNOLOR.Flooding.Interface.DataModule
         event EventHandler<FloodingDataChangedEventArgs> DomainFilePathChanged;
 
         IM21FMResultSpec ResultSpec { get; }
+
+        IM21FMBoundaryList Boundaries { get; }
     }
 
     /// <summary>The 2D result outputs of the grid model.</summary>

@@ -67,6 +67,7 @@ namespace LANNOLOR.Generic.DfsSelection.GUI
             _requests = constraints.Requests;
             Text = "Select file";
             FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(420, 80 + 30 * _requests.Count);
             var browse = new Button { Name = "browseButton", Text = "...", Left = 340, Top = 8, Width = 40 };
             browse.Click += (sender, e) => Browse();

@@ -242,7 +242,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             this.SuspendLayout();
 
             //dynamic-HD, point source, Q(t) file
-            this.grpHDBoundary.Width = 705;
+            // 705 in the designer's units; Mono's font scales them, so it follows the soft start box.
+            this.grpHDBoundary.Width = this.grpSoftStart.Right + 12;
             this.lblConstantValue.Left = this.lblFilename.Left;
             this.lblConstantValue.Top = this.lblFilename.Top;
             this.lblConstantValue.Width = this.lblFilename.Width;

@@ -143,8 +143,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         public Flow2DBoundaryControl()
         {
             InitializeComponent();
-            // Mono gives a text box shown before its parent has a window a window outside the
-            // control, where it is never drawn; the windows are made first.
+            // Under Mono a text box shown before its parent has a window gets one outside the
+            // control and is never drawn, so the windows are made first.
             CreateControl();
 
             // The error provider and tooltip are created after InitializeComponent, so the

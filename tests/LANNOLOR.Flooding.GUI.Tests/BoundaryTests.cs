@@ -139,8 +139,9 @@ namespace LANNOLOR.Flooding.GUI.Tests
             IM21Boundary second = Grid.AddNew();
             second.FromX = 120;
             second.ToY = 450;
-            object reported = null;
+            object reported = null, current = null;
             _control.GridSelectionChanged += (s, e) => reported = e.Data;
+            _control.GridCurrentRowChanged += (s, e) => current = e.Data;
             Select(0);
             Select(1);
 
@@ -149,6 +150,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal("Discharge", Find<ComboBox>("cboBoundaryType").Text);
             Assert.Equal(new[] { "120", "450" }, new[] { Find<TextBox>("txtFromX").Text, Find<TextBox>("txtToY").Text });
             Assert.Same(second, reported);
+            Assert.Same(second, current);
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.Interface.DataModule;
-using LANNOLOR.Generic.MikeZero.Desktop;
 using LANNOLOR.Flooding.Interface;
 
 namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
@@ -243,7 +242,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             this.SuspendLayout();
 
             //dynamic-HD, point source, Q(t) file
-            this.grpHDBoundary.Width = 705;
+            // 705 in the designer's units; Mono's font scales them, so it follows the soft start box.
+            this.grpHDBoundary.Width = this.grpSoftStart.Right + 12;
             this.lblConstantValue.Left = this.lblFilename.Left;
             this.lblConstantValue.Top = this.lblFilename.Top;
             this.lblConstantValue.Width = this.lblFilename.Width;
@@ -748,7 +748,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 //no displayed field, guid
                 row.Cells[dgv.Columns["colGuid"].Index].Value = newFMBoundary.Id;
-                row.Cells[dgv.Columns["colId"].Index].Value = newFMBoundary.Name;
+                row.Cells[dgv.Columns["colID"].Index].Value = newFMBoundary.Name;
 
                 //for ColBndType
                 DataGridViewComboBoxCell boundaryType = (DataGridViewComboBoxCell)row.Cells[dgv.Columns["colBndType"].Index];
@@ -811,7 +811,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 //no displayed field, guid
                 row.Cells[dgv.Columns["colGuid"].Index].Value = newBoundary.Id;
-                row.Cells[dgv.Columns["colId"].Index].Value = newBoundary.Name;
+                row.Cells[dgv.Columns["colID"].Index].Value = newBoundary.Name;
 
                 //for ColBndType
                 DataGridViewComboBoxCell boundaryType = (DataGridViewComboBoxCell)row.Cells[dgv.Columns["colBndType"].Index];

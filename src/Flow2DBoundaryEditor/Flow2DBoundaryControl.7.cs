@@ -204,10 +204,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 DataObject d = dgv.GetClipboardContent();
                 if (d != null)
                 {
-                    // Mono copies the hidden colGuid of whole rows too; the paste would shift by it.
-                    string text = d.GetText();
-                    foreach (DataGridViewRow row in dgv.SelectedRows)
-                        text = text.Replace("\t" + row.Cells["colGuid"].Value + "\t", "\t");
+                    // Mono copies the hidden colGuid too; the paste would shift by it.
+                    string text = dgv.CopiedText(d);
                     d = new DataObject(DataFormats.UnicodeText, text);
                     // Clipboard access can fail while another process holds it; this retries up to
                     // 5 times, 100 ms apart, without keeping the data after this process exits.

@@ -1378,10 +1378,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             DataObject copyObject = dgv.GetClipboardContent();
             if (copyObject != null)
             {
-                // Mono copies the hidden GuidColumn of whole rows as well; it is taken out.
-                string text = copyObject.GetText();
-                foreach (DataGridViewRow row in dgv.SelectedRows)
-                    text = text.Replace("\t" + row.Cells["GuidColumn"].Value + "\t", "\t");
+                // Mono copies the hidden GuidColumn as well; it is taken out.
+                string text = dgv.CopiedText(copyObject);
                 copyObject.SetData(DataFormats.Text, text);
                 copyObject.SetData(DataFormats.UnicodeText, text);
                 // The data is not kept after exit. The call retries up to 5 times, 100 ms apart,

@@ -2347,23 +2347,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 // 5 times, 100 ms apart, if the clipboard is busy.
                 DataObject dataObj = this.dgv.GetClipboardContent();
                 if (dataObj != null)
-                    Clipboard.SetDataObject(VisibleColumnsOnly(dataObj.GetText()), false, 5, 100);
+                    Clipboard.SetDataObject(this.dgv.CopiedText(dataObj), false, 5, 100);
             }
-        }
-
-        /// <summary>
-        /// Mono's GetClipboardContent also writes the hidden columns between the selected ones.
-        /// Their fields are dropped, so the text holds the visible columns a paste walks over.
-        /// </summary>
-        private string VisibleColumnsOnly(string text)
-        {
-            var columns = this.dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
-            int first = columns.Min(), count = columns.Max() - first + 1;
-            return string.Join("\r\n", text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
-            {
-                string[] values = line.Split('\t');
-                return values.Length != count ? line : string.Join("\t", values.Where((v, i) => this.dgv.Columns[first + i].Visible));
-            }));
         }
 
         /// <summary>

@@ -2558,32 +2558,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             if (dataObj != null)
             {
                 // Mono copies the hidden columns inside the selection too, which paste steps over.
-                if (Type.GetType("Mono.Runtime") != null)
-                {
-                    dataObj = new DataObject(WithoutHiddenColumns(dataObj.GetText()));
-                }
+                dataObj = new DataObject(dgv.CopiedText(dataObj));
 
                 // The clipboard set is retried up to 5 times, 100 ms apart, because another
                 // process may briefly hold the clipboard. Passing false means the data is not kept
                 // after this application exits.
                 Clipboard.SetDataObject(dataObj, false, 5, 100);
             }
-        }
-
-        /// <summary>
-        /// Drops the values of hidden columns from Mono's copy, which holds every column from the
-        /// first to the last selected one, after the row header when whole rows are selected.
-        /// </summary>
-        private string WithoutHiddenColumns(string text)
-        {
-            var columns = dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
-            var lines = text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
-            {
-                var values = line.Split('\t');
-                int header = values.Length - (columns.Max() - columns.Min() + 1);
-                return string.Join("\t", values.Where((value, k) => k < header || dgv.Columns[columns.Min() + k - header].Visible));
-            });
-            return string.Join("\r\n", lines);
         }
 
         private void PasteClipboardValue()

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
@@ -18,6 +20,26 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     next = column;
             }
             return next;
+        }
+
+        /// <summary>
+        /// The text of the grid's copy of its selected cells. Mono also writes the hidden columns
+        /// between the first and the last selected one (after the row header when whole rows are
+        /// selected), where a paste would step over them; their values are taken out.
+        /// </summary>
+        public static string CopiedText(this DataGridView grid, DataObject copied)
+        {
+            string text = copied.GetText();
+            if (Type.GetType("Mono.Runtime") == null)
+                return text;
+            var columns = grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
+            int first = columns.Min(), span = columns.Max() - first + 1;
+            return string.Join("\r\n", text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
+            {
+                string[] values = line.Split('\t');
+                int header = values.Length - span;
+                return string.Join("\t", values.Where((value, k) => k < header || grid.Columns[first + k - header].Visible));
+            }));
         }
     }
 }

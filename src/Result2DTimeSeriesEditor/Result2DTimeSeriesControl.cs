@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;

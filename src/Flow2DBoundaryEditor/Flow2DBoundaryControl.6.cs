@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using LANNOLOR.Flooding.GUI.DataModel;
 using LANNOLOR.Generic.MikeZero;
 using LANNOLOR.Generic.MikeZero.DFS;
+using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
 using LANNOLOR.Flooding.Interface.DataModule;
 using File = System.IO.File;
 using Path = System.IO.Path;
@@ -180,7 +181,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
 			// Unchanged cells are skipped, so an existing bad value does not trap the user in a
 			// cell they only visited.
-			if (!dgv.IsCurrentCellDirty && !(dgv.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)dgv.EditingControl).EditingControlValueChanged)) return;
+			if (!dgv.IsCurrentCellEdited()) return;
 			if (dgv.EditingControl == null) return;
             // Combo, button and check box columns are left to their own editors.
             if (dgv.Columns[e.ColumnIndex].GetType() != typeof(DataGridViewTextBoxColumn)) return;
@@ -293,7 +294,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         private void dgvQH_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!dgvQH.IsCurrentCellDirty && !(dgvQH.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)dgvQH.EditingControl).EditingControlValueChanged)) return;
+            if (!dgvQH.IsCurrentCellEdited()) return;
             if (dgvQH.EditingControl == null) return;
             
             DataGridViewCell cell = dgvQH[e.ColumnIndex, e.RowIndex];

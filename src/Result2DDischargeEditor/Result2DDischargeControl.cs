@@ -728,9 +728,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Only dirty text-box cells are checked. Combo, button and date cells return early.
-            // Mono never sets IsCurrentCellDirty; there the editing control tells of a change.
-            var editingControl = dgv.EditingControl as IDataGridViewEditingControl;
-            if (!dgv.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged))
+            if (!dgv.IsCurrentCellEdited())
                 return;
 
             if (dgv.EditingControl == null)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
 using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Flooding.GUI.Properties;
 
@@ -220,9 +221,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
 
         private void dgvLocation_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            // A cell left without changes is accepted as it is. Mono never sets IsCurrentCellDirty;
-            // there the editing control tells whether the text changed.
-            if (!this.dgvLocation.IsCurrentCellDirty && !(this.dgvLocation.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)this.dgvLocation.EditingControl).EditingControlValueChanged))
+            // A cell left without changes is accepted as it is.
+            if (!this.dgvLocation.IsCurrentCellEdited())
                 return;
 
             if (this.dgvLocation.EditingControl == null)

@@ -1886,8 +1886,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// <param name="e"></param>
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            // Mono never sets IsCurrentCellDirty; there the editing control tells whether the text changed.
-            if (!this.dgv.IsCurrentCellDirty && !(this.dgv.EditingControl is IDataGridViewEditingControl && ((IDataGridViewEditingControl)this.dgv.EditingControl).EditingControlValueChanged))
+            if (!this.dgv.IsCurrentCellEdited())
                 return;
 
             if (this.dgv.EditingControl == null)

@@ -1962,10 +1962,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Validation runs only for cells the user actually changed in an active editor; a cell
-            // being left without edits passes untouched. Mono never sets IsCurrentCellDirty; there
-            // the editing control tells whether the text changed.
-            var editingControl = dgv.EditingControl as IDataGridViewEditingControl;
-            if (!dgv.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged))
+            // being left without edits passes untouched.
+            if (!dgv.IsCurrentCellEdited())
             {
                 return;
             }

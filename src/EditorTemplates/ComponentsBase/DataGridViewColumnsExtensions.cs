@@ -23,6 +23,16 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         }
 
         /// <summary>
+        /// Whether the current cell's text was changed in its editor. It stands for
+        /// IsCurrentCellDirty, which Mono never sets; there the editing control tells.
+        /// </summary>
+        public static bool IsCurrentCellEdited(this DataGridView grid)
+        {
+            var editingControl = grid.EditingControl as IDataGridViewEditingControl;
+            return grid.IsCurrentCellDirty || (editingControl != null && editingControl.EditingControlValueChanged);
+        }
+
+        /// <summary>
         /// The text of the grid's copy of its selected cells. Mono also writes the hidden columns
         /// between the first and the last selected one (after the row header when whole rows are
         /// selected), where a paste would step over them; their values are taken out.

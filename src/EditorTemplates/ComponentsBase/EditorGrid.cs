@@ -420,9 +420,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            // Mono never sets IsCurrentCellDirty; there the editing control tells whether the text changed.
-            var editingControl = dataGridView.EditingControl as IDataGridViewEditingControl;
-            if (false == dataGridView.IsCurrentCellDirty && (editingControl == null || !editingControl.EditingControlValueChanged)) return;
+            if (false == dataGridView.IsCurrentCellEdited()) return;
             if (_cellOriginalValue == e.FormattedValue) return;
 
             // Cancelling keeps the user in the cell until a valid value is entered or the edit

@@ -175,25 +175,22 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             #region Threading
 
-            // The task body runs on a thread-pool thread, so it starts the timer from there; the
-            // Tick handler marshals back to the UI thread itself through BeginInvoke.
-            var task = new Task<IMeshTopoData>(() =>
-            {
-                _meshGenerationTime.Tick += UpdateMeshDynamicStatistics;
-                _meshGenerationTime.Start();
-                return _meshGenerator.GenerateMesh(_meshDef);
-            });
+            // The timer is started here, on the window's thread, whose message loop runs its Tick
+            // while the task body generates on a thread-pool thread.
+            _meshGenerationTime.Tick += UpdateMeshDynamicStatistics;
+            _meshGenerationTime.Start();
+            var task = new Task<IMeshTopoData>(() => _meshGenerator.GenerateMesh(_meshDef));
 
-            // This continuation runs only when generation completed without a fault, and on the
-            // synchronization context captured here, so it can touch the text boxes and raise
-            // MeshGenerationEnd on the UI thread. A faulted or cancelled generation skips it,
-            // leaving the counters at their last live values.
+            // This continuation runs however generation ended, on the synchronization context
+            // captured here, so it can stop the timer, touch the text boxes and raise
+            // MeshGenerationEnd on the UI thread. A faulted generation shows its error and
+            // gives listeners a null mesh.
             task.ContinueWith(task1 =>
             {
                 IMeshTopoData mesh = null;
                 try
                 {
-                    mesh = task1.Result;
+                    mesh = task1.GetAwaiter().GetResult();
                     // A non-null mesh is smoothed with an argument of 6 before listeners receive
                     // it.
                     if (mesh != null) mesh.Smooth(6);
@@ -203,9 +200,12 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {
                     MessageBox.Show(this, exception.Message, Resources.ERROR, MessageBoxButtons.OK,
                         MessageBoxIcon.Stop);
+                    if (mesh == null && MeshGenerationEnd != null) MeshGenerationEnd(this, new DataEventArgs<IMeshTopoData>(null));
                 }
                 finally
                 {
+                    _meshGenerationTime.Tick -= UpdateMeshDynamicStatistics;
+                    _meshGenerationTime.Stop();
                     // A null mesh shows zero counts; otherwise the final counts are read from the
                     // generator, not from the mesh.
                     if (mesh == null)
@@ -219,16 +219,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                         textBoxStatNumElems.Text = _meshGenerator.GetNumberOfElementsDynamic().ToString(CultureInfo.InvariantCulture);
                     }
                 }
-            }, System.Threading.CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion,
+            }, System.Threading.CancellationToken.None, TaskContinuationOptions.None,
                 TaskScheduler.FromCurrentSynchronizationContext());
-            // This continuation has no condition, so the timer is stopped and unhooked whether
-            // generation succeeded, faulted or was cancelled. It runs on the default scheduler,
-            // not the UI context.
-            task.ContinueWith(task1 =>
-            {
-                _meshGenerationTime.Tick -= UpdateMeshDynamicStatistics;
-                _meshGenerationTime.Stop();
-            }, TaskContinuationOptions.None);
 
             task.Start();
 

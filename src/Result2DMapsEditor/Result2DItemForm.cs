@@ -128,8 +128,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             if (this._isM21FM && this.checkBoxCourantNumber.Checked) {
                 this._itemList.Add(CourantNumberItem);
             }
-            // Closing without setting DialogResult leaves the caller unable to tell OK from the
-            // window's close button. Only the OK path changes the list, though.
+            // Only the OK path changes the list; the result tells the caller so.
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

@@ -243,7 +243,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Find<Button>("btnGenerateMesh").PerformClick();
             var nodes = Find<TextBox>("textBoxStatNumNodes");
-            for (int i = 0; i < 200 && nodes.Text == ""; i++)
+            for (int i = 0; i < 200 && _container.MdfContainer.MeshTopoData == null; i++)
             {
                 System.Threading.Thread.Sleep(50);
                 Application.DoEvents();
@@ -258,6 +258,50 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Assert.Equal(_container.M21FMContainer.MeshFilePath, Edit("btnEdit"));
             Assert.Equal(mesh.Nodes.Count + " LOCAL", File.ReadLines(_container.M21FMContainer.MeshFilePath).First());
+        }
+
+        /// <summary>Counts 42 nodes and 64 elements while it works, then fails.</summary>
+        private class FailingGenerator : IMeshGenerator
+        {
+            public IMeshTopoData GenerateMesh(IMeshDefinition def)
+            {
+                System.Threading.Thread.Sleep(1500);
+                throw new InvalidOperationException("The outline crosses itself");
+            }
+
+            public int GetNumberOfPointsDynamic() { return 42; }
+
+            public int GetNumberOfElementsDynamic() { return 64; }
+        }
+
+        [Fact]
+        public void GenerateMeshShowsLiveCountsAndAFailureEndsWithNoMesh()
+        {
+            ChooseDomainType(4);
+            _container.MdfContainer.MeshTopoData = new MeshGenerator().GenerateMesh(_container.MdfContainer.MeshDefinition);
+            Descendants(_tab).OfType<MeshDetail>().Single().MeshGenerator = new FailingGenerator();
+            var nodes = Find<TextBox>("textBoxStatNumNodes");
+            string live = null, message = null;
+
+            UI.Answering(() =>
+            {
+                Find<Button>("btnGenerateMesh").PerformClick();
+                for (int i = 0; i < 100 && _container.MdfContainer.MeshTopoData != null; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                    live = live ?? (nodes.Text == "42" ? Find<TextBox>("textBoxStatNumElems").Text : null);
+                }
+            }, box =>
+            {
+                message = UI.MessageText(box);
+                box.Close();
+            });
+
+            Assert.Equal("64", live);
+            Assert.Equal("The outline crosses itself", message);
+            Assert.Null(_container.MdfContainer.MeshTopoData);
+            Assert.Equal("0", nodes.Text);
         }
 
         [Fact]

@@ -206,9 +206,10 @@ namespace LANNOLOR.Flooding.GUI.Tests
         public void ItemFormTicksTheGivenItemsAndOkRewritesTheList()
         {
             var items = new List<eumItem> { (eumItem)100078, (eumItem)110027, (eumItem)1 };
+            var result = DialogResult.None;
             using (var form = new Result2DItemForm(items, false))
             {
-                UI.Answering(() => form.ShowDialog(), dialog =>
+                UI.Answering(() => result = form.ShowDialog(), dialog =>
                 {
                     Assert.True(UI.Find<CheckBox>(dialog, "checkBoxSurfaceElevation").Checked);
                     Assert.False(UI.Find<CheckBox>(dialog, "checkBoxCourantNumber").Enabled);
@@ -216,6 +217,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
                     UI.Find<Button>(dialog, "btnOK").PerformClick();
                 });
             }
+            Assert.Equal(DialogResult.OK, result);
             Assert.Equal(new[] { 100078, 100242 }, items.Select(item => (int)item));
         }
     }

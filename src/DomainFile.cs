@@ -10,14 +10,14 @@ namespace LANNOLOR.Flooding.GUI
     /// <summary>
     /// The host's stand-in for the map data the domain editor needs: the program's optional domain
     /// file, plain text of sections, each a keyword line followed by "x y" lines:
-    /// "outline" gives the mesh outline, "polygon NAME" adds a local polygon, and "topography",
-    /// "pipes" and "rivers" are the data sets whose extent "Apply" writes into the grid corners.
+    /// "outline" gives the mesh outline, "polygon NAME" adds a local polygon, and "topography"
+    /// and "pipes" are the data sets whose extent "Apply" writes into the grid corners.
     /// </summary>
     public class DomainFile
     {
-        private static readonly string[] DataSetNames = { "topography", "pipes", "rivers" };
+        private static readonly string[] DataSetNames = { "topography", "pipes" };
 
-        // The points of each data set, by the code ApplyGridExtent asks for (1, 2, 3).
+        // The points of each data set, by the code ApplyGridExtent asks for (1, 2).
         private readonly Dictionary<int, List<double[]>> _dataSets = new Dictionary<int, List<double[]>>();
 
         /// <summary>Reads the file into the mesh definition and keeps its data sets; a null path reads nothing.</summary>
@@ -54,7 +54,7 @@ namespace LANNOLOR.Flooding.GUI
             }
         }
 
-        /// <summary>Writes the bounding box of data set 1, 2 or 3 into the grid corners; an empty set changes nothing.</summary>
+        /// <summary>Writes the bounding box of data set 1 or 2 into the grid corners; an empty set changes nothing.</summary>
         public void ApplyExtent(int dataSet, IGridDefinition grid)
         {
             List<double[]> points;

@@ -148,8 +148,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void OnGridCurrentRowChanged(object sender, DataEventArgs<int> e)
         {
-            // With no DataSource the row value is never shown, so a dynamic drop-down stays blank
-            // until first opened.
+            // A dynamic drop-down with no list yet loads it here, so the row value shows before
+            // the list is first opened.
+            if (DataSource == null && BindPropertyField != null && dataProvider.FieldInfos[BindPropertyField].IsDynamicDropDown)
+            {
+                DataSource = dataProvider.DynDropDownList(BindPropertyField);
+            }
             if (DataSource == null || BindPropertyField == null)
             {
                 return;

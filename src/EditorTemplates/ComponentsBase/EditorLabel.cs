@@ -236,8 +236,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             }
             else
             {
-                // Non-string values such as numbers give null and show as an empty label.
-                Text = rowData[BindPropertyField] as string;
+                Text = rowData[BindPropertyField].ToString();
             }
         }
         #endregion

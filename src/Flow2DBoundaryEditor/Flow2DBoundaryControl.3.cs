@@ -101,7 +101,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // The sub-type number is read relative to the boundary type. The same text can map
                 // to different numbers for different types.
                 int hdType = getHDBndType(bndType, dgv[dgv.Columns["colHDType"].Index, row].Value.ToString());
-                SortedList<int, string> slist = getCboHdBoundaryTypeDataSourceList();
+                SortedList<int, string> slist = dgv[dgv.Columns["colHDType"].Index, row].Tag as SortedList<int, string>;
                 // A pasted value arrives without the items for the row's type, so the combo data
                 // source and the cell items are rebuilt first.
                 if (fromPaste)
@@ -111,8 +111,6 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     if (hdType < slist.Count)
                         fillColHDTypeItems(bndType, cell);
                 }
-                // A sub-type number outside the current list leaves the combo on its previous
-                // selection. The model below then receives that previous index.
                 if (hdType < slist.Count)
                 {
                     setCboHdBoundaryTypeDataSource(slist);

@@ -416,5 +416,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.All(Grid.Values, b => Assert.Equal(new object[] { Boundary2DType.WaterLevel, 2.5 }, new object[] { b.BndType, b.ConstValue }));
             Assert.Equal(new[] { "Boundary 1", "Down", "Up" }, Names());
         }
+
+        [Fact]
+        public void SubTypePickedInTheGridIsTheRowTypesOwn()
+        {
+            Open(false);
+            Add(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.WaterLevel);
+            Assert.True(UI.EditCell(_dgv, 0, "colHDType", "Time series"));
+            Assert.Equal("Time series", Find<ComboBox>("cboHdBoundaryType").Text);
+            Assert.True(UI.EditCell(_dgv, 0, "colHDType", "Varying along boundary"));
+
+            Assert.Equal(FormatType.Dfs2DGenericData, Grid.Values.Single().Format3);
+            Assert.Equal("Varying along boundary", Find<ComboBox>("cboHdBoundaryType").Text);
+        }
     }
 }

@@ -479,7 +479,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // after the row's cells are filled.
                 string bndType = dgv[dgv.Columns["colBndType"].Index, row.Index].Value.ToString();
                 Boundary2DType type = this.getBndType(bndType);
-                string hdType = dgv[dgv.Columns["colHDType"].Index, row.Index].Value.ToString();
+                string hdType = Convert.ToString(dgv[dgv.Columns["colHDType"].Index, row.Index].Value);
                 int iHDType = this.getHDBndType(type, hdType);
                 // A new default style is used only for its BackColor, to restore the normal cell
                 // colour.

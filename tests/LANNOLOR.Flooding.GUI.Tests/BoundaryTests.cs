@@ -430,5 +430,22 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(FormatType.Dfs2DGenericData, Grid.Values.Single().Format3);
             Assert.Equal("Varying along boundary", Find<ComboBox>("cboHdBoundaryType").Text);
         }
+
+        [Fact]
+        public void RainfallRowKeepsTheTableWholeOnAReload()
+        {
+            Open(false);
+            Add(2);
+            Select(0);
+            Choose("cboBoundaryType", (int)Boundary2DType.Rainfall);
+            var kind = UI.Find<ComboBox>(UI.Tab<Control>(_form, "Domain"), "cmbBoxDomainType");
+            kind.SelectedValue = 4;
+            kind.SelectedValue = 1;
+            UI.Tab<Control>(_form, "Boundaries");
+
+            Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
+            Assert.True(UI.EditCell(_dgv, 1, "colID", "Down"));
+            Assert.Equal("Down", Grid.Values.Last().Name);
+        }
     }
 }

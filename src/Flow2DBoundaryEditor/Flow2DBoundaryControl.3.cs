@@ -116,6 +116,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     setCboHdBoundaryTypeDataSource(slist);
                     cboHdBoundaryType.SelectedIndex = hdType;
                 }
+                // A nested pair (fillCboHDTypeItemsDataSource) may have attached it already.
+                cboHdBoundaryType.SelectedIndexChanged -= cboHdBoundaryType_SelectedIndexChanged;
                 cboHdBoundaryType.SelectedIndexChanged += cboHdBoundaryType_SelectedIndexChanged;
                 if (_domain2DType == 4)//FM
                 {

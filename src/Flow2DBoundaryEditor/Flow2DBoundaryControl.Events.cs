@@ -639,8 +639,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         }
 
         /// <summary>
-        /// Attaches or detaches the list handler that matches the domain. Calls must come in pairs
-        /// (false, then true). Two true calls in a row would subscribe the handler twice.
+        /// Attaches or detaches the list handler that matches the domain. A true call leaves the
+        /// handler subscribed once, however the calls nest.
         /// </summary>
         private void EnableDataChangedEvent(bool bEnable)
         {
@@ -661,10 +661,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (_domain2DType == 4)
                 {
+                    _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     _m21FMBoundaryList.BoundaryDataChanged += OnFMBoundaryDataChanged; 
                 }
                 else
                 {
+                    _m21BoundaryList.BoundaryDataChanged -= OnBoundaryDataChanged;
                     _m21BoundaryList.BoundaryDataChanged += OnBoundaryDataChanged; 
                 }
             }

@@ -447,5 +447,26 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.True(UI.EditCell(_dgv, 1, "colID", "Down"));
             Assert.Equal("Down", Grid.Values.Last().Name);
         }
+
+        [Fact]
+        public void TypeChangeInTheGridAndAPastedSubTypeLeaveTheHandlersSubscribedOnce()
+        {
+            Open(false);
+            Add(1);
+            Assert.True(UI.EditCell(_dgv, 0, "colBndType", "Point source"));
+            Clipboard.SetText("Discharge");
+            _dgv.ClearSelection();
+            _dgv.CurrentCell = _dgv["colHDType", 0];
+            UI.CtrlKey(_dgv, Keys.V);
+            Assert.Equal(BndSourceType.LowRe, Grid.Values.Single().HDSource.SourceType);
+            Add(1);
+
+            Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
+            // The sub-type combo's handlers, where Mono's ComboBox keeps them.
+            const System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var combo = Find<ComboBox>("cboHdBoundaryType");
+            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", hidden).GetValue(combo);
+            Assert.Single(events[typeof(ComboBox).GetField("SelectedIndexChangedEvent", hidden).GetValue(null)].GetInvocationList());
+        }
     }
 }

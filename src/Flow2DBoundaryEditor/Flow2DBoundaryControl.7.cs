@@ -170,14 +170,20 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             // are detached during the paste so that per-cell writes do not echo
                             // back into the model or reselect rows. They are reattached
                             // afterwards, and the current selection is refreshed once at the end.
-                            // An exception from the paste skips the reattachment.
+                            // A failed paste reattaches them all the same, without the refresh.
                             EnableDataChangedEvent(false);
                             dgv.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
                             dgv.SelectionChanged -= new System.EventHandler(dgv_SelectionChanged);
-                            PasteClipboardValue();
-                            dgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
-                            dgv.SelectionChanged += new System.EventHandler(dgv_SelectionChanged);
-                            EnableDataChangedEvent(true);
+                            try
+                            {
+                                PasteClipboardValue();
+                            }
+                            finally
+                            {
+                                dgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
+                                dgv.SelectionChanged += new System.EventHandler(dgv_SelectionChanged);
+                                EnableDataChangedEvent(true);
+                            }
                             focusDgvSelectRow(dgv);
                             break;
                     }

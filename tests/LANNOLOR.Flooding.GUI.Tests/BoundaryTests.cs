@@ -468,5 +468,34 @@ namespace LANNOLOR.Flooding.GUI.Tests
             var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", hidden).GetValue(combo);
             Assert.Single(events[typeof(ComboBox).GetField("SelectedIndexChangedEvent", hidden).GetValue(null)].GetInvocationList());
         }
+
+        [Fact]
+        public void FailedPasteLeavesTheTableListening()
+        {
+            Open(false);
+            Add(2);
+            Choose("cboBoundaryType", (int)Boundary2DType.DischargeCell);
+            Choose("cboHdBoundaryType", (int)BndSourceType.LowRe);
+            Select(0);
+            Choose("cboBoundaryType", (int)Boundary2DType.DischargeCell);
+            Choose("cboHdBoundaryType", (int)BndSourceType.Qvv);
+            Choose("cboBoundaryType", (int)Boundary2DType.Discharge);
+            Select(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.Discharge);
+            // A point source connected to no source left fails the paste with its message.
+            Clipboard.SetText("Point source");
+            _dgv.ClearSelection();
+            _dgv.CurrentCell = _dgv["colBndType", 0];
+            string shown = null;
+            UI.Answering(() => UI.CtrlKey(_dgv, Keys.V), box =>
+            {
+                shown = UI.MessageText(box);
+                box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.StartsWith("Copy/paste operation failed", shown);
+
+            Assert.True(UI.EditCell(_dgv, 1, "colConstant", "3"));
+            Assert.Equal(3.0, Grid.Values.Last().ConstValue);
+        }
     }
 }

@@ -602,6 +602,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         boundary.ClosedType = (FMClosedType)cboHdBoundaryType.SelectedIndex;
                     }
                     _m21FMBoundaryList.BoundaryDataChanged += OnFMBoundaryDataChanged;
+                    txtFilename.Text = boundary.FilePath;
+                    txtItem.Text = getDfsItemName(boundary.FilePath, boundary.ItemNo);
 
 
                     if (bndType == Boundary2DType.Flow)
@@ -632,6 +634,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         boundary.HDSource.SourceType = (BndSourceType)cboHdBoundaryType.SelectedIndex;
                     }
                     _m21BoundaryList.BoundaryDataChanged += OnBoundaryDataChanged;
+                    txtFilename.Text = boundary.FilePath;
+                    txtItem.Text = getDfsItemName(boundary.FilePath, boundary.ItemNo);
                 }
             }
         }

@@ -497,5 +497,22 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.True(UI.EditCell(_dgv, 1, "colConstant", "3"));
             Assert.Equal(3.0, Grid.Values.Last().ConstValue);
         }
+
+        [Fact]
+        public void SwitchToAFileSubTypeShowsTheBoundarysOwnFile()
+        {
+            Open(false);
+            Add(2);
+            string own = WriteFile("h.dfs0", "1 Sea level");
+            Grid.Values.First().FilePath = own;
+            Select(1);
+            Choose("cboHdBoundaryType", (int)FormatType.DfsFile);
+            UI.Answering(() => Find<Button>("btnFilename").PerformClick(), Pick(WriteFile("q.dfs0", "3 Inflow"), 0));
+            Assert.Equal("Inflow", Find<TextBox>("txtItem").Text);
+            Select(0);
+            Choose("cboHdBoundaryType", (int)FormatType.DfsFile);
+
+            Assert.Equal(new[] { own, "Sea level" }, new[] { Find<TextBox>("txtFilename").Text, Find<TextBox>("txtItem").Text });
+        }
     }
 }

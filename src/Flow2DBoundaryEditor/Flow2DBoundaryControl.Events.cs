@@ -479,7 +479,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // after the row's cells are filled.
                 string bndType = dgv[dgv.Columns["colBndType"].Index, row.Index].Value.ToString();
                 Boundary2DType type = this.getBndType(bndType);
-                string hdType = dgv[dgv.Columns["colHDType"].Index, row.Index].Value.ToString();
+                string hdType = Convert.ToString(dgv[dgv.Columns["colHDType"].Index, row.Index].Value);
                 int iHDType = this.getHDBndType(type, hdType);
                 // A new default style is used only for its BackColor, to restore the normal cell
                 // colour.
@@ -639,8 +639,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         }
 
         /// <summary>
-        /// Attaches or detaches the list handler that matches the domain. Calls must come in pairs
-        /// (false, then true). Two true calls in a row would subscribe the handler twice.
+        /// Attaches or detaches the list handler that matches the domain. A true call leaves the
+        /// handler subscribed once, however the calls nest.
         /// </summary>
         private void EnableDataChangedEvent(bool bEnable)
         {
@@ -661,10 +661,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (_domain2DType == 4)
                 {
+                    _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     _m21FMBoundaryList.BoundaryDataChanged += OnFMBoundaryDataChanged; 
                 }
                 else
                 {
+                    _m21BoundaryList.BoundaryDataChanged -= OnBoundaryDataChanged;
                     _m21BoundaryList.BoundaryDataChanged += OnBoundaryDataChanged; 
                 }
             }

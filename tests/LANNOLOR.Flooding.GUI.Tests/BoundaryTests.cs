@@ -416,5 +416,103 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.All(Grid.Values, b => Assert.Equal(new object[] { Boundary2DType.WaterLevel, 2.5 }, new object[] { b.BndType, b.ConstValue }));
             Assert.Equal(new[] { "Boundary 1", "Down", "Up" }, Names());
         }
+
+        [Fact]
+        public void SubTypePickedInTheGridIsTheRowTypesOwn()
+        {
+            Open(false);
+            Add(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.WaterLevel);
+            Assert.True(UI.EditCell(_dgv, 0, "colHDType", "Time series"));
+            Assert.Equal("Time series", Find<ComboBox>("cboHdBoundaryType").Text);
+            Assert.True(UI.EditCell(_dgv, 0, "colHDType", "Varying along boundary"));
+
+            Assert.Equal(FormatType.Dfs2DGenericData, Grid.Values.Single().Format3);
+            Assert.Equal("Varying along boundary", Find<ComboBox>("cboHdBoundaryType").Text);
+        }
+
+        [Fact]
+        public void RainfallRowKeepsTheTableWholeOnAReload()
+        {
+            Open(false);
+            Add(2);
+            Select(0);
+            Choose("cboBoundaryType", (int)Boundary2DType.Rainfall);
+            var kind = UI.Find<ComboBox>(UI.Tab<Control>(_form, "Domain"), "cmbBoxDomainType");
+            kind.SelectedValue = 4;
+            kind.SelectedValue = 1;
+            UI.Tab<Control>(_form, "Boundaries");
+
+            Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
+            Assert.True(UI.EditCell(_dgv, 1, "colID", "Down"));
+            Assert.Equal("Down", Grid.Values.Last().Name);
+        }
+
+        [Fact]
+        public void TypeChangeInTheGridAndAPastedSubTypeLeaveTheHandlersSubscribedOnce()
+        {
+            Open(false);
+            Add(1);
+            Assert.True(UI.EditCell(_dgv, 0, "colBndType", "Point source"));
+            Clipboard.SetText("Discharge");
+            _dgv.ClearSelection();
+            _dgv.CurrentCell = _dgv["colHDType", 0];
+            UI.CtrlKey(_dgv, Keys.V);
+            Assert.Equal(BndSourceType.LowRe, Grid.Values.Single().HDSource.SourceType);
+            Add(1);
+
+            Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
+            // The sub-type combo's handlers, where Mono's ComboBox keeps them.
+            const System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var combo = Find<ComboBox>("cboHdBoundaryType");
+            var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", hidden).GetValue(combo);
+            Assert.Single(events[typeof(ComboBox).GetField("SelectedIndexChangedEvent", hidden).GetValue(null)].GetInvocationList());
+        }
+
+        [Fact]
+        public void FailedPasteLeavesTheTableListening()
+        {
+            Open(false);
+            Add(2);
+            Choose("cboBoundaryType", (int)Boundary2DType.DischargeCell);
+            Choose("cboHdBoundaryType", (int)BndSourceType.LowRe);
+            Select(0);
+            Choose("cboBoundaryType", (int)Boundary2DType.DischargeCell);
+            Choose("cboHdBoundaryType", (int)BndSourceType.Qvv);
+            Choose("cboBoundaryType", (int)Boundary2DType.Discharge);
+            Select(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.Discharge);
+            // A point source connected to no source left fails the paste with its message.
+            Clipboard.SetText("Point source");
+            _dgv.ClearSelection();
+            _dgv.CurrentCell = _dgv["colBndType", 0];
+            string shown = null;
+            UI.Answering(() => UI.CtrlKey(_dgv, Keys.V), box =>
+            {
+                shown = UI.MessageText(box);
+                box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.StartsWith("Copy/paste operation failed", shown);
+
+            Assert.True(UI.EditCell(_dgv, 1, "colConstant", "3"));
+            Assert.Equal(3.0, Grid.Values.Last().ConstValue);
+        }
+
+        [Fact]
+        public void SwitchToAFileSubTypeShowsTheBoundarysOwnFile()
+        {
+            Open(false);
+            Add(2);
+            string own = WriteFile("h.dfs0", "1 Sea level");
+            Grid.Values.First().FilePath = own;
+            Select(1);
+            Choose("cboHdBoundaryType", (int)FormatType.DfsFile);
+            UI.Answering(() => Find<Button>("btnFilename").PerformClick(), Pick(WriteFile("q.dfs0", "3 Inflow"), 0));
+            Assert.Equal("Inflow", Find<TextBox>("txtItem").Text);
+            Select(0);
+            Choose("cboHdBoundaryType", (int)FormatType.DfsFile);
+
+            Assert.Equal(new[] { own, "Sea level" }, new[] { Find<TextBox>("txtFilename").Text, Find<TextBox>("txtItem").Text });
+        }
     }
 }

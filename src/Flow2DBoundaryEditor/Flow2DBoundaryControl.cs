@@ -143,6 +143,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         public Flow2DBoundaryControl()
         {
             InitializeComponent();
+            dgv.MakeClickedRowCurrent();
+            dgvQH.MakeClickedRowCurrent();
             // Under Mono a text box shown before its parent has a window gets one outside the
             // control and is never drawn, so the windows are made first.
             CreateControl();

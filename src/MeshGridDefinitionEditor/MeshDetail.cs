@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.GUI.Properties;
+using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
 using LANNOLOR.Flooding.GUI.Utility;
 using LANNOLOR.Flooding.Interface;
 using LANNOLOR.Flooding.Interface.DataModule;
@@ -22,6 +23,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         public MeshDetail()
         {
             InitializeComponent();
+            dgvLocalPolygons.MakeClickedRowCurrent();
             // Keys are the MeshType values stored on each polygon: 0 applies a local maximum area,
             // 1 excludes the polygon.
             var sortList = new SortedList<int, string>

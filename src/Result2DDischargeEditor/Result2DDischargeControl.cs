@@ -92,6 +92,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         public Result2DDischargeControl()
         {
             InitializeComponent();
+            dgv.MakeClickedRowCurrent();
 
             _errorProvider = new ErrorProvider();
             createErrorToolTip();

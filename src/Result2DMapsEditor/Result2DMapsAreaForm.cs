@@ -43,6 +43,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                                     ISimpleList<ILocation2D> locationList)
         {
             InitializeComponent();
+            dgvLocation.MakeClickedRowCurrent();
 
             _errorTooltip = new ToolTip
             {

@@ -122,6 +122,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         public Result2DMapsControl()
         {
             this.InitializeComponent();
+            this.dgv.MakeClickedRowCurrent();
 
             _errorProvider = new ErrorProvider();
             createErrorToolTip();

@@ -101,6 +101,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         public Result2DTimeSeriesControl()
         {
             InitializeComponent();
+            dgv.MakeClickedRowCurrent();
+            dgvLocation.MakeClickedRowCurrent();
 
             _errorProvider = new ErrorProvider();
             createErrorToolTip();

@@ -23,6 +23,25 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         }
 
         /// <summary>
+        /// Makes the row of a clicked row header current, as .NET does; Mono only selects it, and
+        /// the grid's actions and detail panels follow the current row. The rows selected before
+        /// are kept, so that the click extends or toggles them as usual.
+        /// </summary>
+        public static void MakeClickedRowCurrent(this DataGridView grid)
+        {
+            grid.MouseDown += (sender, e) =>
+            {
+                var hit = grid.HitTest(e.X, e.Y);
+                if (hit.Type != DataGridViewHitTestType.RowHeader || hit.RowIndex == grid.CurrentCellAddress.Y)
+                    return;
+                var selected = grid.SelectedRows.Cast<DataGridViewRow>().ToList();
+                grid.CurrentCell = grid[grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex
+                    : grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index, hit.RowIndex];
+                selected.ForEach(row => row.Selected = true);
+            };
+        }
+
+        /// <summary>
         /// Whether the current cell's text was changed in its editor. It stands for
         /// IsCurrentCellDirty, which Mono never sets; there the editing control tells.
         /// </summary>

@@ -69,6 +69,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         public EditorGrid()
         {
             InitializeComponent();
+            dataGridView.MakeClickedRowCurrent();
             _errorTooltip = new ToolTip { InitialDelay = 0, AutoPopDelay = 5000, ReshowDelay = 0, IsBalloon = true, ToolTipTitle = "Error", ToolTipIcon = ToolTipIcon.Error };
             _selectedMuids = new List<string>();
         }

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LANNOLOR.Flooding.GUI.DataModel;
+using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
+using LANNOLOR.Flooding.Interface.DataModule;
+using Xunit;
+
+namespace LANNOLOR.Flooding.GUI.Tests
+{
+    /// <summary>
+    /// Which row the grids of the main window act on: a clicked row header, a sorted column, a
+    /// moved row and the date pickers of the row shown.
+    /// </summary>
+    public class GridRowTests : IDisposable
+    {
+        private readonly FloodingDataContainer _container = new FloodingDataContainer();
+        private readonly MainForm _main;
+
+        public GridRowTests()
+        {
+            _main = new MainForm(_container, new FloodingManager(_container));
+            _main.Show();
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+        }
+
+        /// <summary>Clicks a header of the grid: a row's (column -1) or a column's (row -1).</summary>
+        private static void ClickHeader(DataGridView grid, int column, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(column, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            UI.Raise(grid, "OnMouseDown", click);
+            UI.Raise(grid, "OnMouseUp", click);
+            UI.Raise(grid, "OnMouseClick", click);
+        }
+
+        [Fact]
+        public void ARowHeaderClickMakesThatRowCurrent()
+        {
+            var control = UI.Tab<Control>(_main, "Result time series");
+            var outputs = UI.Find<DataGridView>(control, "dgv");
+            var locations = UI.Find<DataGridView>(control, "dgvLocation");
+            for (int i = 0; i < 3; i++)
+                UI.Click(control, "toolStripTS", "toolStripButtonAdd");
+            var list = _container.M21Container.ResultSpec.Result2DTimeSeriesList;
+
+            ClickHeader(outputs, -1, 0);
+            Assert.Equal("Time series 1", UI.Find<TextBox>(control, "txtID").Text);
+            UI.Click(control, "toolStripLocation", "toolStripButtonLocationAdd");
+            UI.Click(control, "toolStripLocation", "toolStripButtonLocationAdd");
+            string second = list[0].LocationList[1].Id;
+            ClickHeader(locations, -1, 0);
+            UI.Click(control, "toolStripLocation", "toolStripButtonLocationDelete");
+            Assert.Equal(second, list[0].LocationList.Single().Id);
+
+            ClickHeader(outputs, -1, 1);
+            UI.Click(control, "toolStripTS", "toolStripButtonDelete");
+            Assert.Equal(new[] { "Time series 1", "Time series 3" }, list.Select(o => o.Name));
+        }
+    }
+}

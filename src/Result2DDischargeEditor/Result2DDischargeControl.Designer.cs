@@ -434,7 +434,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             this.BrowseColumn.HeaderText = "...";
             this.BrowseColumn.Name = "BrowseColumn";
             this.BrowseColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.BrowseColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.BrowseColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.BrowseColumn.Width = 30;
             // 
             // PeriodColumn

@@ -178,11 +178,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             // 
             this.IdColumn.HeaderText = "Id";
             this.IdColumn.Name = "IdColumn";
+            this.IdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // FileNameColumn
             // 
             this.FileNameColumn.HeaderText = "File name";
             this.FileNameColumn.Name = "FileNameColumn";
+            this.FileNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.FileNameColumn.Width = 200;
             // 
             // BrowseColumn
@@ -216,7 +218,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             // 
             this.ExtendDefColumn.HeaderText = "Extent def.";
             this.ExtendDefColumn.Name = "ExtendDefColumn";
-            this.ExtendDefColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.ExtendDefColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.ExtendDefColumn.Width = 120;
             // 
             // X0Column

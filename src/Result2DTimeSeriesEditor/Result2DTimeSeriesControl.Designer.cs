@@ -482,7 +482,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             this.TSBrowseColumn.HeaderText = "...";
             this.TSBrowseColumn.Name = "TSBrowseColumn";
             this.TSBrowseColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.TSBrowseColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.TSBrowseColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.TSBrowseColumn.Width = 30;
             // 
             // TSTypeColumn
@@ -496,7 +496,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             this.TSTreatmentColumn.HeaderText = "Treatment of flood and dry";
             this.TSTreatmentColumn.Name = "TSTreatmentColumn";
             this.TSTreatmentColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.TSTreatmentColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.TSTreatmentColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.TSTreatmentColumn.Width = 120;
             // 
             // TsPeriodColumn

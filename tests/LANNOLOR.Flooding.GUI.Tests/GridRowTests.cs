@@ -61,5 +61,26 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.Click(control, "toolStripTS", "toolStripButtonDelete");
             Assert.Equal(new[] { "Time series 1", "Time series 3" }, list.Select(o => o.Name));
         }
+
+        [Theory]
+        [InlineData("Result maps", "toolStrip", "toolStripBtnAdd", "IdColumn")]
+        [InlineData("Result time series", "toolStripTS", "toolStripButtonAdd", "TSIdColumn")]
+        [InlineData("Result discharge", "toolStrip", "toolStripButtonAdd", "IDColumn")]
+        public void AColumnHeaderClickKeepsTheRowsInListOrder(string tab, string toolStrip, string add, string name)
+        {
+            var control = UI.Tab<Control>(_main, tab);
+            var grid = UI.Find<DataGridView>(control, "dgv");
+            for (int i = 0; i < 3; i++)
+                UI.Click(control, toolStrip, add);
+            var names = Enumerable.Range(0, 3).Select(row => grid[name, row].Value).ToList();
+
+            foreach (var column in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible))
+            {
+                ClickHeader(grid, column.Index, -1);
+                ClickHeader(grid, column.Index, -1);
+                Assert.Null(grid.SortedColumn);
+            }
+            Assert.Equal(names, Enumerable.Range(0, 3).Select(row => grid[name, row].Value));
+        }
     }
 }

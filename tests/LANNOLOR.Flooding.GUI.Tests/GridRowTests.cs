@@ -82,5 +82,27 @@ namespace LANNOLOR.Flooding.GUI.Tests
             }
             Assert.Equal(names, Enumerable.Range(0, 3).Select(row => grid[name, row].Value));
         }
+
+        [Fact]
+        public void AMovedRowIsRedrawnAndStaysCurrent()
+        {
+            var editor = UI.Tab<Control>(_main, "Time series (grid)");
+            UI.Click(UI.Find<EditorGrid>(editor, "editorGrid"), "toolStrip", "tsBtnAdd");
+            var grid = UI.Find<EditorGrid>(editor, "locationGrid");
+            var view = UI.Find<DataGridView>(grid, "dataGridView");
+            for (int i = 0; i < 3; i++)
+                UI.Click(grid, "toolStrip", "tsBtnAdd");
+            var locations = _container.M21Container.ResultSpec.Result2DTimeSeriesList[0].LocationList;
+            for (int i = 0; i < 3; i++)
+                UI.EditCell(view, i, "X", (i + 1).ToString());
+
+            view.CurrentCell = view["X", 2];
+            UI.Click(grid, "toolStrip", "tsBtnUp");
+            UI.Click(grid, "toolStrip", "tsBtnUp");
+
+            Assert.Equal(new double[] { 3, 1, 2 }, locations.Select(l => l.X));
+            Assert.Equal(new object[] { 3.0, 1.0, 2.0 }, Enumerable.Range(0, 3).Select(row => view["X", row].Value));
+            Assert.Equal(0, view.CurrentCellAddress.Y);
+        }
     }
 }

@@ -526,28 +526,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     }
                     break;
                 case FloodingDataChangedAction.MoveUp:
-                    {
-                        // Swaps the cache slots of the moved row and its neighbour in the active
-                        // page only; throws if either index is not cached there.
-                        var index = (int)args.AffectedInstanceInfo.Instance;
-                        var tempIndex = ActivePageIndex[index];
-                        ActivePageIndex[index] = ActivePageIndex[index - 1];
-                        ActivePageIndex[index - 1] = tempIndex;
-                    }
-                    break;
                 case FloodingDataChangedAction.MoveDown:
-                    {
-                        var index = (int)args.AffectedInstanceInfo.Instance;
-                        var tempIndex = ActivePageIndex[index];
-                        ActivePageIndex[index] = ActivePageIndex[index + 1];
-                        ActivePageIndex[index + 1] = tempIndex;
-                    }
-                    break;
                 case FloodingDataChangedAction.Edit:
                 case FloodingDataChangedAction.Copy:
                 case FloodingDataChangedAction.Remove:
-                    // Edits can change any value and a removal shifts the rows after it, so every
-                    // cached row is dropped.
+                    // Edits can change any value, a removal shifts the rows after it and a move
+                    // swaps two rows, so every cached row is dropped.
                     ClearIndexOnly();
                     break;
             }

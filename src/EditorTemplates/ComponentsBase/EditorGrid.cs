@@ -885,12 +885,16 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void tsBtnUp_Click(object sender, EventArgs e)
         {
+            var moved = new List<string> { DataProvider.GetId(CurrentRowIndex) };
             DataProvider.MoveUp(CurrentRowIndex);
+            UpdateGridSelection(moved);
         }
 
         private void tsBtnDown_Click(object sender, EventArgs e)
         {
+            var moved = new List<string> { DataProvider.GetId(CurrentRowIndex) };
             DataProvider.MoveDown(CurrentRowIndex);
+            UpdateGridSelection(moved);
         }
 
         #endregion

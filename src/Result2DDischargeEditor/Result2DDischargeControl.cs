@@ -205,14 +205,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             cboPeriod.SelectedIndex = (int)discharge.Period;
             enableDateTimeControls((int)cboPeriod.SelectedIndex);
 
-            // Start and end are only shown for non-constant periods. They are read back from the
+            // Start and end are loaded for every period, disabled ones too, so that a period
+            // changed later in the grid finds this row's dates in them. They are read back from the
             // grid cell text, which can hold either a DateTime or a string in
             // MHydroDateTimeFormat, so ToString and Parse must round-trip in the current culture.
-            if (cboPeriod.SelectedIndex != (int)PeriodType.Constant)
-            {
-                dateTimeStart.Value = DateTime.Parse(dgv[dgv.Columns["StartColumn"].Index, row].Value.ToString());
-                dateTimeEnd.Value = DateTime.Parse(dgv[dgv.Columns["EndColumn"].Index, row].Value.ToString());
-            }
+            dateTimeStart.Value = DateTime.Parse(dgv[dgv.Columns["StartColumn"].Index, row].Value.ToString());
+            dateTimeEnd.Value = DateTime.Parse(dgv[dgv.Columns["EndColumn"].Index, row].Value.ToString());
             cboPeriod.SelectedIndexChanged += this.cboPeriod_SelectedIndexChanged;
 
             txtFrequency.Text = discharge.Frequency.ToString();

@@ -466,13 +466,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             string p = dgv[this.dgv.Columns["PeriodColumn"].Index, row].Value.ToString();
             cboPeriod.SelectedIndex = getTypeIndex(p, _periodTypeList);
             enableDateTimeControls(cboPeriod.SelectedIndex);
-            // The date pickers are filled only when the period is not at index 0. At index 0 the
-            // pickers keep the previous row's dates.
-            if (cboPeriod.SelectedIndex != 0)
-            {
-                dateTimeStart.Value = DateTime.Parse(dgv[this.dgv.Columns["StartColumn"].Index, row].Value.ToString());
-                dateTimeEnd.Value = DateTime.Parse(dgv[this.dgv.Columns["EndColumn"].Index, row].Value.ToString());
-            }
+            // The date pickers are filled for every period, disabled ones too, so that a period
+            // changed later in the grid finds this row's dates in them.
+            dateTimeStart.Value = DateTime.Parse(dgv[this.dgv.Columns["StartColumn"].Index, row].Value.ToString());
+            dateTimeEnd.Value = DateTime.Parse(dgv[this.dgv.Columns["EndColumn"].Index, row].Value.ToString());
             this.cboPeriod.SelectedIndexChanged += new EventHandler(cboPeriod_SelectedIndexChanged);
 
             txtFrequency.Text = dgv[this.dgv.Columns["FrequencyColumn"].Index, row].Value.ToString();

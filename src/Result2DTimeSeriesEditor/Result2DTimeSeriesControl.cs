@@ -452,15 +452,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
             enableDateTimeControls(cboPeriod.SelectedIndex);
 
-            // Period index 0 keeps the date pickers disabled and their values unchanged; other
-            // periods load start and end from the grid cells.
-            if (cboPeriod.SelectedIndex != 0)
-            {
-                // The cell may hold a DateTime or a string formatted with MHydroDateTimeFormat.
-                // Both ToString forms parse back under the current culture.
-                dateTimeStart.Value = DateTime.Parse(dgv[dgv.Columns["TSStartColumn"].Index, row].Value.ToString());
-                dateTimeEnd.Value = DateTime.Parse(dgv[dgv.Columns["TSEndColumn"].Index, row].Value.ToString());
-            }
+            // Start and end are loaded from the grid cells on every row, disabled pickers too, so
+            // that a period changed later in the grid finds this row's dates in them.
+            // The cell may hold a DateTime or a string formatted with MHydroDateTimeFormat.
+            // Both ToString forms parse back under the current culture.
+            dateTimeStart.Value = DateTime.Parse(dgv[dgv.Columns["TSStartColumn"].Index, row].Value.ToString());
+            dateTimeEnd.Value = DateTime.Parse(dgv[dgv.Columns["TSEndColumn"].Index, row].Value.ToString());
 
             cboPeriod.SelectedIndexChanged += cboPeriod_SelectedIndexChanged;
 

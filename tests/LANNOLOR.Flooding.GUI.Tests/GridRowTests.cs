@@ -104,5 +104,35 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new object[] { 3.0, 1.0, 2.0 }, Enumerable.Range(0, 3).Select(row => view["X", row].Value));
             Assert.Equal(0, view.CurrentCellAddress.Y);
         }
+
+        [Theory]
+        [InlineData("Result time series", "toolStripTS", "toolStripButtonAdd", "TSIdColumn", "TSPeriodColumn")]
+        [InlineData("Result discharge", "toolStrip", "toolStripButtonAdd", "IDColumn", "PeriodColumn")]
+        [InlineData("Result maps", "toolStrip", "toolStripBtnAdd", "IdColumn", "PeriodColumn")]
+        public void TheDatePickersHoldTheShownRowsDates(string tab, string toolStrip, string add, string name, string period)
+        {
+            var control = UI.Tab<Control>(_main, tab);
+            var grid = UI.Find<DataGridView>(control, "dgv");
+            var start = UI.Find<DateTimePicker>(control, "dateTimeStart");
+            var outputs = tab == "Result discharge" ? _container.M21FMContainer.ResultSpec.Result2DDischargeList.Cast<Result2DOutput>()
+                : tab == "Result maps" ? _container.M21Container.ResultSpec.Result2DMapList.Cast<Result2DOutput>()
+                : _container.M21Container.ResultSpec.Result2DTimeSeriesList.Cast<Result2DOutput>();
+            UI.Click(control, toolStrip, add);
+            var first = new DateTime(2020, 1, 1);
+            outputs.First().StartTime = first;
+            UI.Click(control, toolStrip, add);
+            UI.Find<ComboBox>(control, "cboPeriod").SelectedIndex = 1;
+            start.Value = new DateTime(2020, 1, 4);
+            UI.Leave(start);
+
+            grid.CurrentCell = grid[name, 0];
+            Application.DoEvents();
+            Assert.Equal(first, start.Value);
+            Assert.False(start.Enabled);
+            UI.EditCell(grid, 0, period, "User-defined period");
+            Assert.True(start.Enabled);
+            UI.Leave(start);
+            Assert.Equal(first, outputs.First().StartTime);
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Flooding.GUI.DataModel;
 using LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase;
-using LANNOLOR.Flooding.Interface.DataModule;
 using Xunit;
 
 namespace LANNOLOR.Flooding.GUI.Tests

@@ -69,6 +69,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         public EditorGrid()
         {
             InitializeComponent();
+            dataGridView.MakeClickedRowCurrent();
             _errorTooltip = new ToolTip { InitialDelay = 0, AutoPopDelay = 5000, ReshowDelay = 0, IsBalloon = true, ToolTipTitle = "Error", ToolTipIcon = ToolTipIcon.Error };
             _selectedMuids = new List<string>();
         }
@@ -884,12 +885,16 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void tsBtnUp_Click(object sender, EventArgs e)
         {
+            var moved = new List<string> { DataProvider.GetId(CurrentRowIndex) };
             DataProvider.MoveUp(CurrentRowIndex);
+            UpdateGridSelection(moved);
         }
 
         private void tsBtnDown_Click(object sender, EventArgs e)
         {
+            var moved = new List<string> { DataProvider.GetId(CurrentRowIndex) };
             DataProvider.MoveDown(CurrentRowIndex);
+            UpdateGridSelection(moved);
         }
 
         #endregion

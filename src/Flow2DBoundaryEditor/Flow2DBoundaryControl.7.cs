@@ -424,10 +424,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             Dictionary<Int32, Dictionary<Int32, String>> dicValue = new Dictionary<Int32, Dictionary<Int32, String>>();
 
-            //Rows are seperated by "\r\n" when copying data from SQL Server Management Studio
-            //Though, split with "\t" and "\r\n" still works fine... even when reading from the spreadsheet in Excel.
+            //Rows end with "\r\n", or with "\n" in Mono's grid copy and in text copied from other programs under Linux.
             //I believe, the clipboard always addes last rowend meaning that there is always an empty row at the end.
-            var coll = new List<string>(clipboardValue.Split(new string[] { "\r\n" }, StringSplitOptions.None));
+            var coll = new List<string>(clipboardValue.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None));
             if (coll.Count > 0)
             {
                 var lastLine = coll[coll.Count - 1];

@@ -1561,14 +1561,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         }
 
         /// <summary>
-        /// Splits clipboard text into rows by CRLF and into cells by tab. A single trailing empty
+        /// Splits clipboard text into rows by CRLF or LF and into cells by tab. A single trailing empty
         /// line, as left by a final CRLF, is dropped. For example, "a\tb\r\nc\r\n" gives {0: {0:
         /// "a", 1: "b"}, 1: {0: "c"}}.
         /// </summary>
         public static CD.Dictionary<int, CD.Dictionary<int, string>> ClipBoardValues(string clipboardValue)
         {
             CD.Dictionary<int, CD.Dictionary<int, string>> copyValues = new Dictionary<int, Dictionary<int, string>>();
-            var lines = new List<string>(clipboardValue.Split(new string[] {"\r\n"}, StringSplitOptions.None));
+            var lines = new List<string>(clipboardValue.Split(new string[] {"\r\n", "\n"}, StringSplitOptions.None));
             if (lines.Count > 0)
             {
                 string lastLine = lines[lines.Count - 1];

@@ -2558,7 +2558,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         {
             Dictionary<int, Dictionary<int, string>> copyValues = new Dictionary<int, Dictionary<int, string>>();
 
-            String[] lines = clipboardValue.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+            String[] lines = clipboardValue.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.None);
 
             if (lines.Length > 0)
             {

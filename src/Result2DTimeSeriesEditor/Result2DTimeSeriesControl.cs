@@ -2786,9 +2786,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             var copyValues = new Dictionary<int, Dictionary<int, string>>();
 
-            // Lines are split only on "\r\n". Text copied with bare "\n" line breaks arrives as a
-            // single row.
-            var lines = new List<string>(clipboardValue.Split(new[] { "\r\n" }, StringSplitOptions.None));
+            // Lines are split on "\r\n" or on the bare "\n" of Mono's grid copy and of text copied
+            // from other programs under Linux.
+            var lines = new List<string>(clipboardValue.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
 
             if (lines.Count > 0)
             {

@@ -44,7 +44,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                 return text;
             var columns = grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.ColumnIndex).ToList();
             int first = columns.Min(), span = columns.Max() - first + 1;
-            return string.Join("\r\n", text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line =>
+            return string.Join("\r\n", text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).Select(line =>
             {
                 string[] values = line.Split('\t');
                 int header = values.Length - span;

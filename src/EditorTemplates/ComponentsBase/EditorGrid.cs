@@ -819,10 +819,10 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         private Dictionary<int, Dictionary<int, string>> ClipBoardValues(string clipboardValue)
         {
             var oCBValue = new Dictionary<int, Dictionary<int, string>>();
-            // Splits rows on "\r\n" and cells on tab. For example, "a\tb\r\nc\td\r\n" gives rows 0
-            // and 1, each with cells 0 and 1. Text ending in a line break leaves an empty last
+            // Splits rows on "\r\n" or "\n" and cells on tab. For example, "a\tb\r\nc\td\r\n" gives
+            // rows 0 and 1, each with cells 0 and 1. Text ending in a line break leaves an empty last
             // entry, and that entry is dropped.
-            var oRows = new List<string>((string[])clipboardValue.Split(new[] { "\r\n" }, StringSplitOptions.None));
+            var oRows = new List<string>((string[])clipboardValue.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
             if (oRows.Count > 0)
             {
                 string oLast = oRows[oRows.Count - 1];

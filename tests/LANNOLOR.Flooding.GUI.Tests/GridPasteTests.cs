@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LANNOLOR.Flooding.GUI.DataModel;
+using LANNOLOR.Flooding.Interface.DataModule;
+using Xunit;
+
+namespace LANNOLOR.Flooding.GUI.Tests
+{
+    /// <summary>
+    /// Copy and paste in the grids of the main window's tabs.
+    /// </summary>
+    public class GridPasteTests : IDisposable
+    {
+        // The tab's tool strip, its add button, its grid and the grid's name column.
+        private static readonly Dictionary<string, string[]> Grids = new Dictionary<string, string[]>
+        {
+            { "Boundaries", new[] { "toolStripBoundary", "toolStripButtonAdd", "dgv", "colID" } },
+            { "Result maps", new[] { "toolStrip", "toolStripBtnAdd", "dgv", "IdColumn" } },
+            { "Maps (grid)", new[] { "toolStrip", "tsBtnAdd", "dataGridView", "Name" } },
+            { "Result time series", new[] { "toolStripTS", "toolStripButtonAdd", "dgv", "TSIdColumn" } },
+            { "Result discharge", new[] { "toolStrip", "toolStripButtonAdd", "dgv", "IDColumn" } },
+        };
+
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "paste-" + Guid.NewGuid().ToString("N"));
+        private readonly FloodingDataContainer _container = new FloodingDataContainer();
+        private readonly MainForm _form;
+        private Control _tab;
+        private DataGridView _grid;
+
+        public GridPasteTests()
+        {
+            Directory.CreateDirectory(_folder);
+            string domainFile = Path.Combine(_folder, "dom.txt");
+            File.WriteAllLines(domainFile, new[] { "outline", "0 0", "1000 0", "1000 600", "0 600", "topography", "0 0", "1000 600" });
+            _form = new MainForm(_container, new FloodingManager(_container), domainFile);
+            _form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            Directory.Delete(_folder, true);
+        }
+
+        /// <summary>Shows the tab with rows added through its add button (boundaries on a generated grid).</summary>
+        private void Open(string tab, int rows)
+        {
+            if (tab == "Boundaries")
+            {
+                var domain = UI.Tab<Control>(_form, "Domain");
+                UI.Find<Button>(domain, "btnApply").PerformClick();
+                UI.Find<Button>(domain, "btnGenerateGrid").PerformClick();
+            }
+            _tab = UI.Tab<Control>(_form, tab);
+            _grid = UI.Find<DataGridView>(_tab, Grids[tab][2]);
+            for (int i = 0; i < rows; i++)
+                UI.Click(_tab, Grids[tab][0], Grids[tab][1]);
+        }
+
+        /// <summary>The tab's items in the model, as objects.</summary>
+        private object[] Model(string tab)
+        {
+            var grid = _container.M21Container.ResultSpec;
+            switch (tab)
+            {
+                case "Boundaries": return _container.M21Container.Boundaries.Values.ToArray<object>();
+                case "Result time series": return grid.Result2DTimeSeriesList.ToArray<object>();
+                case "Result discharge": return _container.M21FMContainer.ResultSpec.Result2DDischargeList.ToArray<object>();
+                default: return grid.Result2DMapList.ToArray<object>();
+            }
+        }
+
+        private object[] Model(string tab, string property)
+        {
+            return Model(tab).Select(item => item.GetType().GetProperty(property).GetValue(item)).ToArray();
+        }
+
+        private object[] Shown(string column)
+        {
+            return _grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[column].Value).ToArray();
+        }
+
+        private void SelectRows(params int[] rows)
+        {
+            _grid.ClearSelection();
+            foreach (int row in rows)
+                _grid.Rows[row].Selected = true;
+        }
+
+        private void Paste(string text, int row, string column)
+        {
+            Clipboard.SetText(text);
+            _grid.CurrentCell = _grid[column, row];
+            UI.CtrlKey(_grid, Keys.V);
+        }
+
+        [Theory]
+        [InlineData("Boundaries")]
+        [InlineData("Result maps")]
+        [InlineData("Maps (grid)")]
+        [InlineData("Result time series")]
+        [InlineData("Result discharge")]
+        public void RowsEndingInLineFeedsArePastedOneRowEach(string tab)
+        {
+            Open(tab, 4);
+            string nameColumn = Grids[tab][3];
+            // Text copied from another program under Linux.
+            Paste("Upper\nLower\n", 2, nameColumn);
+            // The grid's own copy of a block of rows, then of one row.
+            SelectRows(2, 3);
+            UI.CtrlKey(_grid, Keys.C);
+            Clipboard.SetText(Clipboard.GetText().Replace("Upper", "Top").Replace("Lower", "Bottom"));
+            SelectRows(0);
+            UI.CtrlKey(_grid, Keys.V);
+            SelectRows(3);
+            UI.CtrlKey(_grid, Keys.C);
+            Clipboard.SetText(Clipboard.GetText().Replace("Lower", "Single"));
+            SelectRows(2);
+            UI.CtrlKey(_grid, Keys.V);
+
+            var expected = new object[] { "Top", "Bottom", "Single", "Lower" };
+            Assert.Equal(expected, Shown(nameColumn));
+            Assert.Equal(expected, Model(tab, "Name"));
+        }
+    }
+}

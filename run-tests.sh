@@ -1,14 +1,14 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb), builds the program and its tests, and runs the tests under
+# Installs what is missing (Mono, Xvfb, xdotool), builds the program and its tests, and runs the tests under
 # Xvfb. Prints "N passed, N failed" and fails when a test fails.
 set -euo pipefail
 cd "$(dirname "$0")"
 
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null || ! command -v xdotool >/dev/null; then
     sudo=""
     [ "$(id -u)" -eq 0 ] || sudo="sudo"
     $sudo apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-complete xvfb xauth >/dev/null
+    DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-complete xvfb xauth xdotool >/dev/null
 fi
 
 dotnet build tests/LANNOLOR.Flooding.GUI.Tests -nologo -v q

@@ -721,6 +721,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         // Dgv CellBeginEdit
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
             dgv.CellValidating += new DataGridViewCellValidatingEventHandler(dgv_CellValidating);
         }
 

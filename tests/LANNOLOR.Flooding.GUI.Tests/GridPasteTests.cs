@@ -99,6 +99,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.CtrlKey(_grid, Keys.V);
         }
 
+        /// <summary>Presses the keys on the X server, as a user does, and lets the program take them.</summary>
+        private void Press(string keys)
+        {
+            _form.Activate();
+            _grid.Focus();
+            Process.Start("xdotool", "key " + keys).WaitForExit();
+            for (int i = 0; i < 20; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+        }
+
         [Theory]
         [InlineData("Boundaries")]
         [InlineData("Result maps")]
@@ -126,6 +139,18 @@ namespace LANNOLOR.Flooding.GUI.Tests
             var expected = new object[] { "Top", "Bottom", "Single", "Lower" };
             Assert.Equal(expected, Shown(nameColumn));
             Assert.Equal(expected, Model(tab, "Name"));
+        }
+
+        [Fact]
+        public void CtrlVOnTheDischargeGridPastesRowsIntoIt()
+        {
+            Open("Result discharge", 1);
+            Clipboard.SetText("Upper\ta.dfs2\nLower\tb.dfs2\n");
+            _grid.CurrentCell = _grid["IDColumn", 0];
+            Press("ctrl+v");
+
+            Assert.Equal(new object[] { "Upper", "Lower" }, Model("Result discharge", "Name"));
+            Assert.Equal(new object[] { "a.dfs2", "b.dfs2" }, Shown("FileNameColumn"));
         }
     }
 }

@@ -1453,12 +1453,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                                 }
                             }
                         }
-                        // Advances to the next visible, non-frozen column. When there is none,
-                        // currColumn stays the same, so any remaining values on that line are
-                        // applied to the same last column.
+                        // Advances to the next visible, non-frozen column. When there is none, the
+                        // rest of the line is dropped.
                         DataGridViewColumn dgvcol = dgv.Columns.NextVisibleColumn(dgv.Columns[currColumn]);
-                        if (dgvcol != null)
-                            currColumn = dgvcol.Index;
+                        if (dgvcol == null)
+                            break;
+                        currColumn = dgvcol.Index;
                     }
                     currRow++;
                 }

@@ -2418,11 +2418,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                             }
                         }
                         // Moves to the next visible, non-frozen column by display order, so hidden
-                        // columns take no clipboard value. At the last column the index stays the
-                        // same.
+                        // columns take no clipboard value. Past the last column the rest of the
+                        // line is dropped.
                         var cell = this.dgv.Columns.NextVisibleColumn(this.dgv.Columns[iColStart]);
-                        if (cell != null)
-                            iColStart = cell.Index;
+                        if (cell == null)
+                            break;
+                        iColStart = cell.Index;
                     }
 
                     iRowIndex++;

@@ -2647,13 +2647,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
                         // Paste moves to the next visible, non-frozen column by display order, so
                         // hidden columns such as the guid are stepped over. When there is no next
-                        // column, iCol stays put and the remaining clipboard values land on the
-                        // same last column.
+                        // column, the rest of the line is dropped.
                         DataGridViewColumn dgvColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iCol]);
-                        if (dgvColumn != null)
+                        if (dgvColumn == null)
                         {
-                            iCol = dgvColumn.Index;
+                            break;
                         }
+                        iCol = dgvColumn.Index;
                     }
                     iRow++;
                 }

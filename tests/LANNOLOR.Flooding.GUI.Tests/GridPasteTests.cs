@@ -152,5 +152,18 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new object[] { "Upper", "Lower" }, Model("Result discharge", "Name"));
             Assert.Equal(new object[] { "a.dfs2", "b.dfs2" }, Shown("FileNameColumn"));
         }
+
+        [Theory]
+        [InlineData("Result maps", "FrequencyColumn")]
+        [InlineData("Result time series", "TSFrequencyColumn")]
+        [InlineData("Result discharge", "FrequencyColumn")]
+        public void ValuesPastTheLastColumnAreDropped(string tab, string frequencyColumn)
+        {
+            Open(tab, 1);
+            Paste("6\t7\tx", 0, frequencyColumn);
+
+            Assert.Equal(6, Model(tab, "Frequency")[0]);
+            Assert.Equal("6", _grid[frequencyColumn, 0].Value);
+        }
     }
 }

@@ -1445,10 +1445,18 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                                         {
                                             updateRecordByCellValue(dgv, currRow, currColumn);
                                         }
+                                        else
+                                        {
+                                            badCells.Add(new PasteFailureInfo(dgv["IDColumn", currRow].Value as string, dgv.Columns[currColumn].HeaderText, strClipBoardValue, Resources.NOT_UNIQUE_ID));
+                                        }
                                     }
                                     else if(PasteSetCellValue(dgv, currRow, currColumn, strClipBoardValue))
                                     {
                                         updateRecordByCellValue(dgv, currRow, currColumn);
+                                    }
+                                    else
+                                    {
+                                        badCells.Add(new PasteFailureInfo(dgv["IDColumn", currRow].Value as string, dgv.Columns[currColumn].HeaderText, strClipBoardValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
                                     }
                                 }
                             }
@@ -1476,8 +1484,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         /// <summary>
         /// Sets a cell from pasted text and reports success. A null value and button columns are
         /// no-ops that count as success. A combo value must be one of the texts in the cell's Tag
-        /// list. A date must parse. A non-integer frequency is left unchanged but still returns
-        /// true.
+        /// list. A date must parse. A non-integer frequency is refused.
         /// </summary>
         public static bool PasteSetCellValue(DataGridView dgv, int row, int col, string myValue)
         {
@@ -1524,10 +1531,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                     if (col == dgv.Columns["FrequencyColumn"].Index)
                     {
                         int result;
-                        if (int.TryParse(myValue, out result))
+                        if (!int.TryParse(myValue, out result))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {

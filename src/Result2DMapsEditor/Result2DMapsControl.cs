@@ -2409,11 +2409,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                                     {
                                         this.updateRecordByCellValue(this.dgv, iRowIndex, iColStart);
                                     }
+                                    else
+                                        pasteFailureList.Add(new PasteFailureInfo(this.dgv["IdColumn", iRowIndex].Value as string, this.dgv.Columns[iColStart].HeaderText, cellClipboardValueText, Properties.Resources.NOT_UNIQUE_ID));
                                 }
                                 else
                                 {
                                     if (PasteSetCellValue(this.dgv, iRowIndex, iColStart, cellClipboardValueText))
                                         this.updateRecordByCellValue(this.dgv, iRowIndex, iColStart);                                    
+                                    else
+                                        pasteFailureList.Add(new PasteFailureInfo(this.dgv["IdColumn", iRowIndex].Value as string, this.dgv.Columns[iColStart].HeaderText, cellClipboardValueText, Properties.Resources.EditorDbGrid_PasteClipboardValue_Error));
                                 }
                             }
                         }
@@ -2507,8 +2511,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                     int n;
                     if (col == dgv.Columns["FrequencyColumn"].Index)
                     {
-                        if (int.TryParse(myValue, out n))
-                            dgv[col, row].Value = myValue;
+                        if (!int.TryParse(myValue, out n))
+                            return false;
+                        dgv[col, row].Value = myValue;
                     }
                     else
                         dgv[col, row].Value = myValue;

@@ -2633,12 +2633,20 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                                                 updateRecordByCellValue(dgv, iRow, iCol);
                                             }
                                         }
+                                        else
+                                        {
+                                            failedpasteCells.Add(new PasteFailureInfo(dgv["TSIdColumn", iRow].Value as string, dgv.Columns[iCol].HeaderText, clipboardValue, Resources.NOT_UNIQUE_ID));
+                                        }
                                     }
                                     else
                                     {
                                         if (PasteSetCellValue(dgv, iRow, iCol, clipboardValue))
                                         {
                                             updateRecordByCellValue(dgv, iRow, iCol);
+                                        }
+                                        else
+                                        {
+                                            failedpasteCells.Add(new PasteFailureInfo(dgv["TSIdColumn", iRow].Value as string, dgv.Columns[iCol].HeaderText, clipboardValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
                                         }
                                     }
                                 }
@@ -2724,15 +2732,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 }
                 if (dgv.Columns[col] is DataGridViewTextBoxColumn)
                 {
-                    // A non-integer frequency is silently left unchanged, but the method still
-                    // returns true, so the caller re-reads the old cell value into the model.
+                    // A non-integer frequency is refused.
                     if (col == dgv.Columns["TSFrequencyColumn"].Index)
                     {
                         int iValue;
-                        if (int.TryParse(myValue, out iValue))
+                        if (!int.TryParse(myValue, out iValue))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {

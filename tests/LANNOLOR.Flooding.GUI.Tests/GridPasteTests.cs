@@ -65,13 +65,13 @@ namespace LANNOLOR.Flooding.GUI.Tests
         /// <summary>The tab's items in the model, as objects.</summary>
         private object[] Model(string tab)
         {
-            var grid = _container.M21Container.ResultSpec;
+            var spec = _container.M21Container.ResultSpec;
             switch (tab)
             {
                 case "Boundaries": return _container.M21Container.Boundaries.Values.ToArray<object>();
-                case "Result time series": return grid.Result2DTimeSeriesList.ToArray<object>();
+                case "Result time series": return spec.Result2DTimeSeriesList.ToArray<object>();
                 case "Result discharge": return _container.M21FMContainer.ResultSpec.Result2DDischargeList.ToArray<object>();
-                default: return grid.Result2DMapList.ToArray<object>();
+                default: return spec.Result2DMapList.ToArray<object>();
             }
         }
 
@@ -164,6 +164,29 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Assert.Equal(6, Model(tab, "Frequency")[0]);
             Assert.Equal("6", _grid[frequencyColumn, 0].Value);
+        }
+
+        [Theory]
+        [InlineData("Result maps", "IdColumn", "FrequencyColumn")]
+        [InlineData("Result time series", "TSIdColumn", "TSFrequencyColumn")]
+        [InlineData("Result discharge", "IDColumn", "FrequencyColumn")]
+        public void RefusedCellsAreWarnedOf(string tab, string idColumn, string frequencyColumn)
+        {
+            Open(tab, 2);
+            var shown = new List<string>();
+            Action<Form> answer = box =>
+            {
+                shown.Add(UI.MessageText(box));
+                box.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick();
+            };
+
+            // A taken Id, a frequency that is not a whole number.
+            UI.Answering(() => Paste((string)_grid[idColumn, 0].Value, 1, idColumn), answer);
+            UI.Answering(() => Paste("2.5", 1, frequencyColumn), answer);
+
+            Assert.All(shown, text => Assert.StartsWith("Copy/paste operation failed", text));
+            Assert.Equal(new object[] { 1, 1 }, Model(tab, "Frequency"));
+            Assert.Equal("1", _grid[frequencyColumn, 1].FormattedValue);
         }
     }
 }

@@ -240,7 +240,8 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             _dgv.ClearSelection();
             _dgv.Rows[1].Selected = true;
-            UI.CtrlKey(_dgv, Keys.V);
+            // The taken Id is refused with a warning.
+            UI.Answering(() => UI.CtrlKey(_dgv, Keys.V), box => box.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick());
             Assert.Equal(new[] { "Time series 1", "Time series 2" }, Outputs.Select(o => o.Name));
             Assert.Equal("c:\\a.dfs0", Outputs[1].FilePath);
             Assert.Equal(3, Outputs[1].Frequency);

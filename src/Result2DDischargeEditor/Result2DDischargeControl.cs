@@ -1292,8 +1292,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         #endregion
 
         /// <summary>
-        /// Re-selects the first selected row after a paste so the side panels reflect the pasted
-        /// values. It does nothing when no whole row is selected.
+        /// Re-selects the first selected row, else the current row, after a paste so the side
+        /// panels reflect the pasted values.
         /// </summary>
         private void focusDgvSelectRow(DGV dgv)
         {
@@ -1307,12 +1307,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 return;
             }
 
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
 
-            int index = dgv.SelectedRows[0].Index;
+            int index = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(index);
         }
 

@@ -2269,8 +2269,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         }
 
         /// <summary>
-        /// After a paste, loads the first selected row into the panel. It does nothing for a null
-        /// or empty grid or when no whole row is selected.
+        /// After a paste, loads the first selected row, else the current row, into the panel. It
+        /// does nothing for a null or empty grid.
         /// </summary>
         private void focusDgvSelectRow(DataGridView dgv)
         {
@@ -2280,10 +2280,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             if (dgv.RowCount == 0)
                 return;
 
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
                 return;
 
-            int rowIndex = dgv.SelectedRows[0].Index;
+            int rowIndex = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             this.dgvSelectRow(rowIndex);
         }
 

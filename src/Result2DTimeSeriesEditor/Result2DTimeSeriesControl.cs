@@ -2477,8 +2477,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         }
 
         /// <summary>
-        /// Reloads the detail panel from the first selected full row; nothing happens when only
-        /// cells, not rows, are selected.
+        /// Reloads the detail panel from the first selected full row, else from the current row.
         /// </summary>
         private void focusDgvSelectRow(DataGridView dgv)
         {
@@ -2490,11 +2489,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             {
                 return;
             }
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
-            int row = dgv.SelectedRows[0].Index;
+            int row = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(row);
         }
 

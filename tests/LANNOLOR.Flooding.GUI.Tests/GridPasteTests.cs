@@ -188,5 +188,20 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new object[] { 1, 1 }, Model(tab, "Frequency"));
             Assert.Equal("1", _grid[frequencyColumn, 1].FormattedValue);
         }
+
+        [Theory]
+        [InlineData("Result maps", "FrequencyColumn")]
+        [InlineData("Result time series", "TSFrequencyColumn")]
+        [InlineData("Result discharge", "FrequencyColumn")]
+        public void AfterAPasteIntoCellsThePanelShowsTheCurrentRow(string tab, string frequencyColumn)
+        {
+            Open(tab, 2);
+            Paste("3\n4", 0, frequencyColumn);
+
+            var box = UI.Find<TextBox>(_tab, "txtFrequency");
+            Assert.Equal("3", box.Text);
+            Assert.True(UI.Leave(box));
+            Assert.Equal(new object[] { 3, 4 }, Model(tab, "Frequency"));
+        }
     }
 }

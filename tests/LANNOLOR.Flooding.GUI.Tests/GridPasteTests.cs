@@ -203,5 +203,18 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.True(UI.Leave(box));
             Assert.Equal(new object[] { 3, 4 }, Model(tab, "Frequency"));
         }
+
+        [Fact]
+        public void TheEditorGridPastesNoDateIntoTheGreyStartOfAWholeSimulation()
+        {
+            Open("Maps (grid)", 1);
+            object start = Model("Maps (grid)", "StartTime")[0];
+            Assert.True(_grid["StartTime", 0].ReadOnly);
+
+            UI.Answering(() => Paste("2020-01-02 03:04:05", 0, "StartTime"),
+                question => question.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick());
+
+            Assert.Equal(start, Model("Maps (grid)", "StartTime")[0]);
+        }
     }
 }

@@ -751,10 +751,11 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                             if (string.Compare(clipboardValue, cellToPasteValue, true, System.Globalization.CultureInfo.CurrentCulture) != 0)
                             {
                                 // validate before setting the value :
-                                string message ;
-                                // Invalid values are not written. Each one is collected with its
-                                // message and shown in the report after the transaction closes.
-                                if (DataProvider.UITextValueValidating(muid, propertyName, clipboardValue, out message))
+                                string message = Resources.EditorDbGrid_The_cell_to_paste_is_readonly;
+                                // Invalid values and cells their row locks are not written. Each one is
+                                // collected with its message and shown in the report after the
+                                // transaction closes.
+                                if (!DataProvider.CellReadOnly(rowIndex, propertyName) && DataProvider.UITextValueValidating(muid, propertyName, clipboardValue, out message))
                                 {
                                     DataProvider.SetRowTextValue(muid, propertyName, clipboardValue);
                                 }

@@ -307,8 +307,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             else if (fieldType == typeof(DateTime))
             {
                 DateTime v;
-                // Text without a zone is taken as UTC.
-                if (DateTime.TryParse(newValue, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal, out v))
+                if (DateTime.TryParse(newValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out v))
                 {
                     newRealValue = v;
                 }

@@ -720,6 +720,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         // Dgv CellBeginEdit
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
             dgv.CellValidating += new DataGridViewCellValidatingEventHandler(dgv_CellValidating);
         }
 
@@ -1285,8 +1291,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         #endregion
 
         /// <summary>
-        /// Re-selects the first selected row after a paste so the side panels reflect the pasted
-        /// values. It does nothing when no whole row is selected.
+        /// Re-selects the first selected row, else the current row, after a paste so the side
+        /// panels reflect the pasted values.
         /// </summary>
         private void focusDgvSelectRow(DGV dgv)
         {
@@ -1300,12 +1306,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 return;
             }
 
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
 
-            int index = dgv.SelectedRows[0].Index;
+            int index = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(index);
         }
 
@@ -1438,20 +1444,28 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                                         {
                                             updateRecordByCellValue(dgv, currRow, currColumn);
                                         }
+                                        else
+                                        {
+                                            badCells.Add(new PasteFailureInfo(dgv["IDColumn", currRow].Value as string, dgv.Columns[currColumn].HeaderText, strClipBoardValue, Resources.NOT_UNIQUE_ID));
+                                        }
                                     }
                                     else if(PasteSetCellValue(dgv, currRow, currColumn, strClipBoardValue))
                                     {
                                         updateRecordByCellValue(dgv, currRow, currColumn);
                                     }
+                                    else
+                                    {
+                                        badCells.Add(new PasteFailureInfo(dgv["IDColumn", currRow].Value as string, dgv.Columns[currColumn].HeaderText, strClipBoardValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
+                                    }
                                 }
                             }
                         }
-                        // Advances to the next visible, non-frozen column. When there is none,
-                        // currColumn stays the same, so any remaining values on that line are
-                        // applied to the same last column.
+                        // Advances to the next visible, non-frozen column. When there is none, the
+                        // rest of the line is dropped.
                         DataGridViewColumn dgvcol = dgv.Columns.NextVisibleColumn(dgv.Columns[currColumn]);
-                        if (dgvcol != null)
-                            currColumn = dgvcol.Index;
+                        if (dgvcol == null)
+                            break;
+                        currColumn = dgvcol.Index;
                     }
                     currRow++;
                 }
@@ -1469,8 +1483,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         /// <summary>
         /// Sets a cell from pasted text and reports success. A null value and button columns are
         /// no-ops that count as success. A combo value must be one of the texts in the cell's Tag
-        /// list. A date must parse. A non-integer frequency is left unchanged but still returns
-        /// true.
+        /// list. A date must parse. A non-integer frequency is refused.
         /// </summary>
         public static bool PasteSetCellValue(DataGridView dgv, int row, int col, string myValue)
         {
@@ -1517,10 +1530,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                     if (col == dgv.Columns["FrequencyColumn"].Index)
                     {
                         int result;
-                        if (int.TryParse(myValue, out result))
+                        if (!int.TryParse(myValue, out result))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {
@@ -1560,14 +1574,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         }
 
         /// <summary>
-        /// Splits clipboard text into rows by CRLF and into cells by tab. A single trailing empty
+        /// Splits clipboard text into rows by CRLF or LF and into cells by tab. A single trailing empty
         /// line, as left by a final CRLF, is dropped. For example, "a\tb\r\nc\r\n" gives {0: {0:
         /// "a", 1: "b"}, 1: {0: "c"}}.
         /// </summary>
         public static CD.Dictionary<int, CD.Dictionary<int, string>> ClipBoardValues(string clipboardValue)
         {
             CD.Dictionary<int, CD.Dictionary<int, string>> copyValues = new Dictionary<int, Dictionary<int, string>>();
-            var lines = new List<string>(clipboardValue.Split(new string[] {"\r\n"}, StringSplitOptions.None));
+            var lines = new List<string>(clipboardValue.Split(new string[] {"\r\n", "\n"}, StringSplitOptions.None));
             if (lines.Count > 0)
             {
                 string lastLine = lines[lines.Count - 1];

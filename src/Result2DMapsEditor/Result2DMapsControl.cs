@@ -2267,8 +2267,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         }
 
         /// <summary>
-        /// After a paste, loads the first selected row into the panel. It does nothing for a null
-        /// or empty grid or when no whole row is selected.
+        /// After a paste, loads the first selected row, else the current row, into the panel. It
+        /// does nothing for a null or empty grid.
         /// </summary>
         private void focusDgvSelectRow(DataGridView dgv)
         {
@@ -2278,10 +2278,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             if (dgv.RowCount == 0)
                 return;
 
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
                 return;
 
-            int rowIndex = dgv.SelectedRows[0].Index;
+            int rowIndex = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             this.dgvSelectRow(rowIndex);
         }
 
@@ -2407,20 +2407,25 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                                     {
                                         this.updateRecordByCellValue(this.dgv, iRowIndex, iColStart);
                                     }
+                                    else
+                                        pasteFailureList.Add(new PasteFailureInfo(this.dgv["IdColumn", iRowIndex].Value as string, this.dgv.Columns[iColStart].HeaderText, cellClipboardValueText, Properties.Resources.NOT_UNIQUE_ID));
                                 }
                                 else
                                 {
                                     if (PasteSetCellValue(this.dgv, iRowIndex, iColStart, cellClipboardValueText))
                                         this.updateRecordByCellValue(this.dgv, iRowIndex, iColStart);                                    
+                                    else
+                                        pasteFailureList.Add(new PasteFailureInfo(this.dgv["IdColumn", iRowIndex].Value as string, this.dgv.Columns[iColStart].HeaderText, cellClipboardValueText, Properties.Resources.EditorDbGrid_PasteClipboardValue_Error));
                                 }
                             }
                         }
                         // Moves to the next visible, non-frozen column by display order, so hidden
-                        // columns take no clipboard value. At the last column the index stays the
-                        // same.
+                        // columns take no clipboard value. Past the last column the rest of the
+                        // line is dropped.
                         var cell = this.dgv.Columns.NextVisibleColumn(this.dgv.Columns[iColStart]);
-                        if (cell != null)
-                            iColStart = cell.Index;
+                        if (cell == null)
+                            break;
+                        iColStart = cell.Index;
                     }
 
                     iRowIndex++;
@@ -2504,8 +2509,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                     int n;
                     if (col == dgv.Columns["FrequencyColumn"].Index)
                     {
-                        if (int.TryParse(myValue, out n))
-                            dgv[col, row].Value = myValue;
+                        if (!int.TryParse(myValue, out n))
+                            return false;
+                        dgv[col, row].Value = myValue;
                     }
                     else
                         dgv[col, row].Value = myValue;
@@ -2556,7 +2562,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         {
             Dictionary<int, Dictionary<int, string>> copyValues = new Dictionary<int, Dictionary<int, string>>();
 
-            String[] lines = clipboardValue.Split(new String[] { "\r\n" }, StringSplitOptions.None);
+            String[] lines = clipboardValue.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.None);
 
             if (lines.Length > 0)
             {

@@ -2476,8 +2476,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         }
 
         /// <summary>
-        /// Reloads the detail panel from the first selected full row; nothing happens when only
-        /// cells, not rows, are selected.
+        /// Reloads the detail panel from the first selected full row, else from the current row.
         /// </summary>
         private void focusDgvSelectRow(DataGridView dgv)
         {
@@ -2489,11 +2488,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             {
                 return;
             }
-            if (dgv.SelectedRows.Count == 0)
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
-            int row = dgv.SelectedRows[0].Index;
+            int row = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(row);
         }
 
@@ -2632,12 +2631,20 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                                                 updateRecordByCellValue(dgv, iRow, iCol);
                                             }
                                         }
+                                        else
+                                        {
+                                            failedpasteCells.Add(new PasteFailureInfo(dgv["TSIdColumn", iRow].Value as string, dgv.Columns[iCol].HeaderText, clipboardValue, Resources.NOT_UNIQUE_ID));
+                                        }
                                     }
                                     else
                                     {
                                         if (PasteSetCellValue(dgv, iRow, iCol, clipboardValue))
                                         {
                                             updateRecordByCellValue(dgv, iRow, iCol);
+                                        }
+                                        else
+                                        {
+                                            failedpasteCells.Add(new PasteFailureInfo(dgv["TSIdColumn", iRow].Value as string, dgv.Columns[iCol].HeaderText, clipboardValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
                                         }
                                     }
                                 }
@@ -2646,13 +2653,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
                         // Paste moves to the next visible, non-frozen column by display order, so
                         // hidden columns such as the guid are stepped over. When there is no next
-                        // column, iCol stays put and the remaining clipboard values land on the
-                        // same last column.
+                        // column, the rest of the line is dropped.
                         DataGridViewColumn dgvColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iCol]);
-                        if (dgvColumn != null)
+                        if (dgvColumn == null)
                         {
-                            iCol = dgvColumn.Index;
+                            break;
                         }
+                        iCol = dgvColumn.Index;
                     }
                     iRow++;
                 }
@@ -2723,15 +2730,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 }
                 if (dgv.Columns[col] is DataGridViewTextBoxColumn)
                 {
-                    // A non-integer frequency is silently left unchanged, but the method still
-                    // returns true, so the caller re-reads the old cell value into the model.
+                    // A non-integer frequency is refused.
                     if (col == dgv.Columns["TSFrequencyColumn"].Index)
                     {
                         int iValue;
-                        if (int.TryParse(myValue, out iValue))
+                        if (!int.TryParse(myValue, out iValue))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {
@@ -2785,9 +2792,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             var copyValues = new Dictionary<int, Dictionary<int, string>>();
 
-            // Lines are split only on "\r\n". Text copied with bare "\n" line breaks arrives as a
-            // single row.
-            var lines = new List<string>(clipboardValue.Split(new[] { "\r\n" }, StringSplitOptions.None));
+            // Lines are split on "\r\n" or on the bare "\n" of Mono's grid copy and of text copied
+            // from other programs under Linux.
+            var lines = new List<string>(clipboardValue.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
 
             if (lines.Count > 0)
             {

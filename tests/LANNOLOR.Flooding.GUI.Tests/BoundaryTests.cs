@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using LANNOLOR.Flooding.GUI.DataModel;
 using LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor;
 using LANNOLOR.Flooding.Interface.DataModule;
 using LANNOLOR.Generic.DfsSelection.GUI;
@@ -16,29 +15,10 @@ namespace LANNOLOR.Flooding.GUI.Tests
     /// <summary>
     /// The "Boundaries" tab of the main window, on a grid or a mesh generated in the "Domain" tab.
     /// </summary>
-    public class BoundaryTests : IDisposable
+    public class BoundaryTests : MainWindowTest
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "bnd-" + Guid.NewGuid().ToString("N"));
-        private readonly FloodingDataContainer _container = new FloodingDataContainer();
-        private readonly MainForm _form;
         private Flow2DBoundaryControl _control;
         private DataGridView _dgv;
-
-        public BoundaryTests()
-        {
-            Directory.CreateDirectory(_folder);
-            string domainFile = Path.Combine(_folder, "dom.txt");
-            File.WriteAllLines(domainFile, new[] { "outline", "0 0", "1000 0", "1000 600", "0 600", "topography", "0 0", "1000 600" });
-            _form = new MainForm(_container, new FloodingManager(_container), domainFile);
-            _form.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            _form.Close();
-            Directory.Delete(_folder, true);
-        }
 
         private IM21BoundaryList Grid
         {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using LANNOLOR.Flooding.GUI.DataModel;
 using LANNOLOR.Flooding.Interface.DataModule;
 using Xunit;
 
@@ -13,7 +11,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
     /// <summary>
     /// Copy and paste in the grids of the main window's tabs.
     /// </summary>
-    public class GridPasteTests : IDisposable
+    public class GridPasteTests : MainWindowTest
     {
         // The tab's tool strip, its add button, its grid and the grid's name column.
         private static readonly Dictionary<string, string[]> Grids = new Dictionary<string, string[]>
@@ -25,27 +23,8 @@ namespace LANNOLOR.Flooding.GUI.Tests
             { "Result discharge", new[] { "toolStrip", "toolStripButtonAdd", "dgv", "IDColumn" } },
         };
 
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "paste-" + Guid.NewGuid().ToString("N"));
-        private readonly FloodingDataContainer _container = new FloodingDataContainer();
-        private readonly MainForm _form;
         private Control _tab;
         private DataGridView _grid;
-
-        public GridPasteTests()
-        {
-            Directory.CreateDirectory(_folder);
-            string domainFile = Path.Combine(_folder, "dom.txt");
-            File.WriteAllLines(domainFile, new[] { "outline", "0 0", "1000 0", "1000 600", "0 600", "topography", "0 0", "1000 600" });
-            _form = new MainForm(_container, new FloodingManager(_container), domainFile);
-            _form.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            _form.Dispose();
-            Directory.Delete(_folder, true);
-        }
 
         /// <summary>Shows the tab with rows added through its add button (boundaries on a generated grid).</summary>
         private void Open(string tab, int rows)

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LANNOLOR.Flooding.GUI.DataModel;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -134,6 +136,33 @@ namespace LANNOLOR.Flooding.GUI.Tests
                 timer.Dispose();
             }
             Assert.Equal(answers.Length, next);
+        }
+    }
+
+    /// <summary>
+    /// The main window, started as Program does with a domain file (a 1000 by 600 outline and its
+    /// topography) in a folder of the test's own.
+    /// </summary>
+    public abstract class MainWindowTest : IDisposable
+    {
+        protected readonly string _folder = Path.Combine(Path.GetTempPath(), "main-" + Guid.NewGuid().ToString("N"));
+        protected readonly FloodingDataContainer _container = new FloodingDataContainer();
+        protected readonly MainForm _form;
+
+        protected MainWindowTest()
+        {
+            Directory.CreateDirectory(_folder);
+            string domainFile = Path.Combine(_folder, "dom.txt");
+            File.WriteAllLines(domainFile, new[] { "outline", "0 0", "1000 0", "1000 600", "0 600", "topography", "0 0", "1000 600" });
+            _form = new MainForm(_container, new FloodingManager(_container), domainFile);
+            _form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            _form.Close();
+            Directory.Delete(_folder, true);
         }
     }
 }

@@ -11,15 +11,11 @@ namespace LANNOLOR.Flooding.GUI
     /// </summary>
     public class MainForm : Form
     {
-        private readonly IFloodingDataContainer _container;
-        private readonly IFloodingManager _manager;
         private readonly TabControl tabControl;
 
         /// <param name="domainFilePath">The program's optional domain file (see DomainFile), or null.</param>
         public MainForm(IFloodingDataContainer container, IFloodingManager manager, string domainFilePath = null)
         {
-            _container = container;
-            _manager = manager;
             Text = "2D flood model setup";
             ClientSize = new Size(1100, 720);
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };

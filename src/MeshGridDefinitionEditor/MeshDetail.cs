@@ -231,13 +231,6 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
         private void UpdateMeshDynamicStatistics(object sender, EventArgs args)
         {
-            // Tick can arrive from a non-UI thread here, so the call is re-posted to the control's
-            // thread before the text boxes are written.
-            if (this.InvokeRequired)
-            {
-                this.BeginInvoke(new Action<object, EventArgs>(UpdateMeshDynamicStatistics), new object[2] { sender, args });
-                return;
-            }
             textBoxStatNumNodes.Text = _meshGenerator.GetNumberOfPointsDynamic().ToString(CultureInfo.InvariantCulture);
             textBoxStatNumElems.Text = _meshGenerator.GetNumberOfElementsDynamic().ToString(CultureInfo.InvariantCulture);
         }

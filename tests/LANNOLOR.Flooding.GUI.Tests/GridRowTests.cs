@@ -11,22 +11,8 @@ namespace LANNOLOR.Flooding.GUI.Tests
     /// Which row the grids of the main window act on: a clicked row header, a sorted column, a
     /// moved row and the date pickers of the row shown.
     /// </summary>
-    public class GridRowTests : IDisposable
+    public class GridRowTests : MainWindowTest
     {
-        private readonly FloodingDataContainer _container = new FloodingDataContainer();
-        private readonly MainForm _main;
-
-        public GridRowTests()
-        {
-            _main = new MainForm(_container, new FloodingManager(_container));
-            _main.Show();
-        }
-
-        public void Dispose()
-        {
-            _main.Dispose();
-        }
-
         /// <summary>Clicks a header of the grid: a row's (column -1) or a column's (row -1).</summary>
         private static void ClickHeader(DataGridView grid, int column, int row)
         {
@@ -40,7 +26,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [Fact]
         public void ARowHeaderClickMakesThatRowCurrent()
         {
-            var control = UI.Tab<Control>(_main, "Result time series");
+            var control = UI.Tab<Control>(_form, "Result time series");
             var outputs = UI.Find<DataGridView>(control, "dgv");
             var locations = UI.Find<DataGridView>(control, "dgvLocation");
             for (int i = 0; i < 3; i++)
@@ -67,7 +53,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [InlineData("Result discharge", "toolStrip", "toolStripButtonAdd", "IDColumn")]
         public void AColumnHeaderClickKeepsTheRowsInListOrder(string tab, string toolStrip, string add, string name)
         {
-            var control = UI.Tab<Control>(_main, tab);
+            var control = UI.Tab<Control>(_form, tab);
             var grid = UI.Find<DataGridView>(control, "dgv");
             for (int i = 0; i < 3; i++)
                 UI.Click(control, toolStrip, add);
@@ -85,7 +71,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [Fact]
         public void AMovedRowIsRedrawnAndStaysCurrent()
         {
-            var editor = UI.Tab<Control>(_main, "Time series (grid)");
+            var editor = UI.Tab<Control>(_form, "Time series (grid)");
             UI.Click(UI.Find<EditorGrid>(editor, "editorGrid"), "toolStrip", "tsBtnAdd");
             var grid = UI.Find<EditorGrid>(editor, "locationGrid");
             var view = UI.Find<DataGridView>(grid, "dataGridView");
@@ -110,7 +96,7 @@ namespace LANNOLOR.Flooding.GUI.Tests
         [InlineData("Result maps", "toolStrip", "toolStripBtnAdd", "IdColumn", "PeriodColumn")]
         public void TheDatePickersHoldTheShownRowsDates(string tab, string toolStrip, string add, string name, string period)
         {
-            var control = UI.Tab<Control>(_main, tab);
+            var control = UI.Tab<Control>(_form, tab);
             var grid = UI.Find<DataGridView>(control, "dgv");
             var start = UI.Find<DateTimePicker>(control, "dateTimeStart");
             var outputs = tab == "Result discharge" ? _container.M21FMContainer.ResultSpec.Result2DDischargeList.Cast<Result2DOutput>()

@@ -19,12 +19,17 @@ export MONO_IOMAP=all
 # Mono's file dialogs open in the desktop folder when the last folder used is gone; without one
 # they stop on a message box.
 mkdir -p "$HOME/Desktop"
-set +e
-output=$(cd tests/LANNOLOR.Flooding.GUI.Tests/bin/Debug/net48 && timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LANNOLOR.Flooding.GUI.Tests.dll 2>&1)
-status=$?
-set -e
-echo "$output"
-summary=$(echo "$output" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
+# Now and then Mono's libgdiplus aborts in native code on freeing a font ("double free or
+# corruption"), and its crash reporter then hangs: a run that ends with no summary runs once more.
+for attempt in 1 2; do
+    set +e
+    output=$(cd tests/LANNOLOR.Flooding.GUI.Tests/bin/Debug/net48 && timeout 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" LANNOLOR.Flooding.GUI.Tests.dll 2>&1)
+    status=$?
+    set -e
+    echo "$output"
+    summary=$(echo "$output" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
+    [ -n "$summary" ] && break
+done
 if [ -z "$summary" ]; then
     echo "0 passed, 1 failed (the test run did not finish)"
     exit 1

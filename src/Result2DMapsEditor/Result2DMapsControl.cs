@@ -1955,6 +1955,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
+            // Mono starts an edit on Ctrl+C and Ctrl+V; the grid copies and pastes instead.
+            if (ModifierKeys == Keys.Control)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             this.dgv.CellValidating += new DataGridViewCellValidatingEventHandler(dgv_CellValidating);
         }
 

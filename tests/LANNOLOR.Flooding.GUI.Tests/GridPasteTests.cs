@@ -120,15 +120,17 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(expected, Model(tab, "Name"));
         }
 
-        [Fact]
-        public void CtrlVOnTheDischargeGridPastesRowsIntoIt()
+        [Theory]
+        [InlineData("Result discharge")]
+        [InlineData("Result maps")]
+        public void CtrlVOnTheGridPastesRowsIntoIt(string tab)
         {
-            Open("Result discharge", 1);
+            Open(tab, 1);
             Clipboard.SetText("Upper\ta.dfs2\nLower\tb.dfs2\n");
-            _grid.CurrentCell = _grid["IDColumn", 0];
+            _grid.CurrentCell = _grid[Grids[tab][3], 0];
             Press("ctrl+v");
 
-            Assert.Equal(new object[] { "Upper", "Lower" }, Model("Result discharge", "Name"));
+            Assert.Equal(new object[] { "Upper", "Lower" }, Model(tab, "Name"));
             Assert.Equal(new object[] { "a.dfs2", "b.dfs2" }, Shown("FileNameColumn"));
         }
 

@@ -34,10 +34,19 @@ namespace LANNOLOR.Flooding.GUI.DataModel
             get { return _itemTypes; }
         }
 
-        /// <summary>A list of maps named "Map 1", "Map 2", ...</summary>
+        /// <summary>
+        /// A list of maps named "Map 1", "Map 2", ... A new map starts with the two points of its
+        /// area, which the area editors work with.
+        /// </summary>
         public static SimpleList<IResult2DMap> NewList()
         {
-            return new SimpleList<IResult2DMap>("Map ", (id, name) => new Result2DMap(id, name));
+            return new SimpleList<IResult2DMap>("Map ", (id, name) =>
+            {
+                var map = new Result2DMap(id, name);
+                map.LocationList.AddNew();
+                map.LocationList.AddNew();
+                return map;
+            });
         }
     }
 

@@ -1102,10 +1102,6 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             {
                 var newItem = _mapList.AddNew();
                 _floodingManager.UndoManager.BeginDisableUndoRecord();
-                // New non-FM maps start with two location entries, which the area editor works
-                // with.
-                newItem.LocationList.AddNew();
-                newItem.LocationList.AddNew();
                 newItem.FilePath = string.Empty;
                 // Start and end both default to the current local time, so the new period has zero
                 // length.

@@ -106,6 +106,14 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new[] { "Map 2" }, control.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IdColumn"].Value));
         }
 
+        [Fact]
+        public void NewGridMapsStartWithTheTwoPointsOfTheirArea()
+        {
+            Open(GridTab, 1);
+            UI.Click(UI.Tab<Control>(_main, "Result maps"), "toolStrip", "toolStripBtnAdd");
+            Assert.Equal(new[] { 2, 2 }, _container.M21Container.ResultSpec.Result2DMapList.Select(m => m.LocationList.Count));
+        }
+
         [Theory]
         [InlineData(GridTab)]
         [InlineData(MeshTab)]
@@ -170,7 +178,8 @@ namespace LANNOLOR.Flooding.GUI.Tests
         public void EditTheCoordinatesOfAUserDefinedExtent(string tab)
         {
             Open(tab, 1);
-            Maps[0].LocationList.AddNew();
+            if (tab == MeshTab)
+                Maps[0].LocationList.AddNew();
             var button = Find<Button>("btnExtent");
             Assert.False(button.Enabled);
             Pick("cboExtent", 1);

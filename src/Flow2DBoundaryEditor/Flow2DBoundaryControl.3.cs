@@ -107,6 +107,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (fromPaste)
                 {
                     fillCboHDTypeItemsDataSource(bndType);
+                    // Its own pair attaches the handler again.
+                    cboHdBoundaryType.SelectedIndexChanged -= cboHdBoundaryType_SelectedIndexChanged;
                     DataGridViewComboBoxCell cell = dgv[dgv.Columns["colHDType"].Index, row] as DataGridViewComboBoxCell;
                     if (hdType < slist.Count)
                         fillColHDTypeItems(bndType, cell);
@@ -116,8 +118,6 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     setCboHdBoundaryTypeDataSource(slist);
                     cboHdBoundaryType.SelectedIndex = hdType;
                 }
-                // A nested pair (fillCboHDTypeItemsDataSource) may have attached it already.
-                cboHdBoundaryType.SelectedIndexChanged -= cboHdBoundaryType_SelectedIndexChanged;
                 cboHdBoundaryType.SelectedIndexChanged += cboHdBoundaryType_SelectedIndexChanged;
                 if (_domain2DType == 4)//FM
                 {

@@ -171,6 +171,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             // back into the model or reselect rows. They are reattached
                             // afterwards, and the current selection is refreshed once at the end.
                             // A failed paste reattaches them all the same, without the refresh.
+                            // Each is left subscribed once, even if the paste reattached it.
                             EnableDataChangedEvent(false);
                             dgv.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
                             dgv.SelectionChanged -= new System.EventHandler(dgv_SelectionChanged);
@@ -180,7 +181,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             }
                             finally
                             {
+                                dgv.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
                                 dgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
+                                dgv.SelectionChanged -= new System.EventHandler(dgv_SelectionChanged);
                                 dgv.SelectionChanged += new System.EventHandler(dgv_SelectionChanged);
                                 EnableDataChangedEvent(true);
                             }

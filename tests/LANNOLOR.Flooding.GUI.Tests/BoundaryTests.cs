@@ -494,5 +494,26 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Assert.Equal(new[] { own, "Sea level" }, new[] { Find<TextBox>("txtFilename").Text, Find<TextBox>("txtItem").Text });
         }
+
+        private void Paste(int row, string column, string text)
+        {
+            Clipboard.SetText(text);
+            _dgv.ClearSelection();
+            _dgv.CurrentCell = _dgv[column, row];
+            UI.CtrlKey(_dgv, Keys.V);
+        }
+
+        [Fact]
+        public void BlockPasteAfterAPastedPointSourceSubTypeAppendsOneRowPerBoundary()
+        {
+            Open(false);
+            Add(1);
+            Assert.True(UI.EditCell(_dgv, 0, "colBndType", "Point source"));
+            Paste(0, "colHDType", "Discharge");
+            Paste(0, "colID", "PA\nPB\n");
+
+            Assert.Equal(new[] { "PA", "PB" }, Grid.Values.Select(b => b.Name));
+            Assert.Equal(new[] { "PA", "PB" }, Names());
+        }
     }
 }

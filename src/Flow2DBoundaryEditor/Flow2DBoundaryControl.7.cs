@@ -302,13 +302,14 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             }
                         }
                         // Moves to the next visible, non-frozen column by grid order, so hidden
-                        // columns are skipped. At the last such column the index stays put, so
-                        // further values in the row are pasted into that same column again.
+                        // columns are skipped. Past the last such column the rest of the line is
+                        // dropped.
                         var nextColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iColumnIndex]);
-                        if (nextColumn != null)
+                        if (nextColumn == null)
                         {
-                            iColumnIndex = nextColumn.Index;
+                            break;
                         }
+                        iColumnIndex = nextColumn.Index;
                     }
                     iRowIndex++;
                 }

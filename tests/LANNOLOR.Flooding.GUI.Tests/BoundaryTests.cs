@@ -515,5 +515,15 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new[] { "PA", "PB" }, Grid.Values.Select(b => b.Name));
             Assert.Equal(new[] { "PA", "PB" }, Names());
         }
+
+        [Fact]
+        public void PastedLineWiderThanTheTableDropsItsRest()
+        {
+            Open(false);
+            Add(1);
+            Paste(0, "colConstant", "5\tfileA.dfs0\textra");
+
+            Assert.Equal(new object[] { 5.0, "fileA.dfs0" }, new object[] { Grid.Values.Single().ConstValue, Grid.Values.Single().FilePath });
+        }
     }
 }

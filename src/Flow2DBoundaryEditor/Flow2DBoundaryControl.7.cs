@@ -285,8 +285,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                 else if (iColumnIndex == dgv.Columns["colID"].Index)
                                 {
                                     // A pasted identifier is applied only if it is unique;
-                                    // otherwise the cell is left unchanged silently and the paste
-                                    // carries on.
+                                    // otherwise the cell is left unchanged, listed as refused, and
+                                    // the paste carries on.
                                     if (isUniqueIdEx(myValue))
                                     {
                                         if (PasteSetCellValue(dgv, iRowIndex, iColumnIndex, myValue))
@@ -294,10 +294,18 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                             updateRecordByCellValue(this.dgv, iRowIndex, iColumnIndex, true);
                                         }
                                     }
+                                    else
+                                    {
+                                        pasteFailureInfos.Add(new PasteFailureInfo(dgv["colID", iRowIndex].Value as string, dgv.Columns[iColumnIndex].HeaderText, myValue, Resources.NOT_UNIQUE_ID));
+                                    }
                                 }
                                 else if (PasteSetCellValue(dgv, iRowIndex, iColumnIndex, myValue))
                                 {
                                     updateRecordByCellValue(this.dgv, iRowIndex, iColumnIndex, true);
+                                }
+                                else
+                                {
+                                    pasteFailureInfos.Add(new PasteFailureInfo(dgv["colID", iRowIndex].Value as string, dgv.Columns[iColumnIndex].HeaderText, myValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
                                 }
                             }
                         }
@@ -326,8 +334,6 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
             }
 
-            // The failure list is never filled in this method, so this warning is not reached from
-            // here.
             if (pasteFailureInfos.Count > 0)
             {
                 MessageBox.Show(this, String.Format(Resources.EditorDbGrid_PasteClipboardValue_Error, pasteFailureInfos.Count), Resources.EditorDbGrid_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -377,14 +383,14 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (dgv.Columns[col] is DataGridViewTextBoxColumn)
                 {
                     double dummy;
-                    // The constant column accepts only numbers. Other input is ignored yet still
-                    // reported as success, so the record update then runs on the old value.
+                    // The constant column accepts only numbers; other input is refused.
                     if (col == dgv.Columns["colConstant"].Index)
                     {
-                        if (Double.TryParse(myValue, out dummy))
+                        if (!Double.TryParse(myValue, out dummy))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {

@@ -386,11 +386,11 @@ namespace LANNOLOR.Flooding.GUI.Tests
             string line = Clipboard.GetText().TrimEnd('\r', '\n');
             Assert.Equal("\tBoundary 2\tWater level\tConstant\t2.5\t", line);
 
-            // Pasted from the first row on: a taken Id is skipped, the last line appends a boundary.
+            // Pasted from the first row on: a taken Id is skipped with a warning, the last line appends a boundary.
             Clipboard.SetText(line + "\r\n" + line.Replace("Boundary 2", "Down") + "\r\n" + line.Replace("Boundary 2", "Up"));
             _dgv.ClearSelection();
             _dgv.Rows[0].Selected = true;
-            UI.CtrlKey(_dgv, Keys.V);
+            Answered(() => UI.CtrlKey(_dgv, Keys.V));
 
             Assert.Equal(new[] { "Boundary 1", "Down", "Up" }, Grid.Values.Select(b => b.Name));
             Assert.All(Grid.Values, b => Assert.Equal(new object[] { Boundary2DType.WaterLevel, 2.5 }, new object[] { b.BndType, b.ConstValue }));
@@ -503,6 +503,18 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.CtrlKey(_dgv, Keys.V);
         }
 
+        /// <summary>Runs act, answering the one message box it shows; gives the box's text.</summary>
+        private static string Answered(Action act)
+        {
+            string shown = null;
+            UI.Answering(act, box =>
+            {
+                shown = UI.MessageText(box);
+                box.Controls.OfType<Button>().First().PerformClick();
+            });
+            return shown;
+        }
+
         [Fact]
         public void BlockPasteAfterAPastedPointSourceSubTypeAppendsOneRowPerBoundary()
         {
@@ -524,6 +536,17 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Paste(0, "colConstant", "5\tfileA.dfs0\textra");
 
             Assert.Equal(new object[] { 5.0, "fileA.dfs0" }, new object[] { Grid.Values.Single().ConstValue, Grid.Values.Single().FilePath });
+        }
+
+        [Fact]
+        public void RefusedPastedValuesShowTheWarning()
+        {
+            Open(false);
+            Add(2);
+            // A taken Id, a Type and an HD type not in the row's list, a constant that is not a number.
+            Assert.All(new[] { "colID", "colBndType", "colHDType", "colConstant" },
+                column => Assert.StartsWith("Copy/paste operation failed", Answered(() => Paste(1, column, "Boundary 1"))));
+            Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
         }
     }
 }

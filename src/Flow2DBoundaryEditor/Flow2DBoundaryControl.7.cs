@@ -143,13 +143,13 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 return;
             }
 
-            // Needs both rows and a selected row; with either missing there is nothing to refresh.
-            if (dgv.SelectedRows.Count == 0)
+            // Reloads the first selected row, else the current row; with neither, nothing is refreshed.
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
 
-            int index = dgv.SelectedRows[0].Index;
+            int index = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(index);
         }
 

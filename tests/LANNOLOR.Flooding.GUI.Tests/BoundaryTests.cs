@@ -548,5 +548,16 @@ namespace LANNOLOR.Flooding.GUI.Tests
                 column => Assert.StartsWith("Copy/paste operation failed", Answered(() => Paste(1, column, "Boundary 1"))));
             Assert.Equal(new[] { "Boundary 1", "Boundary 2" }, Names());
         }
+
+        [Fact]
+        public void PanelShowsTheCurrentRowAfterAPasteIntoCells()
+        {
+            Open(false);
+            Add(2);
+            Paste(0, "colID", "Down\nUp\n");
+
+            Assert.Equal(new[] { "Down", "Up" }, Names());
+            Assert.Equal("Down", Find<TextBox>("txtID").Text);
+        }
     }
 }

@@ -602,6 +602,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         boundary.ClosedType = (FMClosedType)cboHdBoundaryType.SelectedIndex;
                     }
                     _m21FMBoundaryList.BoundaryDataChanged += OnFMBoundaryDataChanged;
+                    txtConstantValue.Text = boundary.ConstValue.ToString();
                     txtFilename.Text = boundary.FilePath;
                     txtItem.Text = getDfsItemName(boundary.FilePath, boundary.ItemNo);
 
@@ -634,6 +635,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         boundary.HDSource.SourceType = (BndSourceType)cboHdBoundaryType.SelectedIndex;
                     }
                     _m21BoundaryList.BoundaryDataChanged += OnBoundaryDataChanged;
+                    txtConstantValue.Text = boundary.ConstValue.ToString();
                     txtFilename.Text = boundary.FilePath;
                     txtItem.Text = getDfsItemName(boundary.FilePath, boundary.ItemNo);
                 }

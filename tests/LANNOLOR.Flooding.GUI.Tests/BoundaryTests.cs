@@ -559,5 +559,22 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(new[] { "Down", "Up" }, Names());
             Assert.Equal("Down", Find<TextBox>("txtID").Text);
         }
+
+        [Fact]
+        public void SwitchToConstantShowsTheBoundarysOwnConstant()
+        {
+            Open(false);
+            Add(2);
+            Choose("cboHdBoundaryType", (int)FormatType.DfsFile);
+            Grid.Values.Last().ConstValue = 7.25;
+            Select(0);
+            Assert.True(UI.Type(Find<TextBox>("txtConstantValue"), "4.5"));
+            Select(1);
+            Choose("cboHdBoundaryType", (int)FormatType.Constant);
+
+            Assert.Equal("7.25", Find<TextBox>("txtConstantValue").Text);
+            Assert.True(UI.Leave(Find<TextBox>("txtConstantValue")));
+            Assert.Equal(7.25, Grid.Values.Last().ConstValue);
+        }
     }
 }

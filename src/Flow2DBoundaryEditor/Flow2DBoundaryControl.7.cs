@@ -143,13 +143,13 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 return;
             }
 
-            // Needs both rows and a selected row; with either missing there is nothing to refresh.
-            if (dgv.SelectedRows.Count == 0)
+            // Reloads the first selected row, else the current row; with neither, nothing is refreshed.
+            if (dgv.SelectedRows.Count == 0 && dgv.CurrentRow == null)
             {
                 return;
             }
 
-            int index = dgv.SelectedRows[0].Index;
+            int index = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0].Index : dgv.CurrentRow.Index;
             dgvSelectRow(index);
         }
 
@@ -171,6 +171,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             // back into the model or reselect rows. They are reattached
                             // afterwards, and the current selection is refreshed once at the end.
                             // A failed paste reattaches them all the same, without the refresh.
+                            // Each is left subscribed once, even if the paste reattached it.
                             EnableDataChangedEvent(false);
                             dgv.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
                             dgv.SelectionChanged -= new System.EventHandler(dgv_SelectionChanged);
@@ -180,7 +181,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             }
                             finally
                             {
+                                dgv.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
                                 dgv.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(dgv_CellValueChanged);
+                                dgv.SelectionChanged -= new System.EventHandler(dgv_SelectionChanged);
                                 dgv.SelectionChanged += new System.EventHandler(dgv_SelectionChanged);
                                 EnableDataChangedEvent(true);
                             }
@@ -282,8 +285,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                 else if (iColumnIndex == dgv.Columns["colID"].Index)
                                 {
                                     // A pasted identifier is applied only if it is unique;
-                                    // otherwise the cell is left unchanged silently and the paste
-                                    // carries on.
+                                    // otherwise the cell is left unchanged, listed as refused, and
+                                    // the paste carries on.
                                     if (isUniqueIdEx(myValue))
                                     {
                                         if (PasteSetCellValue(dgv, iRowIndex, iColumnIndex, myValue))
@@ -291,21 +294,30 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                             updateRecordByCellValue(this.dgv, iRowIndex, iColumnIndex, true);
                                         }
                                     }
+                                    else
+                                    {
+                                        pasteFailureInfos.Add(new PasteFailureInfo(dgv["colID", iRowIndex].Value as string, dgv.Columns[iColumnIndex].HeaderText, myValue, Resources.NOT_UNIQUE_ID));
+                                    }
                                 }
                                 else if (PasteSetCellValue(dgv, iRowIndex, iColumnIndex, myValue))
                                 {
                                     updateRecordByCellValue(this.dgv, iRowIndex, iColumnIndex, true);
                                 }
+                                else
+                                {
+                                    pasteFailureInfos.Add(new PasteFailureInfo(dgv["colID", iRowIndex].Value as string, dgv.Columns[iColumnIndex].HeaderText, myValue, Resources.EditorDbGrid_PasteClipboardValue_Error));
+                                }
                             }
                         }
                         // Moves to the next visible, non-frozen column by grid order, so hidden
-                        // columns are skipped. At the last such column the index stays put, so
-                        // further values in the row are pasted into that same column again.
+                        // columns are skipped. Past the last such column the rest of the line is
+                        // dropped.
                         var nextColumn = dgv.Columns.NextVisibleColumn(dgv.Columns[iColumnIndex]);
-                        if (nextColumn != null)
+                        if (nextColumn == null)
                         {
-                            iColumnIndex = nextColumn.Index;
+                            break;
                         }
+                        iColumnIndex = nextColumn.Index;
                     }
                     iRowIndex++;
                 }
@@ -322,8 +334,6 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
             }
 
-            // The failure list is never filled in this method, so this warning is not reached from
-            // here.
             if (pasteFailureInfos.Count > 0)
             {
                 MessageBox.Show(this, String.Format(Resources.EditorDbGrid_PasteClipboardValue_Error, pasteFailureInfos.Count), Resources.EditorDbGrid_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -373,14 +383,14 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (dgv.Columns[col] is DataGridViewTextBoxColumn)
                 {
                     double dummy;
-                    // The constant column accepts only numbers. Other input is ignored yet still
-                    // reported as success, so the record update then runs on the old value.
+                    // The constant column accepts only numbers; other input is refused.
                     if (col == dgv.Columns["colConstant"].Index)
                     {
-                        if (Double.TryParse(myValue, out dummy))
+                        if (!Double.TryParse(myValue, out dummy))
                         {
-                            dgv[col, row].Value = myValue;
+                            return false;
                         }
+                        dgv[col, row].Value = myValue;
                     }
                     else
                     {

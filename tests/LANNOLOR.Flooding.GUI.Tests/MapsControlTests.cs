@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -267,6 +268,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal("a.dfs2", Maps[1].FilePath);
             Assert.Equal(PeriodType.UserDefined, Maps[1].Period);
             Assert.Equal(12, Maps[1].Frequency);
+        }
+
+        [Fact]
+        public void EachRowGreysItsOwnStartAndEnd()
+        {
+            Add(2);
+            Select(0);
+            Find<ComboBox>("cboPeriod").SelectedIndex = 1;
+            Select(1);
+            Select(0);
+
+            Assert.NotEqual(Color.LightGray, _grid["StartColumn", 0].Style.BackColor);
+            Assert.Equal(Color.LightGray, _grid["EndColumn", 1].Style.BackColor);
         }
 
         [Fact]

@@ -15,6 +15,14 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             Style.Format = DataGridViewDatetimeColumn.CustomFormat;
         }
 
+        public override object Clone()
+        {
+            // Mono's Clone hands the template's style object to every clone; each cell keeps a copy of its own.
+            var cell = (DataGridViewDateTimeCell)base.Clone();
+            cell.Style = new DataGridViewCellStyle(Style);
+            return cell;
+        }
+
         public override Type EditType
         {
             get { return typeof(DateTimeEditingControl); }

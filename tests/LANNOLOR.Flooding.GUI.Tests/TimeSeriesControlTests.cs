@@ -167,6 +167,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal("2020-01-02 03:04:05", _dgv["TSStartColumn", 1].Value);
         }
 
+        [Fact]
+        public void StartAndEndOfAUserDefinedRowAreTypedInTheGrid()
+        {
+            Add(1, 2);
+            Find<ComboBox>("cboPeriod").SelectedIndex = 1;
+
+            Assert.True(UI.EditCell(_dgv, 1, "TSEndColumn", "2021-03-04 05:06:07"));
+            Assert.Equal(new DateTime(2021, 3, 4, 5, 6, 7), Outputs[1].EndTime);
+            Assert.Equal(Outputs[1].EndTime, Find<DateTimePicker>("dateTimeEnd").Value);
+            _dgv.CurrentCell = _dgv["TSStartColumn", 0];
+            Assert.False(_dgv.BeginEdit(true));
+        }
+
         [Theory]
         [InlineData(1)]
         [InlineData(4)]

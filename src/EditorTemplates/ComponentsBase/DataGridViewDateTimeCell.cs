@@ -23,6 +23,13 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             return cell;
         }
 
+        public override DataGridViewElementStates GetInheritedState(int rowIndex)
+        {
+            // Mono's BeginEdit takes ReadOnly from the column; a cell set editable in a read-only column stays so.
+            var state = base.GetInheritedState(rowIndex);
+            return ReadOnly ? state : state & ~DataGridViewElementStates.ReadOnly;
+        }
+
         public override Type EditType
         {
             get { return typeof(DateTimeEditingControl); }

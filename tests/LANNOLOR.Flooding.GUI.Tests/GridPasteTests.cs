@@ -197,5 +197,22 @@ namespace LANNOLOR.Flooding.GUI.Tests
 
             Assert.Equal(start, Model("Maps (grid)", "StartTime")[0]);
         }
+
+        [Fact]
+        public void AnEditorGridPasteThatFailsMidwayShowsTheError()
+        {
+            Open("Maps (grid)", 1);
+            _container.M21Container.ResultSpec.Result2DMapList[0].Period = PeriodType.UserDefined;
+            string shown = null;
+
+            // The Start picker of the panel takes no date before 1753.
+            UI.Answering(() => Paste("1700-01-01 00:00:00", 0, "StartTime"), box =>
+            {
+                shown = UI.MessageText(box);
+                box.Close();
+            });
+
+            Assert.Contains("MinDate", shown);
+        }
     }
 }

@@ -209,6 +209,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.False(check.Checked);
             UI.Raise(check, "OnClick", EventArgs.Empty);
             Assert.Equal(10, Maps[0].Frequency);
+
+            // Left at their defaults, checked writes 1 and unchecked 0.
+            var plain = new EditorCheckBox { BindPropertyField = "Frequency", Grid = grid };
+            UI.Raise(plain, "OnClick", EventArgs.Empty);
+            Assert.Equal(1, Maps[0].Frequency);
+            UI.Raise(plain, "OnClick", EventArgs.Empty);
+            Assert.Equal(0, Maps[0].Frequency);
+        }
+
+        [Fact]
+        public void AnEditorComboBoxWithNoGridOpensItsList()
+        {
+            UI.Raise(new EditorComboBox(), "OnDropDown", EventArgs.Empty);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         [Browsable(true)]
         [DefaultValue(1)]
         [Category("Extension")]
-        public int CheckValue { get; set; }
+        public int CheckValue { get; set; } = 1;
 
         [DefaultValue(0)]
         [Category("Extension")]

@@ -249,7 +249,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Width is measured on the list before a dynamic field reloads it, so new items are
             // sized on the next drop-down.
             AutoSizeDropDownWidth(this);
-            if (dataProvider.FieldInfos[BindPropertyField].IsDynamicDropDown)
+            if (dataProvider != null && dataProvider.FieldInfos[BindPropertyField].IsDynamicDropDown)
             {
                 DataSource = dataProvider.DynDropDownList(BindPropertyField);
             }

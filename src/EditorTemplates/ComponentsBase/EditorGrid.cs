@@ -422,7 +422,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         private void dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (false == dataGridView.IsCurrentCellEdited()) return;
-            if (_cellOriginalValue == e.FormattedValue) return;
+            if (Equals(_cellOriginalValue, e.FormattedValue)) return;
 
             // Cancelling keeps the user in the cell until a valid value is entered or the edit
             // is cancelled.
@@ -644,7 +644,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void dataGridView_KeyDown(object sender, KeyEventArgs e)
         {
-            // Any exception from delete, copy or paste is swallowed here, so a failed key action
+            // Any exception from delete, copy or paste is shown here, so a failed key action
             // does not leave the grid.
             try
             {
@@ -667,9 +667,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //for prevent exception that caused by un-definition
+                MessageBox.Show(this, ex.Message, Resources.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

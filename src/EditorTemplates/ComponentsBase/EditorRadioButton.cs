@@ -41,7 +41,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
         [DefaultValue(1)]
         [Browsable(true)]
         [Category("Extension")]
-        public int CheckValue { get; set; }
+        public int CheckValue { get; set; } = 1;
 
         [Category("Extension")]
         [Browsable(true)]

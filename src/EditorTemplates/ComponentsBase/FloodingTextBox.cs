@@ -74,5 +74,14 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                errorProvider.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
     }
 }

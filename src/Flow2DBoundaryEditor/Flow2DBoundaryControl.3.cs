@@ -474,7 +474,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             pVelocityValue.Validating -= pSourceConstValue_Validating;
             pDirectionValue.Validating -= pSourceConstValue_Validating;
             // Layout is suspended so that the many visibility changes produce one relayout at
-            // PerformLayout.
+            // ResumeLayout.
             SuspendLayout();
             enableHDPointControls(false);
 
@@ -563,7 +563,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // control is refreshed only here.
                 enableConnectedSourceControl();
             }
-            PerformLayout();
+            ResumeLayout();
 
             pDischargeValue.Validating += pSourceConstValue_Validating;
             pVelocityValue.Validating += pSourceConstValue_Validating;

@@ -88,7 +88,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// <summary>
         /// The data source is rebuilt each time the list opens, because other boundaries may have
         /// changed type since the last time. The previous selected index is restored by position
-        /// only, so it assumes both lists begin with the same entries in the same order.
+        /// only, where the new list still has it, so it assumes both lists begin with the same
+        /// entries in the same order.
         /// </summary>
         private void cboHdBoundaryType_DropDown(object sender, EventArgs e)
         {
@@ -107,7 +108,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     
                     setCboHdBoundaryTypeDataSource(hdBoundaryPointTypeList);
 
-                    cboHdBoundaryType.SelectedIndex = cboSelectedIndex;
+                    if (cboSelectedIndex < cboHdBoundaryType.Items.Count)
+                        cboHdBoundaryType.SelectedIndex = cboSelectedIndex;
                 }
             }
         }
@@ -118,14 +120,15 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
         /// <summary>
         /// The connected sources are refilled on every open so the list reflects the current
-        /// boundaries. The old index is then restored by position, which can point at a different
-        /// name if the list changed.
+        /// boundaries. The old index is then restored by position where the list still reaches it,
+        /// which can point at a different name if the list changed.
         /// </summary>
         private void pcboConnectedSource_DropDown(object sender, EventArgs e)
         {
             int cboSelectedIndex = pcboConnectedSource.SelectedIndex;
             fillWithPcboConnectedSource();
-            pcboConnectedSource.SelectedIndex = cboSelectedIndex;
+            if (cboSelectedIndex < pcboConnectedSource.Items.Count)
+                pcboConnectedSource.SelectedIndex = cboSelectedIndex;
         }
 
         /// <summary>
@@ -688,7 +691,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             enableHDEvaporation(b);
             enableHDRainfall(b);
             lblInterpolationType.Visible = cboInterpolationType.Visible = false;
-            this.PerformLayout();
+            this.ResumeLayout();
         }
         
         /// <summary>

@@ -221,8 +221,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     Clipboard.SetDataObject(d, false, 5, 100);
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show(Resources.EditorDbGrid_Copy_paste_operation_failed + exception.Message, Resources.EditorDbGrid_Copy_Paste, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

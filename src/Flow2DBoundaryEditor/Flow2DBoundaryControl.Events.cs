@@ -228,7 +228,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             this.navQH.Visible = enable;
             this.dgvQH.Visible = enable;
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             this.pcboConnectedSource.Left = this.plblConnectedSource.Left + this.plblConnectedSource.Width + 4;
             this.pcboConnectedSource.Top = this.plblConnectedSource.Top - 3;
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             enableHDWaterLevelControls(true);
             enableHDWaterLevelControls(false);
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -463,7 +463,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
             }
 
-            this.PerformLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         //id
                         dgv[dgv.Columns["colID"].Index, row.Index].ReadOnly = false;
-                        dgv[dgv.Columns["colFileName"].Index, row.Index].Style.BackColor = style.BackColor;
+                        dgv[dgv.Columns["colID"].Index, row.Index].Style.BackColor = style.BackColor;
                         //bndtype
                         dgv[dgv.Columns["colBndType"].Index, row.Index].ReadOnly = false;
                     }

@@ -193,6 +193,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             set
             {
+                if (_floodingDataContainer != null)
+                    _floodingDataContainer.Domain2DTypeChanged -= new EventHandler<FloodingDataChangedEventArgs>(OnDomain2DTypeChanged);
                 // The field is assigned before the null check, so a null value is stored and then
                 // rejected with an exception.
                 _floodingDataContainer = value;

@@ -153,6 +153,8 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Select(0);
             Assert.False(map.Visible);
             Assert.Equal("Closed", Find<ComboBox>("cboBoundaryType").Text);
+            // The panels are laid out again after a change of boundary.
+            Assert.Equal(_control.ClientSize, _control.Controls.OfType<SplitContainer>().Single().Size);
         }
 
         [Fact]
@@ -364,6 +366,15 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Select(1);
             Assert.True(UI.Type(Find<TextBox>("txtID"), "Pump"));
             Assert.Equal("Pump", second.HDSource.ConnectedSource);
+
+            // Once the source is retyped, both lists of the connected boundary open shorter.
+            Choose("cboBoundaryType", (int)Boundary2DType.Discharge);
+            Select(2);
+            UI.Raise(Find<ComboBox>("cboHdBoundaryType"), "OnDropDown", EventArgs.Empty);
+            UI.Raise(connected, "OnDropDown", EventArgs.Empty);
+            Assert.Equal(0, connected.Items.Count);
+            Select(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.DischargeCell);
 
             // The table is refilled after a switch of model, with the connected source listed.
             UI.Find<ComboBox>(UI.Tab<Control>(_form, "Domain"), "cmbBoxDomainType").SelectedValue = 1;

@@ -415,7 +415,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             this.textBoxCellSizeY.Size = new System.Drawing.Size(100, 20);
             this.textBoxCellSizeY.TabIndex = 10;
             this.textBoxCellSizeY.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.textBoxCellSizeY.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.Double;
+            this.textBoxCellSizeY.Type = LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase.NumberTextBox.ContentType.PositiveDouble;
             this.textBoxCellSizeY.Validated += new System.EventHandler(this.textBoxCellSizeY_Validated);
             // 
             // textBoxCellSizeX

@@ -145,6 +145,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             textBoxRotation.Text = _gridDef.ProjNYCRotation.ToString(CultureInfo.CurrentCulture);
             textBoxAbsLandValue.Text = _gridDef.LandValue.ToString(CultureInfo.CurrentCulture);
             textBoxRelativeLandValue.Text = _gridDef.LandValueRelative.ToString(CultureInfo.CurrentCulture);
+            radioBtnDEMPlusValue.Checked = _gridDef.LandValueOption == (int) Elevation.RelativeLandValue;
+            radioBtnSpecifiedElevation.Checked = !radioBtnDEMPlusValue.Checked;
             // Generation is allowed only when the lower-left corner lies strictly left of and
             // below the upper-right corner. Equal coordinates give an empty extent and keep the
             // button disabled.

@@ -179,6 +179,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             // The timer is started here, on the window's thread, whose message loop runs its Tick
             // while the task body generates on a thread-pool thread.
+            btnGenerateMesh.Enabled = false;
             _meshGenerationTime.Tick += UpdateMeshDynamicStatistics;
             _meshGenerationTime.Start();
             var task = new Task<IMeshTopoData>(() => _meshGenerator.GenerateMesh(_meshDef));
@@ -208,6 +209,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 {
                     _meshGenerationTime.Tick -= UpdateMeshDynamicStatistics;
                     _meshGenerationTime.Stop();
+                    btnGenerateMesh.Enabled = _meshDef.ArcPoints.Count > 0;
                     // A null mesh shows zero counts; otherwise the final counts are read from the
                     // generator, not from the mesh.
                     if (mesh == null)

@@ -56,6 +56,12 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         {
             set
             {
+                if (_floodingDataContainer != null)
+                {
+                    _floodingDataContainer.Domain2DTypeChanged -= OnDomain2DTypeChanged;
+                    _m21ParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
+                    _m21FMParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
+                }
                 _floodingDataContainer = value;
 
                 // The field is assigned before this check, so a null value still replaces the
@@ -435,6 +441,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     _m21ParamsContainer.DomainFilePathChanged += OnDomainFilePathChanged;
                 }
             }
+            saveDialog.Dispose();
         }
 
         private void btnFineFileBrowser_Click(object sender, EventArgs e)
@@ -455,7 +462,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             SaveFileDialog saveDialog = new SaveFileDialog
             {
                 InitialDirectory = Path.GetDirectoryName(_projectFilePath),
-                FileName = Path.GetFileNameWithoutExtension(textBoxFileName.Text),
+                FileName = Path.GetFileNameWithoutExtension(textBoxFineGridFile.Text),
                 Filter = filter,
                 FilterIndex = 1,
                 RestoreDirectory = true
@@ -469,6 +476,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 _m21ParamsContainer.FineGridFilePath = textBoxFineGridFile.Text;
                 _m21ParamsContainer.DomainFilePathChanged += OnDomainFilePathChanged;
             }
+            saveDialog.Dispose();
         }
 
         private void textBoxFileName_Validated(object sender, EventArgs e)

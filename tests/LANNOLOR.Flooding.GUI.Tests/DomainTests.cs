@@ -178,6 +178,11 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal("Invalid grid definition!", shown);
             Assert.Null(_container.GridContainer.GridTopoData);
             Assert.Equal("0", Find<TextBox>("textBoxTotalCells").Text);
+
+            // A definition given anew shows its own elevation option.
+            Find<GridDetail>("gridDetail").GridDef = new GridDefinition(() => false);
+            Assert.True(Find<RadioButton>("radioBtnDEMPlusValue").Checked);
+            Assert.True(Find<TextBox>("textBoxRelativeLandValue").Enabled);
         }
 
         [Fact]

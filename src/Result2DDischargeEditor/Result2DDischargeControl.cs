@@ -246,10 +246,12 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             DialogResult dialogResult = saveAsDialog.ShowDialog(this);
             if (dialogResult != DialogResult.OK)
             {
+                saveAsDialog.Dispose();
                 return;
             }
 
             txtFileName.Text = saveAsDialog.FileName;
+            saveAsDialog.Dispose();
             setFileName(txtFileName.Text);
         }
 
@@ -621,6 +623,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                     dgv.Rows[dgv.CurrentRow.Index].Cells["FileNameColumn"].Value = saveAsDialog.FileName;
                     dgv.CellValueChanged += dgv_CellValueChanged;
                 }
+                saveAsDialog.Dispose();
             }
         }
 
@@ -675,6 +678,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 }
                 catch (Exception)
                 {
+                    dgv[col, row].Value = _m21ResultSpec.Result2DDischargeList[row].StartTime;
                 }
             }
             else if (col == dgv.Columns["EndColumn"].Index)
@@ -686,6 +690,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 }
                 catch (Exception)
                 {
+                    dgv[col, row].Value = _m21ResultSpec.Result2DDischargeList[row].EndTime;
                 }
             }
             else if (col == dgv.Columns["FrequencyColumn"].Index)
@@ -1348,11 +1353,16 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                                 dgv.CellValueChanged -= dgv_CellValueChanged;
                                 dgv.SelectionChanged -= dgv_SelectionChanged;
 
-                                PasteClipboardValue();
-
-                                dgv.CellValueChanged += dgv_CellValueChanged;
-                                dgv.SelectionChanged += dgv_SelectionChanged;
-                                _m21ResultSpec.Result2DDischargeList.ListDataChanged += OnResult2DDischargeDataChanged;
+                                try
+                                {
+                                    PasteClipboardValue();
+                                }
+                                finally
+                                {
+                                    dgv.CellValueChanged += dgv_CellValueChanged;
+                                    dgv.SelectionChanged += dgv_SelectionChanged;
+                                    _m21ResultSpec.Result2DDischargeList.ListDataChanged += OnResult2DDischargeDataChanged;
+                                }
 
                                 focusDgvSelectRow(dgv);
                             }

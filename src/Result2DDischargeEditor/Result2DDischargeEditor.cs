@@ -95,6 +95,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 string id = dataProvider.GetId(editorGrid.CurrentRowIndex);
                 dataProvider.SetRowValue(id, "FilePath", txtFileName.Text);
             }
+            saveFileDialog.Dispose();
         }
 
         private void btnEdit_Click(object sender, EventArgs e)

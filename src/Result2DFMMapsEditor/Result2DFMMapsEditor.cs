@@ -139,6 +139,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
                 var id = dataProvider.GetId(editorGrid.CurrentRowIndex);
                 dataProvider.SetRowValue(id, "FilePath", txtFileName.Text);
             }
+            fileDialog.Dispose();
         }
 
         private void btnExtent_Click(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
             FieldInfos.Add("Name", new FieldInfo("Name", "Id", typeof(string), false, false));
             FieldInfos.Add("FilePath", new FieldInfo("FilePath", "File name", typeof(string), false, false));
             FieldInfos.Add("InterpolationOption", new FieldInfo("InterpolationOption", "Type", typeof(InterpolationOption), true, false));
-            FieldInfos.Add("FloodDryTreatment", new FieldInfo("FloodDryTreatment", "Treatment of flood and dry", typeof(PeriodType), true, false));
+            FieldInfos.Add("FloodDryTreatment", new FieldInfo("FloodDryTreatment", "Treatment of flood and dry", typeof(FloodDryTreatment), true, false));
             FieldInfos.Add("Period", new FieldInfo("Period", "Period", typeof(PeriodType), true, false));
             FieldInfos.Add("StartTime", new FieldInfo("StartTime", "Start", typeof(DateTime), false, false));
             FieldInfos.Add("EndTime", new FieldInfo("EndTime", "End", typeof(DateTime), false, false));

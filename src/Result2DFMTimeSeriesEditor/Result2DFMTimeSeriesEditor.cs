@@ -220,6 +220,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
                 string id = dataProvider.GetId(editorGrid.CurrentRowIndex);
                 dataProvider.SetRowValue(id, "FilePath", txtFileName.Text);
             }
+            saveFileDialog.Dispose();
 	    }
 
 	    /// <summary>

@@ -134,7 +134,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
 
         private void toolStripButtonLocationAdd_Click(object sender, EventArgs e)
         {
-            if (_domain2DType == FlexibleMeshDomain2DType)				
+            if (_domain2DType == FlexibleMeshDomain2DType && _dgv_CurrentRow_Index > -1)				
             {
                 ILocation2D location = null;
 
@@ -307,7 +307,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         {
             // Both list handlers are detached for the write-back. Setting X or Y on the model
             // would otherwise raise a change event that calls updateDgvLocationOneRow on the cell
-            // being edited. They are attached again at the end whether or not a value was written.
+            // being edited. The list of the domain type is attached again at the end whether or
+            // not a value was written.
             if (_fmMapList != null)
                 _fmMapList.ListDataChanged -= OnFMMapsDataChanged;
             if (_mapList != null)
@@ -359,9 +360,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 }
             }
 
-            if (_fmMapList != null)
+            if (_fmMapList != null && _domain2DType == FlexibleMeshDomain2DType)
                 _fmMapList.ListDataChanged += OnFMMapsDataChanged;
-            if (_mapList != null)
+            if (_mapList != null && _domain2DType != FlexibleMeshDomain2DType)
                 _mapList.ListDataChanged += OnMapsDataChanged;
         }        
 

@@ -648,6 +648,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
 
             }
+            saveFileDialog.Dispose();
         }
 
 
@@ -1242,6 +1243,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
 
                 if (result == DialogResult.OK)
                 {
+                    //also set the File text box.
+                    txtFileName.Text = saveFileDialog.FileName;
                     if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
                     {
                         _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
@@ -1258,6 +1261,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                     this.dgv[this.dgv.Columns["FileNameColumn"].Index, e.RowIndex].Value = saveFileDialog.FileName;
                     this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
                 }
+                saveFileDialog.Dispose();
 
             }
         }
@@ -1375,8 +1379,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             }
             else if (col == this.dgv.Columns["StartColumn"].Index)
             {
-                // A date that DateTime.Parse rejects is caught here, so the model keeps its
-                // previous start time.
+                // A date that DateTime.Parse or the picker rejects is caught here, so the model
+                // keeps its previous start time and the cell shows it again.
                 try
                 {
                     dateTimeStart.Value = DateTime.Parse(dgv[col, row].Value.ToString());
@@ -1393,6 +1397,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    dgv[col, row].Value = _domain2DType == (int)DomainMapType.Domain2DXYZ ? _fmMapList[row].StartTime : _mapList[row].StartTime;
                 }
             }
             else if (col == this.dgv.Columns["EndColumn"].Index)
@@ -1413,6 +1418,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    dgv[col, row].Value = _domain2DType == (int)DomainMapType.Domain2DXYZ ? _fmMapList[row].EndTime : _mapList[row].EndTime;
                 }
             }
             else if (col == this.dgv.Columns["FrequencyColumn"].Index)
@@ -2314,11 +2320,16 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                                 this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
                                 this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
 
-                                this.PasteClipboardValue();
-
-                                this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
-                                this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
-                                this.EnableDataChangedEvent(true);
+                                try
+                                {
+                                    this.PasteClipboardValue();
+                                }
+                                finally
+                                {
+                                    this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
+                                    this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
+                                    this.EnableDataChangedEvent(true);
+                                }
 
                                 focusDgvSelectRow(dgv);
                             } break;

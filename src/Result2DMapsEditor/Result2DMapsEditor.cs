@@ -260,6 +260,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 string rowID = this.dataProvider.GetId(this.editorGrid.CurrentRowIndex);
                 this.dataProvider.SetRowValue(rowID, "FilePath", this.txtFileName.Text);
             }
+            dlg.Dispose();
         }
 
         private void btnEdit_Click(object sender, EventArgs e)

@@ -552,6 +552,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     dgv.Rows[dgv.CurrentRow.Index].Cells["TSFileNameColumn"].Value = saveFile.FileName;
                     dgv.CellValueChanged += dgv_CellValueChanged;
                 }
+                saveFile.Dispose();
             }
         }
 
@@ -1062,6 +1063,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 DialogResult ret = saveFile.ShowDialog(this);
                 if (ret == DialogResult.OK)
                 {
+                    //also set the File text box.
+                    txtFileName.Text = saveFile.FileName;
                     if (_domain2DType == Domain2DTypeHelper.Flexible)
                     {
                         _fmTimeSeriesList.ListDataChanged -= OnFMTimeSeriesDataChanged;
@@ -1079,6 +1082,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     dgv[dgv.Columns["TSFileNameColumn"].Index, e.RowIndex].Value = saveFile.FileName;
                     dgv.CellValueChanged += dgv_CellValueChanged;
                 }
+                saveFile.Dispose();
             }
         }
 
@@ -1173,8 +1177,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             }
             else if (col == dgv.Columns["TSStartColumn"].Index)
             {
-                // A start value that does not parse is ignored, so the model and picker keep their
-                // previous time.
+                // A start value that does not parse or that the picker refuses is ignored, so the
+                // model and picker keep their previous time, and the cell shows it again.
                 try
                 {
                     dateTimeStart.Value = DateTime.Parse(dgv[col, row].Value.ToString());
@@ -1189,7 +1193,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 }
                 catch (Exception)
                 {
-                    //ignore
+                    dgv[col, row].Value = _domain2DType == Domain2DTypeHelper.Flexible ? _fmTimeSeriesList[row].StartTime : _timeSeriesList[row].StartTime;
                 }
             }
             else if (col == dgv.Columns["TSEndColumn"].Index)
@@ -1208,7 +1212,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 }
                 catch (Exception)
                 {
-                    //ignore
+                    dgv[col, row].Value = _domain2DType == Domain2DTypeHelper.Flexible ? _fmTimeSeriesList[row].EndTime : _timeSeriesList[row].EndTime;
                 }
             }
             else if (col == dgv.Columns["TSFrequencyColumn"].Index)
@@ -2518,11 +2522,16 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                             dgv.CellValueChanged -= dgv_CellValueChanged;
                             dgv.SelectionChanged -= dgv_SelectionChanged;
 
-                            PasteClipboardValue();
-
-                            dgv.CellValueChanged += dgv_CellValueChanged;
-                            dgv.SelectionChanged += dgv_SelectionChanged;
-                            EnableDataChangedEvent(true);
+                            try
+                            {
+                                PasteClipboardValue();
+                            }
+                            finally
+                            {
+                                dgv.CellValueChanged += dgv_CellValueChanged;
+                                dgv.SelectionChanged += dgv_SelectionChanged;
+                                EnableDataChangedEvent(true);
+                            }
                             // The selection is refreshed only after the handlers are back, so the
                             // detail panel shows the values the paste produced.
                             focusDgvSelectRow(dgv);

@@ -222,6 +222,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 var id = dataProvider.GetId(editorGrid.CurrentRowIndex);
                 dataProvider.SetRowValue(id, "FilePath", txtFileName.Text);
             }
+            saveFileDialog.Dispose();
         }
 
         private void btnEdit_Click(object sender, EventArgs e)

@@ -9,7 +9,7 @@ using Xunit;
 namespace LANNOLOR.Flooding.GUI.Tests
 {
     /// <summary>
-    /// Copy and paste in the grids of the main window's tabs.
+    /// Copy, paste and typed dates in the grids of the main window's tabs.
     /// </summary>
     public class GridPasteTests : MainWindowTest
     {
@@ -196,6 +196,25 @@ namespace LANNOLOR.Flooding.GUI.Tests
                 question => question.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick());
 
             Assert.Equal(start, Model("Maps (grid)", "StartTime")[0]);
+        }
+
+        [Theory]
+        [InlineData("Result maps", "StartColumn", "IdColumn")]
+        [InlineData("Result time series", "TSStartColumn", "TSIdColumn")]
+        [InlineData("Result discharge", "StartColumn", "IDColumn")]
+        public void AStartThePickerRefusesIsNotKeptInTheCell(string tab, string startColumn, string idColumn)
+        {
+            Open(tab, 2);
+            object output = Model(tab)[0];
+            output.GetType().GetProperty("Period").SetValue(output, PeriodType.UserDefined);
+            Application.DoEvents();
+
+            // The Start picker of the panel takes no date before 1753.
+            Assert.True(UI.EditCell(_grid, 0, startColumn, "1700-01-01 00:00:00"));
+            _grid.CurrentCell = _grid[idColumn, 1];
+            _grid.CurrentCell = _grid[idColumn, 0];
+
+            Assert.Equal(((DateTime)Model(tab, "StartTime")[0]).Year, ((DateTime)_grid[startColumn, 0].Value).Year);
         }
 
         [Fact]

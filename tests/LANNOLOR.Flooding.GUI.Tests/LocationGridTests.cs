@@ -115,8 +115,9 @@ namespace LANNOLOR.Flooding.GUI.Tests
             UI.CtrlKey(_view, Keys.C);
             Assert.Equal("1.5\t2.5", Clipboard.GetText().Trim());
 
-            // Pasting below the last row appends a row for the block.
-            Clipboard.SetText("7\t8\r\n9\t10");
+            // Pasting below the last row appends a row for the block; a value past the last
+            // column is dropped.
+            Clipboard.SetText("7\t8\t99\r\n9\t10");
             _view.ClearSelection();
             _view.CurrentCell = _view["X", 0];
             UI.CtrlKey(_view, Keys.V);

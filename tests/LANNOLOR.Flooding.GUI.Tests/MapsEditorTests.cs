@@ -219,6 +219,16 @@ namespace LANNOLOR.Flooding.GUI.Tests
         }
 
         [Fact]
+        public void AnEditorLabelShowsTheNumberOfItsRow()
+        {
+            Open(GridTab, 2);
+            Maps[1].Frequency = 4;
+            var label = new EditorLabel { BindPropertyField = "Frequency", Parent = _editor, Grid = Find<EditorGrid>("editorGrid") };
+            Select(1);
+            Assert.Equal("4", label.Text);
+        }
+
+        [Fact]
         public void AnEditorComboBoxWithNoGridOpensItsList()
         {
             UI.Raise(new EditorComboBox(), "OnDropDown", EventArgs.Empty);

@@ -218,20 +218,19 @@ namespace LANNOLOR.Flooding.GUI.Tests
         }
 
         [Fact]
-        public void AnEditorGridPasteThatFailsMidwayShowsTheError()
+        public void TheEditorGridRefusesAStartThePickerCannotShow()
         {
-            Open("Maps (grid)", 1);
-            _container.M21Container.ResultSpec.Result2DMapList[0].Period = PeriodType.UserDefined;
-            string shown = null;
+            Open("Maps (grid)", 2);
+            IResult2DMap map = _container.M21Container.ResultSpec.Result2DMapList[0];
+            map.Period = PeriodType.UserDefined;
+            DateTime start = map.StartTime;
 
             // The Start picker of the panel takes no date before 1753.
-            UI.Answering(() => Paste("1700-01-01 00:00:00", 0, "StartTime"), box =>
-            {
-                shown = UI.MessageText(box);
-                box.Close();
-            });
+            Assert.False(UI.EditCell(_grid, 0, "StartTime", "1700-01-01 00:00:00"));
+            _grid.CancelEdit();
+            _grid.CurrentCell = _grid["Name", 1];
 
-            Assert.Contains("MinDate", shown);
+            Assert.Equal(start, map.StartTime);
         }
     }
 }

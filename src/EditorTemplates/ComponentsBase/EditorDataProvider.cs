@@ -441,7 +441,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             else if (fieldType == typeof(DateTime))
             {
                 DateTime v;
-                valueValid = DateTime.TryParse(newValue, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal, out v);
+                // A date the panel's date pickers can't show is refused too.
+                valueValid = DateTime.TryParse(newValue, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal, out v)
+                    && v >= System.Windows.Forms.DateTimePicker.MinimumDateTime && v <= System.Windows.Forms.DateTimePicker.MaximumDateTime;
                 if (!valueValid)
                 {
                     msg = "The input data time format is invalid";

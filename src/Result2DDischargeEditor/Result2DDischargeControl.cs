@@ -203,7 +203,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             // write the period back into the model, or into the grid.
             cboPeriod.SelectedIndexChanged -= this.cboPeriod_SelectedIndexChanged;
             cboPeriod.SelectedIndex = (int)discharge.Period;
-            enableDateTimeControls((int)cboPeriod.SelectedIndex);
+            enableDateTimeControls(cboPeriod.SelectedIndex);
 
             // Start and end are loaded for every period, disabled ones too, so that a period
             // changed later in the grid finds this row's dates in them. They are read back from the
@@ -368,7 +368,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
         /// </summary>
         private void cboPeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            enableDateTimeControls((int)cboPeriod.SelectedIndex);
+            enableDateTimeControls(cboPeriod.SelectedIndex);
 
             DataGridViewRow row = dgv.CurrentRow;
             if (row == null || row.Index == -1)
@@ -663,7 +663,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 // being handled.
                 cboPeriod.SelectedIndexChanged -= new EventHandler(this.cboPeriod_SelectedIndexChanged);
                 cboPeriod.SelectedIndex = getTypeIndex(dgv[col, row].Value.ToString(), _periodTypeList);
-                enableDateTimeControls((int)cboPeriod.SelectedIndex);
+                enableDateTimeControls(cboPeriod.SelectedIndex);
                 _m21ResultSpec.Result2DDischargeList[row].Period = (PeriodType)cboPeriod.SelectedIndex;
 
                 enableDgvPeriodTimeControlsColor(dgv.Rows[row]);

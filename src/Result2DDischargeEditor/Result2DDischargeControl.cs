@@ -780,8 +780,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
 
             if (e.ColumnIndex == dgv.Columns["FrequencyColumn"].Index)
             {
-                int num = 0;
-                if (!int.TryParse(e.FormattedValue.ToString(), out num))
+                int frequency = 0;
+                if (!int.TryParse(e.FormattedValue.ToString(), out frequency))
                 {
                     cell.ErrorText = Resources.INVALID_INTEGER;
                     enableErrorToolTip(dgv.EditingControl, cell.ErrorText);
@@ -926,11 +926,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                 return;
             }
 
-            int num = 0;
-            if (int.TryParse(txtFrequency.Text, out num))
+            int frequency = 0;
+            if (int.TryParse(txtFrequency.Text, out frequency))
             {
                 _m21ResultSpec.Result2DDischargeList.ListDataChanged -= OnResult2DDischargeDataChanged;
-                _m21ResultSpec.Result2DDischargeList[row.Index].Frequency = num;
+                _m21ResultSpec.Result2DDischargeList[row.Index].Frequency = frequency;
                 _m21ResultSpec.Result2DDischargeList.ListDataChanged += OnResult2DDischargeDataChanged;
 
                 dgv.SelectionChanged -= dgv_SelectionChanged;

@@ -235,8 +235,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Virtual mode shows DataProvider.Count rows. If the grid has more than 20 rows too
             // many (for example 100 rows against 50 items, a difference of 50), the row collection
             // is emptied and rebuilt instead of being trimmed down.
-            int icol = dataGridView.RowCount - DataProvider.Count;
-            if (icol > 20)
+            int excessRows = dataGridView.RowCount - DataProvider.Count;
+            if (excessRows > 20)
             {
                 dataGridView.RowCount = 0;
                 dataGridView.RowCount = DataProvider.Count;
@@ -525,16 +525,16 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
             var readonly_ = DataProvider.CellReadOnly(e.RowIndex, name);
 
-            Dictionary<string, string> tunneleventErrors;
+            Dictionary<string, string> rowErrors;
             var cell = dataGridView[e.ColumnIndex, e.RowIndex];
             // Read-only is set per cell from the provider, in addition to the column's ReadOnly
             // flag.
             cell.ReadOnly = readonly_;
             // A list without validation still gets its read-only cells.
-            if (validationErrors != null && validationErrors.TryGetValue(muid, out tunneleventErrors) && tunneleventErrors.ContainsKey(name))
+            if (validationErrors != null && validationErrors.TryGetValue(muid, out rowErrors) && rowErrors.ContainsKey(name))
             {
                 cell.Style.BackColor = Color.Red;
-                cell.ToolTipText = tunneleventErrors[name];
+                cell.ToolTipText = rowErrors[name];
             }
             else
             {
@@ -715,8 +715,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     if (rowIndex == DataProvider.Count)
                     {
                         // add a new row
-                        string scriName = null;
-                        DataProvider.AddRow(ref scriName);
+                        string newId = null;
+                        DataProvider.AddRow(ref newId);
                     }
 
                     // insert values into grid (we are only going to paste into cells that are not read-only)
@@ -762,9 +762,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                                 }
                                 else
                                 {
-                                    object oEntityInMem = row["Name"];
+                                    object rowName = row["Name"];
                                     string headerName = DataProvider.FieldInfos[propertyName].Header;
-                                    pasteFailureInfo.Add(new PasteFailureInfo((string)oEntityInMem, headerName, clipboardValue, message));
+                                    pasteFailureInfo.Add(new PasteFailureInfo((string)rowName, headerName, clipboardValue, message));
                                 }
                             }
                         }
@@ -858,16 +858,16 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         private void tsBtnAdd_Click(object sender, EventArgs e)
         {
-            string scriName = null;
-            DataProvider.AddRow(ref scriName);
+            string newId = null;
+            DataProvider.AddRow(ref newId);
         }
 
         private void tsBtnDelete_Click(object sender, EventArgs e)
         {
-            DataRow reach = DataProvider.GetDataRow(_currentRowIndex);
-            if (reach != null)
+            DataRow row = DataProvider.GetDataRow(_currentRowIndex);
+            if (row != null)
             {
-                DataProvider.RemoveRow((string)reach["Id"]);
+                DataProvider.RemoveRow((string)row["Id"]);
             }
         }
 

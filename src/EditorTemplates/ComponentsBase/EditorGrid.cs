@@ -167,15 +167,13 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             {
                 if (fieldInfo.IsDynamicDropDown)
                 {
-                    var comboboxCol = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, CellTemplate = new DynamicComboBoxCell() };
-                    col = comboboxCol;
+                    col = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat, CellTemplate = new DynamicComboBoxCell() };
                 }
                 else
                 {
                     if (fieldInfo.DataType == typeof(DateTime))
                     {
-                        var dateTimeCol = new DataGridViewDatetimeColumn();
-                        col = dateTimeCol;
+                        col = new DataGridViewDatetimeColumn();
                     }
                     else
                     {
@@ -824,7 +822,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // Splits rows on "\r\n" or "\n" and cells on tab. For example, "a\tb\r\nc\td\r\n" gives
             // rows 0 and 1, each with cells 0 and 1. Text ending in a line break leaves an empty last
             // entry, and that entry is dropped.
-            var oRows = new List<string>((string[])clipboardValue.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
+            var oRows = new List<string>(clipboardValue.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
             if (oRows.Count > 0)
             {
                 string oLast = oRows[oRows.Count - 1];

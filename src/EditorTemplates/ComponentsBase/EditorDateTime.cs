@@ -34,9 +34,9 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             // MinValue marks that no row value has been loaded, so the first validated value is
             // always written.
             originalValue = DateTime.MinValue;
-            EnabledChanged += EditorTextBox_EnabledChanged;
-            VisibleChanged += EditorTextBox_VisibleChanged;
-            Validating += EditorTextBox_Validating;
+            EnabledChanged += EditorDateTime_EnabledChanged;
+            VisibleChanged += EditorDateTime_VisibleChanged;
+            Validating += EditorDateTime_Validating;
         }
         [Browsable(true)]
         [Category("Extension")]
@@ -116,7 +116,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         #region Internation Event
 
-        private void EditorTextBox_Validating(object sender, CancelEventArgs e)
+        private void EditorDateTime_Validating(object sender, CancelEventArgs e)
         {
             if (grid == null || BindPropertyField == null || e.Cancel || !Enabled)
             {
@@ -136,12 +136,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             originalValue = Value;
         }
 
-        private void EditorTextBox_EnabledChanged(object sender, EventArgs e)
+        private void EditorDateTime_EnabledChanged(object sender, EventArgs e)
         {
             _unitLabel.Enabled = Enabled;
         }
 
-        private void EditorTextBox_VisibleChanged(object sender, EventArgs e)
+        private void EditorDateTime_VisibleChanged(object sender, EventArgs e)
         {
             _unitLabel.Visible = Visible;
         }
@@ -201,11 +201,11 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             var objectValue = (DateTime)rowData[BindPropertyField];
             // Validation is detached while the row's value is loaded so showing it is never
             // written back as an edit.
-            Validating -= EditorTextBox_Validating;
+            Validating -= EditorDateTime_Validating;
 
             Value = objectValue;
             originalValue = objectValue;
-            Validating += EditorTextBox_Validating;
+            Validating += EditorDateTime_Validating;
         }
         #endregion
         #endregion

@@ -30,8 +30,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
             _unitLabel = new Label();
 
             UnitLabelVisible = false;
-            EnabledChanged += EditorTextBox_EnabledChanged;
-            VisibleChanged += EditorTextBox_VisibleChanged;
+            EnabledChanged += EditorLabel_EnabledChanged;
+            VisibleChanged += EditorLabel_VisibleChanged;
 
         }
 
@@ -147,12 +147,12 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
         #region Internation Event
 
-        private void EditorTextBox_EnabledChanged(object sender, EventArgs e)
+        private void EditorLabel_EnabledChanged(object sender, EventArgs e)
         {
             _unitLabel.Enabled = this.Enabled;
         }
 
-        private void EditorTextBox_VisibleChanged(object sender, EventArgs e)
+        private void EditorLabel_VisibleChanged(object sender, EventArgs e)
         {
             // The unit label shows only when both this label is visible and UnitLabelVisible is
             // set.

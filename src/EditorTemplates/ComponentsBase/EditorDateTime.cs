@@ -198,13 +198,13 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                 return;
             }
             // The field must hold a DateTime; DBNull throws on this cast.
-            var objectValue = (DateTime)rowData[BindPropertyField];
+            var rowValue = (DateTime)rowData[BindPropertyField];
             // Validation is detached while the row's value is loaded so showing it is never
             // written back as an edit.
             Validating -= EditorDateTime_Validating;
 
-            Value = objectValue;
-            originalValue = objectValue;
+            Value = rowValue;
+            originalValue = rowValue;
             Validating += EditorDateTime_Validating;
         }
         #endregion

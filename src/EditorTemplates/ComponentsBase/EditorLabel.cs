@@ -231,8 +231,8 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                 var objValue = rowData[BindPropertyField];
                 // Domain values must be boxed ints; a value with no matching choice falls back to
                 // its number as text.
-                var chioce = Choice.GetChoiceByValue(list, (int)objValue);
-                Text = chioce != null ? chioce.Name : objValue.ToString();
+                var choice = Choice.GetChoiceByValue(list, (int)objValue);
+                Text = choice != null ? choice.Name : objValue.ToString();
             }
             else
             {

@@ -50,8 +50,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     return;
                 }
                 _toolTip = value;
-                string toolTipMsg = BindPropertyField;
-                _toolTip.SetToolTip(this, toolTipMsg);
+                _toolTip.SetToolTip(this, BindPropertyField);
             }
         }
 

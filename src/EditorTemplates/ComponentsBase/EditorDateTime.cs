@@ -51,8 +51,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     return;
                 }
                 toolTip = value;
-                string toolTipMsg2 = BindPropertyField;
-                toolTip.SetToolTip(this, toolTipMsg2);
+                toolTip.SetToolTip(this, BindPropertyField);
             }
         }
 

@@ -58,8 +58,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
                     return;
                 }
                 toolTip = value;
-                string toolTipMsg = BindPropertyField;
-                toolTip.SetToolTip(this, toolTipMsg);
+                toolTip.SetToolTip(this, BindPropertyField);
             }
         }
 

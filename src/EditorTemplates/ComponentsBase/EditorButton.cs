@@ -14,7 +14,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
     {
         private IEditorGrid _grid;
 
-        #region Implementation of IInternalCommWithFileInCtrl
+        #region Implementation of IEditorCommonCtrl
 
         protected IEditorDataProvider dataProvider;
 

@@ -224,7 +224,7 @@ namespace LANNOLOR.Flooding.GUI.EditorTemplates.ComponentsBase
 
                 // Widths are rounded to whole pixels. Example: items measuring 80.4 and 120.6 give
                 // 121; with a 100-pixel box the drop-down becomes 121 wide.
-                int maxWidth = itemArray.Select(item => Convert.ToInt32(g.MeasureString(item, sender.Font).Width)).Select(width => width).Max();
+                int maxWidth = itemArray.Select(item => Convert.ToInt32(g.MeasureString(item, sender.Font).Width)).Max();
                 sender.DropDownWidth = ((maxWidth > sender.Width) ? maxWidth : sender.Width);
             }
         }

@@ -130,7 +130,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 //Reset exist Bathy File name
                 if (!string.IsNullOrEmpty(_projectFilePath))
                 {
-                    string fullPath = Path.GetDirectoryName(_projectFilePath);
+                    string projectFolder = Path.GetDirectoryName(_projectFilePath);
                     string projName = Path.GetFileNameWithoutExtension(_projectFilePath);
                     // Defaulting the file names is not recorded as an undoable user action. Begin
                     // and End must stay paired, and no early return may be placed between them.
@@ -138,7 +138,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     // Builds the default path "<project
                     // folder>\<project>_Flooding\<project><ext>". _ext is set by the domain type
                     // handler, which runs when SelectedValue is set a few lines above.
-                    string pathName = fullPath + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + _ext;
+                    string pathName = projectFolder + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + _ext;
 
                     if (_floodingDataContainer.Domain2DType == (int)Domain2DType.Flexible)
                     {
@@ -164,7 +164,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                         }
                     }
                     //Reset Fine Bathy File name
-                    textBoxFineGridFile.Text = fullPath + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + "_Fine.dfs2";
+                    textBoxFineGridFile.Text = projectFolder + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + "_Fine.dfs2";
                     // Only the grid domain types, which compare below Flexible, get a default fine
                     // grid path stored. The fine text box is still filled in for every type, but
                     // it is hidden unless the type is TwoDim.

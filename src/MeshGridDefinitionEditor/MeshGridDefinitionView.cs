@@ -140,7 +140,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     // handler, which runs when SelectedValue is set a few lines above.
                     string pathName = projectFolder + Path.DirectorySeparatorChar + projName + "_Flooding" + Path.DirectorySeparatorChar + projName + _ext;
 
-                    if (_floodingDataContainer.Domain2DType == (int)Domain2DType.Flexible)
+                    if (_floodingDataContainer.Domain2DType == Domain2DType.Flexible)
                     {
                         if (string.IsNullOrEmpty(_m21FMParamsContainer.MeshFilePath))
                         {
@@ -168,7 +168,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     // Only the grid domain types, which compare below Flexible, get a default fine
                     // grid path stored. The fine text box is still filled in for every type, but
                     // it is hidden unless the type is TwoDim.
-                    if (_floodingDataContainer.Domain2DType < (int)Domain2DType.Flexible)
+                    if (_floodingDataContainer.Domain2DType < Domain2DType.Flexible)
                     {
                         if (string.IsNullOrEmpty(_m21ParamsContainer.FineGridFilePath))
                         {
@@ -182,7 +182,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 }
 
                 //Reset path info
-                if (_floodingDataContainer.Domain2DType == (int)Domain2DType.Flexible)
+                if (_floodingDataContainer.Domain2DType == Domain2DType.Flexible)
                 {
                     textBoxFileName.Text = _m21FMParamsContainer.MeshFilePath;
                 }
@@ -305,8 +305,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             {
                 // The ZeroDim and OneDim types use a single grid file. Only TwoDim shows the fine
                 // grid controls, and it relabels the main path as the coarse grid file.
-                case (int)Domain2DType.ZeroDim:
-                case (int)Domain2DType.OneDim:
+                case Domain2DType.ZeroDim:
+                case Domain2DType.OneDim:
                     _ext = ".dfs2";
                     meshDetail.Visible = false;
                     gridDetail.Visible = true;
@@ -318,7 +318,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     labelFileName.Text = Properties.Resources.LABEL_FILE_PATH;
                     break;
 
-                case (int)Domain2DType.TwoDim:
+                case Domain2DType.TwoDim:
                     _ext = ".dfs2";
                     meshDetail.Visible = false;
                     gridDetail.Visible = true;
@@ -330,7 +330,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     labelFileName.Text = Properties.Resources.LABEL_COARSE_GRID_FILE;
                     break;
 
-                case (int)Domain2DType.Flexible:
+                case Domain2DType.Flexible:
                     _ext = ".mesh";
                     meshDetail.Visible = true;
                     gridDetail.Visible = false;
@@ -349,7 +349,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             
             _floodingManager.UndoManager.BeginDisableUndoRecord();
             
-            if (domainType == (int)Domain2DType.Flexible)
+            if (domainType == Domain2DType.Flexible)
             {
                 if (_m21FMParamsContainer != null)
                 {
@@ -401,12 +401,12 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             switch (domainType)
             {
-                case (int)Domain2DType.ZeroDim:
-                case (int)Domain2DType.OneDim:
-                case (int)Domain2DType.TwoDim:
+                case Domain2DType.ZeroDim:
+                case Domain2DType.OneDim:
+                case Domain2DType.TwoDim:
                     filter = Properties.Resources.GRID_FILE_FILTER;
                     break;
-                case (int)Domain2DType.Flexible:
+                case Domain2DType.Flexible:
                     filter = Properties.Resources.MESH_FILE_FILTER;
                     break;
                 // Any unknown domain type leaves the path untouched and shows no dialog.
@@ -428,7 +428,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             {
                 textBoxFileName.Text = saveDialog.FileName; 
                 
-                if (domainType == (int)Domain2DType.Flexible)
+                if (domainType == Domain2DType.Flexible)
                 {
                     _m21FMParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
                     _m21FMParamsContainer.MeshFilePath = textBoxFileName.Text;
@@ -452,7 +452,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             int domainType = (int)cmbBoxDomainType.SelectedValue;
             // The fine grid file only exists for the TwoDim type, so any other type returns
             // without opening the dialog.
-            if (domainType != (int)Domain2DType.TwoDim)
+            if (domainType != Domain2DType.TwoDim)
             {
                 return;
             }
@@ -494,14 +494,14 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             switch (domainType)
             {
-                case (int)Domain2DType.ZeroDim:
-                case (int)Domain2DType.OneDim:
-                case (int)Domain2DType.TwoDim:
+                case Domain2DType.ZeroDim:
+                case Domain2DType.OneDim:
+                case Domain2DType.TwoDim:
                     _m21ParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
                     _m21ParamsContainer.GridFilePath = textBoxFileName.Text;
                     _m21ParamsContainer.DomainFilePathChanged += OnDomainFilePathChanged;
                     break;
-                case (int)Domain2DType.Flexible:
+                case Domain2DType.Flexible:
                     _m21FMParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
                     _m21FMParamsContainer.MeshFilePath = textBoxFileName.Text;
                     _m21FMParamsContainer.DomainFilePathChanged += OnDomainFilePathChanged;
@@ -525,7 +525,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
 
             switch (domainType)
             {
-                case (int)Domain2DType.TwoDim:
+                case Domain2DType.TwoDim:
                     _m21ParamsContainer.DomainFilePathChanged -= OnDomainFilePathChanged;
                     _m21ParamsContainer.FineGridFilePath = textBoxFineGridFile.Text;
                     _m21ParamsContainer.DomainFilePathChanged += OnDomainFilePathChanged;
@@ -580,9 +580,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             int domainType = (int)cmbBoxDomainType.SelectedValue;
             switch (domainType)
             {
-                case (int)Domain2DType.ZeroDim:
-                case (int)Domain2DType.OneDim:
-                case (int)Domain2DType.TwoDim:
+                case Domain2DType.ZeroDim:
+                case Domain2DType.OneDim:
+                case Domain2DType.TwoDim:
                     IGridDefinition gridDef = _floodingDataContainer.GridContainer.GridDefinition;
                     if (!File.Exists(textBoxFileName.Text))
                     {
@@ -612,7 +612,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     }
 
                     break;
-                case (int)Domain2DType.Flexible:
+                case Domain2DType.Flexible:
                     IMeshTopoData meshTopoData = _floodingDataContainer.MdfContainer.MeshTopoData;
                     if (!File.Exists(textBoxFileName.Text))
                     {

@@ -98,8 +98,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             // place.
             switch (meshType)
             {
-                case 1:
-                case 2:
+                case Domain2DType.ZeroDim:
+                case Domain2DType.OneDim:
                     labelCellSizeX.Text = Properties.Resources.labelCellSizeX1;
                     labelCellSizeY.Text = Properties.Resources.labelCellSizeY1;
                     textBoxCellSizeX.Visible = true;
@@ -108,7 +108,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     textBoxCoarseFindRatio.Visible = false;
                     labelCellNumber.Text = Properties.Resources.labelCellNumber1;
                     break;
-                case 3:
+                case Domain2DType.TwoDim:
                     labelCellSizeX.Text = Properties.Resources.labelCellSizeX2;
                     labelCellSizeY.Text = Properties.Resources.labelCellSizeY2;
                     textBoxCellSizeX.Visible = false;
@@ -250,7 +250,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             {
                 // A mesh type of 3 asks MakeGrid for the coarse/fine variant. A null result means
                 // the definition could not produce a grid.
-                IGridTopoData areaData = _gridDef.MakeGrid(_meshType == 3);
+                IGridTopoData areaData = _gridDef.MakeGrid(_meshType == Domain2DType.TwoDim);
                 if (areaData == null)
                 {
                     MessageBox.Show(Properties.Resources.INVALID_GRID_DEFINITION, Properties.Resources.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -265,7 +265,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     var total = (_gridDef.XPoints - 1) * (_gridDef.YPoints - 1);
                     // For mesh type 3 the count is divided by the ratio squared. With ratio 2,
                     // 5000 becomes 1250.
-                    if (_meshType == 3)
+                    if (_meshType == Domain2DType.TwoDim)
                         total /= (_gridDef.CoarseFineCellSpacingRatio*_gridDef.CoarseFineCellSpacingRatio);
                     textBoxTotalCells.Text = total.ToString(CultureInfo.CurrentCulture);
                 }

@@ -14,7 +14,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         private IFloodingManager _floodingManager;
         private IGridDefinition _gridDef;
         private bool _isPipeModel;
-        private int _meshType;
+        private int _domainType;
 
         // Events
         public event EventHandler<DataEventArgs<IGridTopoData>> GridGenerationEnd;
@@ -68,14 +68,14 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         }
 
         /// <summary>
-        /// This must run before the panel is used: it sets the mesh type used by generation and
+        /// This must run before the panel is used: it sets the domain type used by generation and
         /// fills the data choices. pipeModel defaults to true.
         /// </summary>
-        public void Initialize(int meshType, bool pipeModel = true)
+        public void Initialize(int domainType, bool pipeModel = true)
         {
             _isPipeModel = pipeModel;
 
-            _meshType = meshType;
+            _domainType = domainType;
 
             // This starts the boxes' enabled state from the radio buttons' current state. In the
             // designer the DEM option is checked by default.
@@ -96,7 +96,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             // Types 1 and 2 edit separate X and Y sizes. Type 3 edits one coarse size plus a
             // coarse/fine ratio. Any other value leaves the designer's labels and visibility in
             // place.
-            switch (meshType)
+            switch (domainType)
             {
                 case Domain2DType.ZeroDim:
                 case Domain2DType.OneDim:
@@ -248,9 +248,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         {
             try
             {
-                // A mesh type of 3 asks MakeGrid for the coarse/fine variant. A null result means
+                // A domain type of 3 asks MakeGrid for the coarse/fine variant. A null result means
                 // the definition could not produce a grid.
-                IGridTopoData areaData = _gridDef.MakeGrid(_meshType == Domain2DType.TwoDim);
+                IGridTopoData areaData = _gridDef.MakeGrid(_domainType == Domain2DType.TwoDim);
                 if (areaData == null)
                 {
                     MessageBox.Show(Properties.Resources.INVALID_GRID_DEFINITION, Properties.Resources.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -263,9 +263,9 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                     // The cell count is one less than the point count along each axis. For
                     // example, 101 by 51 points gives 100 * 50 = 5000 cells.
                     var total = (_gridDef.XPoints - 1) * (_gridDef.YPoints - 1);
-                    // For mesh type 3 the count is divided by the ratio squared. With ratio 2,
+                    // For domain type 3 the count is divided by the ratio squared. With ratio 2,
                     // 5000 becomes 1250.
-                    if (_meshType == Domain2DType.TwoDim)
+                    if (_domainType == Domain2DType.TwoDim)
                         total /= (_gridDef.CoarseFineCellSpacingRatio*_gridDef.CoarseFineCellSpacingRatio);
                     textBoxTotalCells.Text = total.ToString(CultureInfo.CurrentCulture);
                 }
@@ -301,7 +301,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 // same detach, write, reattach pattern is used in every handler below.
                 _gridDef.GridDefinitionChanged -= GridDefinitionChanged;
                 _gridDef.CellXSpacing = value;
-                // This keeps the coarse size box in step, so switching to mesh type 3 shows the
+                // This keeps the coarse size box in step, so switching to domain type 3 shows the
                 // current X spacing.
                 textBoxCoarseCellSize.Text = value.ToString(CultureInfo.CurrentCulture);
                 _gridDef.GridDefinitionChanged += GridDefinitionChanged;

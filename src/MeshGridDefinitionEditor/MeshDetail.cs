@@ -18,7 +18,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
     {
         private IMeshDefinition _meshDef;
         private IMeshGenerator _meshGenerator;
-        private Timer _meshGenerationTime;
+        private Timer _meshGenerationTimer;
 
         public MeshDetail()
         {
@@ -83,7 +83,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
         {
             // The timer polls the generator every 500 ms for live node and element counts while a
             // mesh is being built.
-            _meshGenerationTime = new Timer {Interval = 500};
+            _meshGenerationTimer = new Timer {Interval = 500};
 
             base.OnLoad(e);
         }
@@ -180,8 +180,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             // The timer is started here, on the window's thread, whose message loop runs its Tick
             // while the task body generates on a thread-pool thread.
             btnGenerateMesh.Enabled = false;
-            _meshGenerationTime.Tick += UpdateMeshDynamicStatistics;
-            _meshGenerationTime.Start();
+            _meshGenerationTimer.Tick += UpdateMeshDynamicStatistics;
+            _meshGenerationTimer.Start();
             var task = new Task<IMeshTopoData>(() => _meshGenerator.GenerateMesh(_meshDef));
 
             // This continuation runs however generation ended, on the synchronization context
@@ -207,8 +207,8 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
                 }
                 finally
                 {
-                    _meshGenerationTime.Tick -= UpdateMeshDynamicStatistics;
-                    _meshGenerationTime.Stop();
+                    _meshGenerationTimer.Tick -= UpdateMeshDynamicStatistics;
+                    _meshGenerationTimer.Stop();
                     btnGenerateMesh.Enabled = _meshDef.ArcPoints.Count > 0;
                     // A null mesh shows zero counts; otherwise the final counts are read from the
                     // generator, not from the mesh.

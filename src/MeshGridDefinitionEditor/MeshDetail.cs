@@ -26,7 +26,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             dgvLocalPolygons.MakeClickedRowCurrent();
             // Keys are the MeshType values stored on each polygon: 0 applies a local maximum area,
             // 1 excludes the polygon.
-            var sortList = new SortedList<int, string>
+            var meshTypeOptions = new SortedList<int, string>
             {
                 {0, "Apply local maximum area"},
                 {1, "Exclude from mesh"}
@@ -34,7 +34,7 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             optionsColumn.CellTemplate = new ChoiceComboBoxCell();
             optionsColumn.DisplayMember = "Name";
             optionsColumn.ValueMember = "Value";
-            optionsColumn.DataSource = Choice.GetChoices(sortList);
+            optionsColumn.DataSource = Choice.GetChoices(meshTypeOptions);
         }
 		
         #region Properties
@@ -188,12 +188,12 @@ namespace LANNOLOR.Flooding.GUI.MeshGridDefinitionEditor
             // captured here, so it can stop the timer, touch the text boxes and raise
             // MeshGenerationEnd on the UI thread. A faulted generation shows its error and
             // gives listeners a null mesh.
-            task.ContinueWith(task1 =>
+            task.ContinueWith(generation =>
             {
                 IMeshTopoData mesh = null;
                 try
                 {
-                    mesh = task1.GetAwaiter().GetResult();
+                    mesh = generation.GetAwaiter().GetResult();
                     // A non-null mesh is smoothed with an argument of 6 before listeners receive
                     // it.
                     if (mesh != null) mesh.Smooth(6);

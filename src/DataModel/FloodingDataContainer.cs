@@ -11,7 +11,7 @@ namespace LANNOLOR.Flooding.GUI.DataModel
     public class FloodingDataContainer : IFloodingDataContainer
     {
         private readonly Dictionary<string, SortedList<int, string>> _domainValueStrings;
-        private int _domain2DType = 1;
+        private int _domain2DType = LANNOLOR.Flooding.Interface.DataModule.Domain2DType.ZeroDim;
 
         public FloodingDataContainer()
         {

@@ -267,7 +267,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                     //Ignore first row for _domain2DType = 4 (DFSU 3D Sigma z Layer)
                     //Since it is Top layer which cannot be edited
-                    if(_domain2DType == 4 && (iRowIndex == 0)){iRowIndex++;continue;}
+                    if(_domain2DType == Domain2DType.Domain2DTypeFM && (iRowIndex == 0)){iRowIndex++;continue;}
                     foreach (var columnIndex in dicClipboardValue[rowIndex].Keys)
                     {
                         if (iColumnIndex >= 0 && iColumnIndex < dgv.Columns.Count)
@@ -325,7 +325,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 // The end-of-transaction notice goes to the list that matches the domain type, so
                 // only the list being edited refreshes once for the whole paste.
-                if(_domain2DType == 4)
+                if(_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.PushTransactionEndNotification("Transaction");
                 }

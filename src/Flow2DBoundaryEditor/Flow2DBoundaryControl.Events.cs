@@ -32,7 +32,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     // The cast assumes the combo items are in the same order as FormatType.
                     FormatType formatType = (FormatType)((ComboBox)sender).SelectedIndex;
 
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         //unsubscribe event
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
@@ -78,7 +78,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (row.Index > -1)
                 {
                     string guid = dgv[dgv.Columns["colGuid"].Index, row.Index].Value.ToString();
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         //unsubscribe event
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
@@ -107,7 +107,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (row.Index > -1)
                 {
                     string guid = dgv[dgv.Columns["colGuid"].Index, row.Index].Value.ToString();
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         //unsubscribe event
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
@@ -370,7 +370,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         // FM domains pick the location on the map. Other domains use From/To
                         // coordinate boxes.
-                        if (_domain2DType == 4)
+                        if (_domain2DType == Domain2DType.Domain2DTypeFM)
                         {
                             this.winformsMap.Visible = true;
                             this.grpLocation.Visible = false;
@@ -586,7 +586,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         private bool isMeshGenerated()
         {
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 if (_floodingDataContainer != null && _floodingDataContainer.MdfContainer != null && _floodingDataContainer.MdfContainer.MeshTopoData != null)
                 {
@@ -646,7 +646,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             if (!bEnable)
             {
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     //unsubscribe event
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged; 
@@ -659,7 +659,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             }
             else
             {
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     _m21FMBoundaryList.BoundaryDataChanged += OnFMBoundaryDataChanged; 
@@ -729,7 +729,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         private int addOneRecord()
         {
             int index = -1;
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 //create one FM-Boundary
                 IM21FMBoundary newFMBoundary = _m21FMBoundaryList.CreateItemObj();
@@ -865,7 +865,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 int colIndex = dgv.Columns["colGuid"].Index;
                 string guid = dgv[colIndex, row.Index].Value.ToString();
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     //ignore the first row
                     if (row.Index == 0)

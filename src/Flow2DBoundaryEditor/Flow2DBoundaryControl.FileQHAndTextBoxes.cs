@@ -97,7 +97,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             Boundary2DType type;
             int itemNo = 0;
             string filepath = string.Empty;
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 IM21FMBoundary bnd = getFMBoundary(uniqueId);
                 type = bnd.BndType;
@@ -141,7 +141,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 txtFilename.Text = dlg.FileName;
                 txtItem.Text = getDfsItemName(dlg.FileName, dlg.ItemNumbers[0]);
 
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     getFMBoundary(uniqueId).FilePath = txtFilename.Text;
@@ -230,7 +230,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 {
                     IM2DHDQHCurve hq = null;
                     IQHValue newHQ = null;
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                         hq = getFMBoundary(uniqueId).QHRelation;
@@ -259,7 +259,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     if (dgvQH.CurrentRow != null && dgvQH.CurrentRow.Index != -1)
                     {
                         dgvQH.CellValueChanged -= dgvQH_CellValueChanged;
-                        if (_domain2DType == 4)
+                        if (_domain2DType == Domain2DType.Domain2DTypeFM)
                         {
                             _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                             IM2DHDQHCurve hq = getFMBoundary(uniqueId).QHRelation;
@@ -285,7 +285,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         int newRowIndex = dgvQH.CurrentRow.Index - 1;
                         dgvQH.CellValueChanged -= dgvQH_CellValueChanged;
-                        if (_domain2DType == 4)
+                        if (_domain2DType == Domain2DType.Domain2DTypeFM)
                         {
                             _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                             IM2DHDQHCurve hq = getFMBoundary(uniqueId).QHRelation;
@@ -312,7 +312,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         int newRowIndex = dgvQH.CurrentRow.Index + 1;
                         dgvQH.CellValueChanged -= dgvQH_CellValueChanged;
-                        if (_domain2DType == 4)
+                        if (_domain2DType == Domain2DType.Domain2DTypeFM)
                         {
                             _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                             IM2DHDQHCurve hq = getFMBoundary(uniqueId).QHRelation;
@@ -349,7 +349,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                 string uniqueId = dgv[dgv.Columns["colGuid"].Index, rowTable.Index].Value.ToString();
                 IM2DHDQHCurve hq = null;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     hq = getFMBoundary(uniqueId).QHRelation;
@@ -432,7 +432,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             IM21FMBoundary fmBoundary;
             IM21Boundary boundary; 
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 foreach (var bnd in _m21FMBoundaryList.Values)
                 {
@@ -479,7 +479,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 syncConnectedSource(uniqueId, txtID.Text);
                 EnableDataChangedEvent(true);
 
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     getFMBoundary(uniqueId).Name = txtID.Text;
@@ -532,7 +532,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 double val = 0;
                 if (double.TryParse(((TextBox)sender).Text, out val))
                 {
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                         if (((TextBox)sender).Name == txtFromX.Name)
@@ -600,7 +600,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             double val;
             if (double.TryParse(txtConstantValue.Text, out val))
             {
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     getFMBoundary(uniqueId).ConstValue = val;

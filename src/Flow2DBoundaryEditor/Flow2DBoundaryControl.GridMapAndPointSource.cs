@@ -18,7 +18,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             // In an FM domain the first row is fixed as an internal closed boundary. A type edit
             // on that row is written back to InternalClosedBou and nothing else is synced.
-            if (_domain2DType == 4)//FM boundary
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 if ((dgv.CurrentRow.Index == 0) && (e.ColumnIndex == dgv.Columns["colBndType"].Index))
                 {
@@ -57,7 +57,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // Sources connected to this boundary are updated with the new ID before the record
                 // itself is renamed.
                 syncConnectedSource(boundnaryGuid, txtID.Text);
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     getFMBoundary(boundnaryGuid).Name = txtID.Text;
                 else
                     getBoundary(boundnaryGuid).Name = txtID.Text;
@@ -72,7 +72,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // values, because the index and the enum value are used as the same number.
                 cboBoundaryType.SelectedIndex = (int)bndType;
                 cboBoundaryType.SelectedIndexChanged += cboBoundaryType_SelectedIndexChanged;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     getFMBoundary(boundnaryGuid).BndType = (Boundary2DType)cboBoundaryType.SelectedIndex;
                 else
                     getBoundary(boundnaryGuid).BndType = (Boundary2DType)cboBoundaryType.SelectedIndex;
@@ -83,7 +83,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 DataGridViewComboBoxCell cell = dgv.Rows[row].Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
                 fillColHDTypeItems(bndType, cell);
                 int id = 0;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     id = getHdBndTypeCellValueFM(getFMBoundary(boundnaryGuid));
                 else
                     id = getHdBndTypeCellValue(getBoundary(boundnaryGuid));
@@ -119,7 +119,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     cboHdBoundaryType.SelectedIndex = hdType;
                 }
                 cboHdBoundaryType.SelectedIndexChanged += cboHdBoundaryType_SelectedIndexChanged;
-                if (_domain2DType == 4)//FM
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     // The same combo index is stored in a different field depending on the
                     // boundary type. Types not listed here keep their record unchanged.
@@ -158,7 +158,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (double.TryParse(dgv[col, row].Value.ToString(), out constant))
                 {
                     txtConstantValue.Text = constant.ToString();
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                         getFMBoundary(boundnaryGuid).ConstValue = constant;
                     else
                         getBoundary(boundnaryGuid).ConstValue = constant;
@@ -170,7 +170,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 // chosen for an older file would not refer to the same data in the new one.
                 txtFilename.Text = dgv[col, row].Value.ToString();
                 txtItem.Text = string.Empty;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     getFMBoundary(boundnaryGuid).FilePath = txtFilename.Text;
                     getFMBoundary(boundnaryGuid).ItemNo = 1;
@@ -208,7 +208,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (_gridCurrentRowChanged != null)
             {
                 string boundnaryGuid = dgv[dgv.Columns["colGuid"].Index, _currentRowIndex].Value.ToString();
-                if (_domain2DType == 4)//FM
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     IM21FMBoundary fmBoundary = getFMBoundary(boundnaryGuid);
                     // The fixed first FM row is never reported to listeners.
@@ -231,7 +231,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             // Delete is handled here only outside FM domains, where rows can be removed. It is
             // enabled only while a row is current.
-            if (_domain2DType != 4)
+            if (_domain2DType != Domain2DType.Domain2DTypeFM)
             {
                 DataGridViewRow row = dgv.CurrentRow;
                 if (row != null && row.Index > -1)
@@ -245,7 +245,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 if (_gridSelectionChanged != null)
                 {
                     string boundnaryGuid = dgv[dgv.Columns["colGuid"].Index, dgv.CurrentRow.Index].Value.ToString();
-                    if (_domain2DType == 4)//FM
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         IM21FMBoundary fmBoundary = getFMBoundary(boundnaryGuid);
                         if (dgv.CurrentRow.Index != 0)
@@ -421,7 +421,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 lblInterpolationType.Visible = cboInterpolationType.Visible = true;
                 // The interpolation choice is offered only for FM domains, even when a file is
                 // used.
-                if (_domain2DType != 4)
+                if (_domain2DType != Domain2DType.Domain2DTypeFM)
                 {
                     lblInterpolationType.Visible = cboInterpolationType.Visible = false;
                 }
@@ -436,7 +436,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (hdSourceFormat == FormatType.Constant)  //constant
             {
                 plblDischarge.Text = Resources.SOURCE_BOUNDARY_D1;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     plblVelocity.Text = Resources.SOURCE_BOUNDARY_U1;
                     plblDirection.Text = Resources.SOURCE_BOUNDARY_V1;
@@ -452,7 +452,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 plblDischarge.Text = Resources.SOURCE_BOUNDARY_D2;
                 plblVelocity.Text = Resources.SOURCE_BOUNDARY_D2;
                 plblDirection.Text = Resources.SOURCE_BOUNDARY_D2;
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     plblItemVelocity.Text = Resources.SOURCE_BOUNDARY_U1;
                     plblItemDirection.Text = Resources.SOURCE_BOUNDARY_V1;

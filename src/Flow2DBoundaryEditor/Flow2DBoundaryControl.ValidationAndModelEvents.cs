@@ -72,7 +72,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 {
                     // Soft start reference value and time interval are written only when
                     // _domain2DType is 4. For any other value these two fields are not stored.
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         // The model handler is detached around the write so this edit does not
                         // come back through OnFMBoundaryDataChanged and overwrite the text box the
@@ -89,7 +89,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (double.TryParse(txtTimeInterval.Text, out value))
                 {
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                         getFMBoundary(guid).SoftStart.TimeInterval = value;
@@ -104,7 +104,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (double.TryParse(QHtxtRef.Text, out value))
                 {
-                    if (_domain2DType == 4)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                         getFMBoundary(guid).QHRelation.ReferenceValue = value;
@@ -391,7 +391,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (row != null && row.Index > -1)
             {
                 string guid = dgv[dgv.Columns[colGuid.Name].Index, dgv.CurrentRow.Index].Value.ToString();
-                if (_domain2DType == 4)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     getFMBoundary(guid).FilePath = filename;
@@ -441,7 +441,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (dgv.CurrentRow == null) return -1;
             if (dgv.CurrentRow.Index == -1) return -1;
             string guid = dgv[dgv.Columns[colGuid.Name].Index, dgv.CurrentRow.Index].Value.ToString();
-            if (_domain2DType != 4)
+            if (_domain2DType != Domain2DType.Domain2DTypeFM)
             {
                 IM21Boundary boundary = getBoundary(guid);
                 for (int i = 0; i < boundary.LocationList.Count; i++)

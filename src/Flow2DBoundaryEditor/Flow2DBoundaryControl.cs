@@ -283,7 +283,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         public void SyncWhenBoundarySelectChanged(object boundaryObject)
         {
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 IM21FMBoundary boundary = (IM21FMBoundary)boundaryObject;
                 if (boundary != null)
@@ -394,7 +394,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         {
             _domain2DType = _floodingDataContainer.Domain2DType;
 
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 _boundaryTypeList = _floodingDataContainer.GetDomainValueStrings(typeof(IM21FMBoundary).Name + "BndType");
 
@@ -441,7 +441,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
             dgv.Rows.Clear();
 
-            if (_domain2DType == 4)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 if (_m21FMBoundaryList != null)
                 {

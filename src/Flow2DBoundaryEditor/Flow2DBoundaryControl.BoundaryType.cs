@@ -119,7 +119,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
         /// <summary>
         /// Copies the row's ID and boundary type into the detail controls. A negative row, meaning
-        /// no selection, is ignored. In a flow model, row 0 cannot be deleted, as the note below
+        /// no selection, is ignored. In an FM domain, row 0 cannot be deleted, as the note below
         /// says.
         /// </summary>
         private void updateControlsByRow(int row)
@@ -129,7 +129,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 return;
             }
 
-            if (_domain2DType == (int)AreaType.FlowModel)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 DataGridViewRow rowCurrent = dgv.CurrentRow;
                 if (rowCurrent != null && rowCurrent.Index == 0)  //The selected Row is OpenSea,Cannot delete
@@ -142,7 +142,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
             }
 
-            if (_domain2DType == (int)AreaType.FlowModel)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
                 string guid = dgv[dgv.Columns["colGuid"].Index, row].Value.ToString();
 
@@ -197,7 +197,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 enableControls();
 
                 int subType = 0;
-                if (_domain2DType == (int)AreaType.FlowModel)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     IM21FMBoundary boundary = getFMBoundary(guid);
                     if (bFromDataToControl)
@@ -332,7 +332,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     cboHdBoundaryType.SelectedIndex = subType;
                     switchDischargeControls((FormatType)cboHdBoundaryType.SelectedIndex);
 
-                    if (_domain2DType == (int)AreaType.FlowModel)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         // Index 0 is the constant form and any other index is file-based, which
                         // shows a file name and the item name read from the dfs file.
@@ -418,7 +418,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                     switchWaterLevelControls((FormatType)cboHdBoundaryType.SelectedIndex);
 
-                    if (_domain2DType == (int)AreaType.FlowModel)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         if (cboHdBoundaryType.SelectedIndex == 0)
                         {
@@ -474,7 +474,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
                     switchQHControls((QHRelationType)cboHdBoundaryType.SelectedIndex);
 
-                    if (_domain2DType == (int)AreaType.FlowModel)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         // The Q-H table is filled for every sub-type, and the reference value is
                         // only shown for sub-type 1.
@@ -554,7 +554,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 {
                     switchQHControls((QHRelationType)cboHdBoundaryType.SelectedIndex);
 
-                    if (_domain2DType == (int)AreaType.FlowModel)
+                    if (_domain2DType == Domain2DType.Domain2DTypeFM)
                     {
                         fillQHDataGridView(getFMBoundary(guid).QHRelation);
                         if (cboHdBoundaryType.SelectedIndex == 1)
@@ -575,7 +575,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     }
                 }
 
-                if (_domain2DType == (int)AreaType.FlowModel)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     _m21FMBoundaryList.BoundaryDataChanged -= OnFMBoundaryDataChanged;
                     IM21FMBoundary boundary = getFMBoundary(guid);
@@ -597,7 +597,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     }
                     else if (boundary.BndType == Boundary2DType.ClosedBoundary)
                     {
-                        // Only the flow-model boundary has a closed type. For the other boundary
+                        // Only the FM boundary has a closed type. For the other boundary
                         // kind, a closed boundary's sub-type is not stored.
                         boundary.ClosedType = (FMClosedType)cboHdBoundaryType.SelectedIndex;
                     }
@@ -653,9 +653,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 return;
             }
 
-            // In a flow model, row 0 must stay a closed boundary. The combo is set back without
+            // In an FM domain, row 0 must stay a closed boundary. The combo is set back without
             // raising its event, and nothing is written.
-            if (_domain2DType == (int)AreaType.FlowModel && dgv.CurrentRow.Index == 0)
+            if (_domain2DType == Domain2DType.Domain2DTypeFM && dgv.CurrentRow.Index == 0)
             {
                 cboBoundaryType.SelectedIndexChanged -= cboBoundaryType_SelectedIndexChanged;
                 cboBoundaryType.SelectedIndex = (int)Boundary2DType.ClosedBoundary;
@@ -717,7 +717,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 dgv.CellValueChanged -= dgv_CellValueChanged;
 
                 DataGridViewComboBoxCell cbHDTypeCell = rowCurrent.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
-                if (_domain2DType == (int)AreaType.FlowModel)
+                if (_domain2DType == Domain2DType.Domain2DTypeFM)
                 {
                     IM21FMBoundary boundary = getFMBoundary(guid);
                     fillColHDTypeItems(boundary.BndType, cbHDTypeCell);

@@ -31,12 +31,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         break;
 
                     case FloodingDataChangedAction.Add:
-                        IM21Boundary b = (LANNOLOR.Flooding.Interface.DataModule.IM21Boundary)e.AffectedInstanceInfo.Instance;
+                        IM21Boundary b = (IM21Boundary)e.AffectedInstanceInfo.Instance;
                         filldgvOneRow(b);
                         break;
 
                     case FloodingDataChangedAction.Remove:
-                        int n = FindRowIndex(((IHasId)((IM21Boundary)e.AffectedInstanceInfo.Instance)).Id);
+                        int n = FindRowIndex(((IM21Boundary)e.AffectedInstanceInfo.Instance).Id);
                         if (n != -1)
                         {
                             dgv.Rows.RemoveAt(n);
@@ -57,7 +57,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         if (v.Details.Action == FloodingDataChangedAction.None)
                         {
                             IM21Boundary item = (IM21Boundary)v.Instance;
-                            int index = FindRowIndex(((IHasId)item).Id);
+                            int index = FindRowIndex(item.Id);
                             if (index == -1)
                             {
                                 break;
@@ -70,7 +70,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             switch (v.Details.Name)
                             {
                                 case "Name":
-                                    txtID.Text = ((IHasName)item).Name;
+                                    txtID.Text = item.Name;
                                     setTxtID();
                                     break;
 

@@ -266,7 +266,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             //validate the input
             if (textBox.Text.Trim() == String.Empty)
             {
-                _errorProvider.SetError(sender as TextBox, Resources.VALUE_IS_EMPTY);
+                _errorProvider.SetError(textBox, Resources.VALUE_IS_EMPTY);
                 e.Cancel = true;
                 return;
             }
@@ -275,7 +275,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             double value = 0.0;
             if (!Double.TryParse(textBox.Text, out value))
             {
-                _errorProvider.SetError(sender as TextBox, Resources.INVALID_FLOAT);
+                _errorProvider.SetError(textBox, Resources.INVALID_FLOAT);
                 e.Cancel = true;
                 return;
             }

@@ -692,7 +692,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 						if (m21FMBoundaryInfo.Details.Action == FloodingDataChangedAction.Change)
 						{
 							IM21FMBoundary boundary = (IM21FMBoundary)m21FMBoundaryInfo.Instance;
-							int index1 = FindRowIndex(((IHasId)boundary).Id);
+							int index1 = FindRowIndex(boundary.Id);
 
 							// Changes on a boundary that has no grid row are ignored.
 							if (index1 == -1) return;
@@ -703,7 +703,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 								case "ClosedType":
 									break;
 								case "Name":
-									txtID.Text = ((IHasName)boundary).Name;
+									txtID.Text = boundary.Name;
 									setTxtID();
 									break;
 								case "BndType":

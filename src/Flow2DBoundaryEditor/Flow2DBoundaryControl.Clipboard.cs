@@ -31,15 +31,15 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         break;
 
                     case FloodingDataChangedAction.Add:
-                        IM21Boundary b = (IM21Boundary)e.AffectedInstanceInfo.Instance;
-                        filldgvOneRow(b);
+                        IM21Boundary addedBoundary = (IM21Boundary)e.AffectedInstanceInfo.Instance;
+                        filldgvOneRow(addedBoundary);
                         break;
 
                     case FloodingDataChangedAction.Remove:
-                        int n = FindRowIndex(((IM21Boundary)e.AffectedInstanceInfo.Instance).Id);
-                        if (n != -1)
+                        int rowIndex = FindRowIndex(((IM21Boundary)e.AffectedInstanceInfo.Instance).Id);
+                        if (rowIndex != -1)
                         {
-                            dgv.Rows.RemoveAt(n);
+                            dgv.Rows.RemoveAt(rowIndex);
                         }
                         // Once the last row is gone, the detail editors are disabled because no
                         // boundary is left to edit.
@@ -50,13 +50,13 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                         break;
 
                     case FloodingDataChangedAction.Edit:
-                        AffectedInstanceInfo v = e.AffectedInstanceInfo;
+                        AffectedInstanceInfo boundaryInfo = e.AffectedInstanceInfo;
                         // Only edits with no nested detail action are mirrored into the detail
                         // fields; QH relation changes carry their own nested info, which is passed
                         // on.
-                        if (v.Details.Action == FloodingDataChangedAction.None)
+                        if (boundaryInfo.Details.Action == FloodingDataChangedAction.None)
                         {
-                            IM21Boundary item = (IM21Boundary)v.Instance;
+                            IM21Boundary item = (IM21Boundary)boundaryInfo.Instance;
                             int index = FindRowIndex(item.Id);
                             if (index == -1)
                             {
@@ -67,7 +67,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             // that boundary before the single changed field is refreshed.
                             dgvSelectRow(index);
 
-                            switch (v.Details.Name)
+                            switch (boundaryInfo.Details.Name)
                             {
                                 case "Name":
                                     txtID.Text = item.Name;
@@ -118,7 +118,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                                     break;
 
                                 case "QHRelation":
-                                    OnQHRelationDataChanged(item, v.Details.AffectedInstanceInfo);
+                                    OnQHRelationDataChanged(item, boundaryInfo.Details.AffectedInstanceInfo);
                                     break;
                             }
                         }

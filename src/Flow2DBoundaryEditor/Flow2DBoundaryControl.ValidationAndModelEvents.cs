@@ -467,12 +467,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
             if (locationListInfo.Details.Action != FloodingDataChangedAction.ItemChanged)
                 return;
-            AffectedInstanceInfo m21FMBoundaryInfo = locationListInfo.Details.AffectedInstanceInfo;
-            ILocation2D location = (ILocation2D)m21FMBoundaryInfo.Instance;
-            switch (m21FMBoundaryInfo.Details.Action)
+            AffectedInstanceInfo locationInfo = locationListInfo.Details.AffectedInstanceInfo;
+            ILocation2D location = (ILocation2D)locationInfo.Instance;
+            switch (locationInfo.Details.Action)
             {
                 case FloodingDataChangedAction.Change:
-                    switch (m21FMBoundaryInfo.Details.Name)
+                    switch (locationInfo.Details.Name)
                     {
                         case "Name":
                             break;
@@ -493,12 +493,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
             if (locationListInfo.Details.Action != FloodingDataChangedAction.ItemChanged)
                 return;
-            AffectedInstanceInfo m21FMBoundaryInfo = locationListInfo.Details.AffectedInstanceInfo;
-            ILocation2D location = (ILocation2D)m21FMBoundaryInfo.Instance;
-            switch (m21FMBoundaryInfo.Details.Action)
+            AffectedInstanceInfo locationInfo = locationListInfo.Details.AffectedInstanceInfo;
+            ILocation2D location = (ILocation2D)locationInfo.Instance;
+            switch (locationInfo.Details.Action)
             {
                 case FloodingDataChangedAction.Change:
-                    switch (m21FMBoundaryInfo.Details.Name)
+                    switch (locationInfo.Details.Name)
                     {
                         case "Name":
                             break;
@@ -692,12 +692,12 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 						if (m21FMBoundaryInfo.Details.Action == FloodingDataChangedAction.Change)
 						{
 							IM21FMBoundary boundary = (IM21FMBoundary)m21FMBoundaryInfo.Instance;
-							int index1 = FindRowIndex(boundary.Id);
+							int rowIndex = FindRowIndex(boundary.Id);
 
 							// Changes on a boundary that has no grid row are ignored.
-							if (index1 == -1) return;
+							if (rowIndex == -1) return;
 
-							dgvSelectRow(index1);
+							dgvSelectRow(rowIndex);
         
 							switch (m21FMBoundaryInfo.Details.Name){
 								case "ClosedType":

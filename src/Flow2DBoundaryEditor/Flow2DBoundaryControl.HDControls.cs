@@ -31,7 +31,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             SortedList<int, string> hdBoundaryPointTypeList = null;
             if (this._domain2DType == Domain2DType.Domain2DTypeFM)
             {
-                var haveInterpolation = false;
+                var hasSourceToConnect = false;
                 var currentRow = dgv.CurrentRow;
                 if (currentRow != null && currentRow.Index > -1)
                 {
@@ -40,13 +40,13 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         if (boundary.Id != guid && boundary.BndType == Boundary2DType.DischargeCell)
                         {
-                            haveInterpolation = true;
+                            hasSourceToConnect = true;
                             break;
                         }
                     }
                 }
             
-                if (haveInterpolation)
+                if (hasSourceToConnect)
                 {
                     hdBoundaryPointTypeList = _boundaryHDPointFMTypeList;
                 }
@@ -57,7 +57,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             }
             else
             {
-                var haveInterpolation = false;
+                var hasSourceToConnect = false;
                 var currentRow = dgv.CurrentRow;
                 if (currentRow != null && currentRow.Index > -1)
                 {
@@ -66,13 +66,13 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                     {
                         if (boundary.Id != guid && boundary.BndType == Boundary2DType.DischargeCell && boundary.HDSource.SourceType == BndSourceType.Type1)
                         {
-                            haveInterpolation = true;
+                            hasSourceToConnect = true;
                             break;
                         }
                     }
                 }
 
-                if (haveInterpolation)
+                if (hasSourceToConnect)
                 {
                     hdBoundaryPointTypeList = _boundaryHDPointTypeList;
                 }
@@ -706,9 +706,9 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
 
             cell.Items.Clear();
 
-            foreach (var key in list.Values)
+            foreach (var name in list.Values)
             {
-                cell.Items.Add(key);
+                cell.Items.Add(name);
             }
 
             cell.Tag = list;

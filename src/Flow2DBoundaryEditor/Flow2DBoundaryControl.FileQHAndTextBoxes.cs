@@ -428,22 +428,19 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             return true;
         }
 
-        private void syncConnectedSource(string guid, string txtID_Text)
+        private void syncConnectedSource(string guid, string newName)
         {
-            IM21FMBoundary fmBoundary;
-            IM21Boundary boundary; 
             if (_domain2DType == Domain2DType.Domain2DTypeFM)
             {
-                foreach (var bnd in _m21FMBoundaryList.Values)
+                foreach (var fmBoundary in _m21FMBoundaryList.Values)
                 {
-                    fmBoundary = bnd;
                     if (fmBoundary.BndType == Boundary2DType.Level || fmBoundary.BndType == Boundary2DType.Flux)
                     {
                         if (fmBoundary.HDSource.ConnectedSource == getFMBoundary(guid).Name &&
                             guid != fmBoundary.Id)
                         {
                             _floodingManager.UndoManager.BeginDisableUndoRecord();
-                            fmBoundary.HDSource.ConnectedSource = txtID_Text;
+                            fmBoundary.HDSource.ConnectedSource = newName;
                             _floodingManager.UndoManager.EndDisableUndoRecord();
                         }
                     }
@@ -451,16 +448,15 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             }
             else
             {
-                foreach (var bnd in _m21BoundaryList.Values)
+                foreach (var boundary in _m21BoundaryList.Values)
             {
-                    boundary = bnd;
                     if (boundary.BndType == Boundary2DType.Level || boundary.BndType == Boundary2DType.Flux)
                 {
                         if (boundary.HDSource.ConnectedSource == getBoundary(guid).Name &&
                             guid != boundary.Id)
                         {
                             _floodingManager.UndoManager.BeginDisableUndoRecord();
-                            boundary.HDSource.ConnectedSource = txtID_Text;
+                            boundary.HDSource.ConnectedSource = newName;
                             _floodingManager.UndoManager.EndDisableUndoRecord();
                         }
                     }

@@ -33,8 +33,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             else if (type == Boundary2DType.Level || type == Boundary2DType.Flux)
             {
                 cboHdBoundaryType.SelectedIndexChanged -= cboHdBoundaryType_SelectedIndexChanged;
-                SortedList<int, string> cboHdBoundaryTypeDataSourceList = getCboHdBoundaryTypeDataSourceList();
-                setCboHdBoundaryTypeDataSource(cboHdBoundaryTypeDataSourceList);
+                setCboHdBoundaryTypeDataSource(getCboHdBoundaryTypeDataSourceList());
                 cboHdBoundaryType.SelectedIndexChanged += cboHdBoundaryType_SelectedIndexChanged;
             }
             else if (type == Boundary2DType.H)
@@ -135,8 +134,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             dlg.ItemNumbers = new[] { itemNo };
             dlg.FileName = filepath ?? string.Empty;
 
-            DialogResult res = dlg.ShowDialog(this);
-            if (res == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 txtFilename.Text = dlg.FileName;
                 txtItem.Text = getDfsItemName(dlg.FileName, dlg.ItemNumbers[0]);

@@ -104,9 +104,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 {
                     int cboSelectedIndex = cboHdBoundaryType.SelectedIndex;
 
-                    var hdBoundaryPointTypeList = getCboHdBoundaryTypeDataSourceList();
-                    
-                    setCboHdBoundaryTypeDataSource(hdBoundaryPointTypeList);
+                    setCboHdBoundaryTypeDataSource(getCboHdBoundaryTypeDataSourceList());
 
                     if (cboSelectedIndex < cboHdBoundaryType.Items.Count)
                         cboHdBoundaryType.SelectedIndex = cboSelectedIndex;
@@ -725,8 +723,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             }
             else if (type == Boundary2DType.DischargeCell || type == Boundary2DType.NetSource)
             {
-                var hdBoundaryPointTypeList = getCboHdBoundaryTypeDataSourceList();
-                fillCellItems(cell, hdBoundaryPointTypeList);
+                fillCellItems(cell, getCboHdBoundaryTypeDataSourceList());
             }
             else if (type == Boundary2DType.WaterLevelTimeSeries)
             {

@@ -445,9 +445,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (_m21FMBoundaryList != null)
                 {
-                    foreach (IM21FMBoundary boundary in _m21FMBoundaryList.Values)
+                    foreach (IM21FMBoundary bnd in _m21FMBoundaryList.Values)
                     {
-                        var bnd = boundary;
                         if (bnd != null)
                         {
                             var row = new DataGridViewRow();
@@ -490,9 +489,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             {
                 if (_m21BoundaryList != null)
                 {
-                    foreach (IM21Boundary boundary in _m21BoundaryList.Values)
+                    foreach (IM21Boundary bd in _m21BoundaryList.Values)
                     {
-                        var bd = boundary;
                         if (bd != null)
                         {
                             var row = new DataGridViewRow();

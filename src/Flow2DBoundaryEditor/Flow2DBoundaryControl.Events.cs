@@ -684,34 +684,34 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             if (!_floodingDataContainer.MdfContainer.MeshTopoData.IsEmpty)
             {
                 List<IMeshNode> candidateLocation;
-                foreach (var mesh in _floodingDataContainer.MdfContainer.MeshTopoData.MeshDomainPeripheryNodes)
+                foreach (var peripheryNodes in _floodingDataContainer.MdfContainer.MeshTopoData.MeshDomainPeripheryNodes)
                 {
-                    if (mesh.Count >= 3)
+                    if (peripheryNodes.Count >= 3)
                     {
-                        bool bLoop=false;
+                        bool pairFound=false;
                         int i;
-                        // The loop stops at Count - 2 because each test reads mesh[i + 1]. The
+                        // The loop stops at Count - 2 because each test reads peripheryNodes[i + 1]. The
                         // pair formed by the last node and the first node is never tried.
-                        for (i = 0; i < mesh.Count - 1; i++)
+                        for (i = 0; i < peripheryNodes.Count - 1; i++)
                         {
-                            if (mesh[i].Attribute == 1 && mesh[i + 1].Attribute == 1)
+                            if (peripheryNodes[i].Attribute == 1 && peripheryNodes[i + 1].Attribute == 1)
                             {
                                 candidateLocation = new List<IMeshNode>();
-                                candidateLocation.Add(mesh[i]);
-                                candidateLocation.Add(mesh[i + 1]);
+                                candidateLocation.Add(peripheryNodes[i]);
+                                candidateLocation.Add(peripheryNodes[i + 1]);
                                 boundary.Location = candidateLocation.ToArray();
                                 // Retagging the nodes is what marks this edge as taken. Without
                                 // it, every new boundary would land on the same pair of nodes.
-                                mesh[i].Attribute = boundary.BndCode;
-                                mesh[i + 1].Attribute = boundary.BndCode;
-                                bLoop = true;
+                                peripheryNodes[i].Attribute = boundary.BndCode;
+                                peripheryNodes[i + 1].Attribute = boundary.BndCode;
+                                pairFound = true;
                                 break;
                             }
                         }
 
                         // The break only leaves the inner for loop, so this flag carries the
                         // result out and stops the scan of the other periphery lists.
-                        if (bLoop)
+                        if (pairFound)
                         {
                             //exit loop
                             break;

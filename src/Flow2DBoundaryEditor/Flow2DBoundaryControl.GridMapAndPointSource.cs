@@ -296,17 +296,17 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             _meshOverlay = new LayerOverlay();
             _meshOverlay.Layers.Add(_meshLayer);
             winformsMap.Overlays.Add(_meshOverlay);
-            LineStyle lineStyle = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 2f));
+            LineStyle meshLineStyle = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 0, 0, 255), 2f));
             _meshLayer.ZoomLevelSet.ZoomLevel01.ApplyUntilZoomLevel = ApplyUntilZoomLevel.Level20;
-            _meshLayer.ZoomLevelSet.ZoomLevel01.DefaultLineStyle = lineStyle;
+            _meshLayer.ZoomLevelSet.ZoomLevel01.DefaultLineStyle = meshLineStyle;
 
             _polygonLayer = new InMemoryFeatureLayer();
             _polygonOverlay = new LayerOverlay();
             _polygonOverlay.Layers.Add(_polygonLayer);
             winformsMap.Overlays.Add(_polygonOverlay);
-            LineStyle lineStyle2 = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 255, 0, 0), 4f));
+            LineStyle boundaryLineStyle = new LineStyle(new GeoPen(GeoColor.FromArgb(255, 255, 0, 0), 4f));
             _polygonLayer.ZoomLevelSet.ZoomLevel01.ApplyUntilZoomLevel = ApplyUntilZoomLevel.Level20;
-            _polygonLayer.ZoomLevelSet.ZoomLevel01.DefaultLineStyle = lineStyle2;
+            _polygonLayer.ZoomLevelSet.ZoomLevel01.DefaultLineStyle = boundaryLineStyle;
         }
 
         /// <summary>
@@ -373,11 +373,11 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             }
             // The boundary is drawn as an open polyline through its nodes in order. Unlike the
             // mesh outline, it is not closed.
-            LineShape lineShape2 = new LineShape();
+            LineShape boundaryLine = new LineShape();
             for (var i = 0; i < points.Count; i++)
-                lineShape2.Vertices.Add(points[i]);
+                boundaryLine.Vertices.Add(points[i]);
             _polygonLayer.InternalFeatures.Clear();
-            Feature surfaceFeature = new Feature(lineShape2);
+            Feature surfaceFeature = new Feature(boundaryLine);
             _polygonLayer.InternalFeatures.Add(surfaceFeature);
 
             winformsMap.Refresh();

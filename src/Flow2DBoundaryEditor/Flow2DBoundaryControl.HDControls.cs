@@ -20,8 +20,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         #region Event Handlers
 
         /// <summary>
-        /// Chooses which HD point type list the combo offers. The longer list, the one without the
-        /// trailing 2, is used only when some other boundary is a DischargeCell boundary, because only
+        /// Chooses which HD point type list the combo offers. The longer list, which ends with the
+        /// connected type, is used only when some other boundary is a DischargeCell boundary, because only
         /// then is there a source to connect to. For the non-FM domain, that other boundary must
         /// also have a Type1 HD source. The current row's own boundary is excluded by its guid.
         /// With no current row, the shorter list is always returned.
@@ -52,7 +52,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
                 else
                 {
-                    hdBoundaryPointTypeList = _boundaryHDPointFMTypeList2;
+                    hdBoundaryPointTypeList = _boundaryHDPointFMTypeListWithoutConnected;
                 }
             }
             else
@@ -78,7 +78,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                 }
                 else
                 {
-                    hdBoundaryPointTypeList = _boundaryHDPointTypeList2;
+                    hdBoundaryPointTypeList = _boundaryHDPointTypeListWithoutConnected;
                 }
             }
 

@@ -39,8 +39,8 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         private SortedList<int, string> _boundaryHDDischargeInterpolationList;
         private SortedList<int, string> _boundaryHDPointFMTypeList;
         private SortedList<int, string> _boundaryHDPointTypeList;
-        private SortedList<int, string> _boundaryHDPointFMTypeList2;
-        private SortedList<int, string> _boundaryHDPointTypeList2;
+        private SortedList<int, string> _boundaryHDPointFMTypeListWithoutConnected;
+        private SortedList<int, string> _boundaryHDPointTypeListWithoutConnected;
         private SortedList<int, string> _boundaryHDDischargeTypeList;
         private SortedList<int, string> _boundaryHDWaterLevelTypeList;
         private SortedList<int, string> _boundaryHDWaterLevelOrderTypeList;
@@ -263,16 +263,16 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
         /// </summary>
         private void setboundaryHDPointTypeList()
         {
-            _boundaryHDPointFMTypeList2 = new SortedList<int, string>();
+            _boundaryHDPointFMTypeListWithoutConnected = new SortedList<int, string>();
             for (var i = 0; i < _boundaryHDPointFMTypeList.Count - 1; i++)
             {
-                _boundaryHDPointFMTypeList2.Add(_boundaryHDPointFMTypeList.Keys[i], _boundaryHDPointFMTypeList.Values[i]);
+                _boundaryHDPointFMTypeListWithoutConnected.Add(_boundaryHDPointFMTypeList.Keys[i], _boundaryHDPointFMTypeList.Values[i]);
             }
 
-            _boundaryHDPointTypeList2 = new SortedList<int, string>();
+            _boundaryHDPointTypeListWithoutConnected = new SortedList<int, string>();
             for (var i = 0; i < _boundaryHDPointTypeList.Count - 1; i++)
             {
-                _boundaryHDPointTypeList2.Add(_boundaryHDPointTypeList.Keys[i], _boundaryHDPointTypeList.Values[i]);
+                _boundaryHDPointTypeListWithoutConnected.Add(_boundaryHDPointTypeList.Keys[i], _boundaryHDPointTypeList.Values[i]);
             }
         }
 

@@ -455,23 +455,23 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             row.Cells[dgv.Columns["colGuid"].Index].Value = bnd.Id;
                             row.Cells[dgv.Columns["colID"].Index].Value = bnd.Name;
 
-                            var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
-                            fillCellItems(cccbc, _boundaryTypeList);
+                            var bndTypeCell = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
+                            fillCellItems(bndTypeCell, _boundaryTypeList);
                             // The enum value of BndType is used directly as an item index. This
                             // relies on the BndType domain list being ordered so that position
                             // equals enum value, or the wrong type is shown.
-                            row.Cells[dgv.Columns["colBndType"].Index].Value = cccbc.Items[(int)bnd.BndType];
+                            row.Cells[dgv.Columns["colBndType"].Index].Value = bndTypeCell.Items[(int)bnd.BndType];
 
-                            var hdBndType = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
-                            fillColHDTypeItems(bnd.BndType, hdBndType);
+                            var hdTypeCell = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
+                            fillColHDTypeItems(bnd.BndType, hdTypeCell);
 
                             // Some boundary types have fewer subtype choices than the stored value
                             // could reach. The bounds check leaves the cell empty instead of
                             // throwing.
                             int typeValue = getHdBndTypeCellValueFM(bnd);
-                            if (typeValue < hdBndType.Items.Count)
+                            if (typeValue < hdTypeCell.Items.Count)
                             {
-                                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[typeValue];
+                                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[typeValue];
                             }
 
                             row.Cells[dgv.Columns["colConstant"].Index].Value = bnd.ConstValue;
@@ -499,17 +499,17 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
                             row.Cells[dgv.Columns["colGuid"].Index].Value = bd.Id;
                             row.Cells[dgv.Columns["colID"].Index].Value =bd.Name;
 
-                            var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
-                            fillCellItems(cccbc, _boundaryTypeList);
-                            row.Cells[dgv.Columns["colBndType"].Index].Value = cccbc.Items[(int)bd.BndType];
+                            var bndTypeCell = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
+                            fillCellItems(bndTypeCell, _boundaryTypeList);
+                            row.Cells[dgv.Columns["colBndType"].Index].Value = bndTypeCell.Items[(int)bd.BndType];
 
-                            var hdBndType = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
-                            fillColHDTypeItems(bd.BndType, hdBndType);
+                            var hdTypeCell = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
+                            fillColHDTypeItems(bd.BndType, hdTypeCell);
 
                             int typeValue = getHdBndTypeCellValue(bd);
-                            if (typeValue < hdBndType.Items.Count)
+                            if (typeValue < hdTypeCell.Items.Count)
                             {
-                                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[typeValue];
+                                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[typeValue];
                             }
 
                             row.Cells[dgv.Columns["colConstant"].Index].Value = bd.ConstValue;
@@ -627,35 +627,35 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             row.Cells[dgv.Columns["colGuid"].Index].Value = bd.Id;
             row.Cells[dgv.Columns["colID"].Index].Value = bd.Name;
 
-            var cccbc = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
-            fillCellItems(cccbc, _boundaryTypeList);
-            row.Cells[dgv.Columns["colBndType"].Index].Value = cccbc.Items[(int) bd.BndType];
+            var bndTypeCell = row.Cells[dgv.Columns["colBndType"].Index] as DataGridViewComboBoxCell;
+            fillCellItems(bndTypeCell, _boundaryTypeList);
+            row.Cells[dgv.Columns["colBndType"].Index].Value = bndTypeCell.Items[(int) bd.BndType];
 
-            var hdBndType = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
-            fillColHDTypeItems(bd.BndType, hdBndType);
+            var hdTypeCell = row.Cells[dgv.Columns["colHDType"].Index] as DataGridViewComboBoxCell;
+            fillColHDTypeItems(bd.BndType, hdTypeCell);
 
             if (bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.Discharge)
             {
-                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[(int)bd.Format2];
+                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[(int)bd.Format2];
             }
             else if (bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.WaterLevel)
             {
-                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[(int)bd.Format3];
+                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[(int)bd.Format3];
             }
             else if (bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.QHRelation)
             {
-                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[(int)bd.QHRelation.QHType];
+                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[(int)bd.QHRelation.QHType];
             }
             else if (bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.QVariation || bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.AddedResistance)
             {
-                if ((int) bd.HDSource.SourceType < hdBndType.Items.Count)
+                if ((int) bd.HDSource.SourceType < hdTypeCell.Items.Count)
                 {
-                    row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[(int) bd.HDSource.SourceType];
+                    row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[(int) bd.HDSource.SourceType];
                 }
             }
             else if (bd.BndType == LANNOLOR.Flooding.Interface.DataModule.Boundary2DType.Closed)
             {
-                row.Cells[dgv.Columns["colHDType"].Index].Value = hdBndType.Items[(int)bd.ClosedType];
+                row.Cells[dgv.Columns["colHDType"].Index].Value = hdTypeCell.Items[(int)bd.ClosedType];
             }
 
             row.Cells[dgv.Columns["colConstant"].Index].Value = bd.ConstValue;

@@ -1346,35 +1346,35 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     }
                     else if (e.ColumnIndex == dgvLocation.Columns["LocXColumn"].Index)
                     {
-                        double XFrequency;
-                        var Name = dgvLocation[e.ColumnIndex, e.RowIndex].Value.ToString();
+                        double x;
+                        var strX = dgvLocation[e.ColumnIndex, e.RowIndex].Value.ToString();
                         // Values that do not parse as numbers are not stored; validation normally
                         // blocks them before this point.
-                        if (double.TryParse(Name, out XFrequency))
+                        if (double.TryParse(strX, out x))
                         {
                             if (_domain2DType == Domain2DTypeHelper.Flexible)
                             {
-                                _fmTimeSeriesList[row.Index].LocationList[lrow.Index].X = XFrequency;
+                                _fmTimeSeriesList[row.Index].LocationList[lrow.Index].X = x;
                             }
                             else
                             {
-                                _timeSeriesList[row.Index].LocationList[lrow.Index].X = XFrequency;
+                                _timeSeriesList[row.Index].LocationList[lrow.Index].X = x;
                             }
                         }
                     }
                     else if (e.ColumnIndex == dgvLocation.Columns["LocYColumn"].Index)
                     {
-                        double YFrequency;
-                        var Name = dgvLocation[e.ColumnIndex, e.RowIndex].Value.ToString();
-                        if (double.TryParse(Name, out YFrequency))
+                        double y;
+                        var strY = dgvLocation[e.ColumnIndex, e.RowIndex].Value.ToString();
+                        if (double.TryParse(strY, out y))
                         {
                             if (_domain2DType == Domain2DTypeHelper.Flexible)
                             {
-                                _fmTimeSeriesList[row.Index].LocationList[lrow.Index].Y = YFrequency;
+                                _fmTimeSeriesList[row.Index].LocationList[lrow.Index].Y = y;
                             }
                             else
                             {
-                                _timeSeriesList[row.Index].LocationList[lrow.Index].Y = YFrequency;
+                                _timeSeriesList[row.Index].LocationList[lrow.Index].Y = y;
                             }
                         }
                     }

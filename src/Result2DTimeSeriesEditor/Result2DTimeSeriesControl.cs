@@ -2106,8 +2106,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             if (e.ColumnIndex == dgvLocation.Columns["LocXColumn"].Index ||
                 e.ColumnIndex == dgvLocation.Columns["LocYColumn"].Index)
             {
-                string LocX = e.FormattedValue.ToString().Trim();
-                if (string.IsNullOrEmpty(LocX))
+                string strCoordinate = e.FormattedValue.ToString().Trim();
+                if (string.IsNullOrEmpty(strCoordinate))
                 {
                     cell.ErrorText = Resources.VALUE_IS_EMPTY;
                     enableErrorToolTip(dgvLocation.EditingControl, cell.ErrorText);
@@ -2115,10 +2115,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                     return;
                 }
 
-                double iLocX = 0;
+                double coordinate = 0;
                 // Coordinates are parsed with the current culture, so the decimal separator the
                 // user types must match the system settings.
-                if (!double.TryParse(e.FormattedValue.ToString(), out iLocX))
+                if (!double.TryParse(e.FormattedValue.ToString(), out coordinate))
                 {
                     cell.ErrorText = Resources.INVALID_FLOAT;
                     enableErrorToolTip(dgvLocation.EditingControl, cell.ErrorText);

@@ -768,7 +768,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         /// Empties a new record's location list and clears the location grid. Both domain branches
         /// do the same.
         /// </summary>
-        private void addDgvLocationPoints(ISimpleList<ILocation2D> locationList)
+        private void clearDgvLocationPoints(ISimpleList<ILocation2D> locationList)
         {
             if (_domain2DType == Domain2DTypeHelper.Flexible)
             {
@@ -856,7 +856,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 tsItem.ItemTypes.Add(1);
                 tsItem.ItemTypes.Add(4);
                 tsItem.ItemTypes.Add(5);
-                addDgvLocationPoints(tsItem.LocationList);
+                clearDgvLocationPoints(tsItem.LocationList);
 
                 _floodingManager.UndoManager.EndDisableUndoRecord();
 
@@ -895,7 +895,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 _floodingManager.UndoManager.BeginDisableUndoRecord();
                 tsItem.FilePath = string.Empty;
                 tsItem.StartTime = tsItem.EndTime = DateTime.Now;
-                addDgvLocationPoints(tsItem.LocationList);
+                clearDgvLocationPoints(tsItem.LocationList);
                 _floodingManager.UndoManager.EndDisableUndoRecord();
 
                 DataGridViewRow row = new DataGridViewRow();

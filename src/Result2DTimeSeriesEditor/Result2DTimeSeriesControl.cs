@@ -96,7 +96,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         /// True while setItems is changing checkboxes in code, so chkItems_CheckedChanged does not
         /// write a partly reset item list back into the model.
         /// </summary>
-        private bool setItemsEnabled;
+        private bool _settingItems;
 
         public Result2DTimeSeriesControl()
         {
@@ -1486,7 +1486,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         /// </summary>
         private void chkItems_CheckedChanged(object sender, EventArgs e)
         {
-            if (setItemsEnabled)
+            if (_settingItems)
             {
                 return;
             }
@@ -1517,7 +1517,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         /// </summary>
         private void setItems(ISimpleValueList<int> itemList)
         {
-            setItemsEnabled = true;
+            _settingItems = true;
 
             if (_domain2DType == Domain2DTypeHelper.Flexible)
             {
@@ -1640,7 +1640,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 }
             }
 
-            setItemsEnabled = false;
+            _settingItems = false;
         }
 
         /// <summary>

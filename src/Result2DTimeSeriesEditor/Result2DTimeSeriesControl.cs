@@ -853,9 +853,9 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
 
                 // New FM records start with item codes 1, 4 and 5 from Result2DFMOption: Surface,
                 // VelocityX and VelocityY.
-                tsItem.ItemTypes.Add(1);
-                tsItem.ItemTypes.Add(4);
-                tsItem.ItemTypes.Add(5);
+                tsItem.ItemTypes.Add((int)Result2DFMOption.Surface);
+                tsItem.ItemTypes.Add((int)Result2DFMOption.VelocityX);
+                tsItem.ItemTypes.Add((int)Result2DFMOption.VelocityY);
                 clearDgvLocationPoints(tsItem.LocationList);
 
                 _floodingManager.UndoManager.EndDisableUndoRecord();

@@ -932,15 +932,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
                 if (_domain2DType == Domain2DTypeHelper.Flexible)
                 {
                     _fmTimeSeriesList.ListDataChanged -= OnFMTimeSeriesDataChanged;
-                    IResult2DFMTimeSeries _currentResult2DFMTimeSeries = _fmTimeSeriesList[row.Index];
-                    _fmTimeSeriesList.Remove(_currentResult2DFMTimeSeries);
+                    IResult2DFMTimeSeries currentResult2DFMTimeSeries = _fmTimeSeriesList[row.Index];
+                    _fmTimeSeriesList.Remove(currentResult2DFMTimeSeries);
                     _fmTimeSeriesList.ListDataChanged += OnFMTimeSeriesDataChanged;
                 }
                 else
                 {
                     _timeSeriesList.ListDataChanged -= OnTimeSeriesDataChanged;
-                    IResult2DTimeSeries _currentResult2DTimeSeries = _timeSeriesList[row.Index];
-                    _timeSeriesList.Remove(_currentResult2DTimeSeries);
+                    IResult2DTimeSeries currentResult2DTimeSeries = _timeSeriesList[row.Index];
+                    _timeSeriesList.Remove(currentResult2DTimeSeries);
                     _timeSeriesList.ListDataChanged += OnTimeSeriesDataChanged;
                 }
 

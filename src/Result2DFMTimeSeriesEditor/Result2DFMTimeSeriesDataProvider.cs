@@ -40,7 +40,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
         {
             // Values are listed in the same order that InitFieldInfos adds the fields, from Id
             // through LocationList, so each position lines up with its column.
-            var values = new object[]
+            return new object[]
             {
                 item.Id,
                 item.Name,
@@ -54,7 +54,6 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMTimeSeriesEditor
                 item.ItemTypes,
                 item.LocationList,
             };
-            return values;
         }
         
         public override bool SetRawValue(IResult2DFMTimeSeries item, string field, object newValue)

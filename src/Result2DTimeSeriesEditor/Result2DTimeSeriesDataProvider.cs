@@ -32,8 +32,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
         {
             // The order here must match the order FieldInfos are added in InitFieldInfos, since
             // the grid pairs values with fields by position.
-            object[] raw = { item.Id, item.Name, item.FilePath, item.Period, item.StartTime, item.EndTime,item.Frequency, item.ItemTypes, item.LocationList};
-            return raw;
+            return new object[] { item.Id, item.Name, item.FilePath, item.Period, item.StartTime, item.EndTime,item.Frequency, item.ItemTypes, item.LocationList};
         }
 
         public override bool SetRawValue(IResult2DTimeSeries item, string field, object newValue)

@@ -98,10 +98,4 @@ namespace LANNOLOR.Flooding.Interface.DataModule
         FirstOrder = 0,
         SecondOrder = 1
     }
-
-    /// <summary>The model areas the boundary editor tells apart (Domain2DType values).</summary>
-    public enum AreaType
-    {
-        FlowModel = 4
-    }
 }

@@ -44,7 +44,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
             // Order must match the FieldInfos added in InitFieldInfos, one value per field; a
             // shift here puts each value under the wrong column. Indexes 0 and 1 of LocationList
             // are read unchecked, so an item with fewer than two points throws here.
-            object[] rawValues = { item.Id,
+            return new object[] { item.Id,
                                                item.Name,
                                                item.FilePath,
                                                item.Period,
@@ -56,7 +56,6 @@ namespace LANNOLOR.Flooding.GUI.Result2DDischargeEditor
                                                item.LocationList[1].X,
                                                item.LocationList[1].Y
             };
-            return rawValues;
         }
 
         public override bool SetRawValue(IResult2DFMDischarge item, string field, object newValue)

@@ -25,13 +25,12 @@ namespace LANNOLOR.Flooding.GUI.Utility
         {
             // Order must match the insertion order of FieldInfos (Id, Name, X, Y), since each
             // value is read against the field at the same position.
-            object[] values = new object[] {
+            return new object[] {
                 item.Id,
                 item.Name,
                 item.X, 
                 item.Y
             };
-            return values;
         }
 
         public override bool SetRawValue(ILocation2D item, string field, object newValue)

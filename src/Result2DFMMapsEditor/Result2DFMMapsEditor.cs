@@ -253,18 +253,18 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
                 // checkboxes, which still show the previous row, and that would overwrite this
                 // row's data.
                 _skipItemType = true;
-                chkSurface.Checked = itemTypes.Contains(1);
-                chkStill.Checked = itemTypes.Contains(2);
-                chkTotal.Checked = itemTypes.Contains(3);
-                chkU.Checked = itemTypes.Contains(4);
-                chkV.Checked = itemTypes.Contains(5);
-                chkPFlux.Checked = itemTypes.Contains(6);
-                chkQFlux.Checked = itemTypes.Contains(7);
-                chkSpeed.Checked = itemTypes.Contains(8);
-                chkDirection.Checked = itemTypes.Contains(9);
-                chkEddy.Checked = itemTypes.Contains(16);
-                chkCfl.Checked = itemTypes.Contains(17);
-                chkElement.Checked = itemTypes.Contains(19);
+                chkSurface.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.Surface);
+                chkStill.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.StillWaterDepth);
+                chkTotal.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.TotalWaterDepth);
+                chkU.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.VelocityX);
+                chkV.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.VelocityY);
+                chkPFlux.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.PFlux);
+                chkQFlux.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.QFlux);
+                chkSpeed.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.Speed);
+                chkDirection.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.Direction);
+                chkEddy.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.EddyViscosity);
+                chkCfl.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.CFL);
+                chkElement.Checked = itemTypes.Contains((int)Result2DFMMapItemCategory.Element);
                 // Cleared only after all twelve boxes match the row, so later user clicks are
                 // written back again.
                 _skipItemType = false;
@@ -291,51 +291,51 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
                 IList<int> itemTypes = new List<int>();
                 if (chkSurface.Checked)
                 {
-                    itemTypes.Add(1);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.Surface);
                 }
                 if (chkStill.Checked)
                 {
-                    itemTypes.Add(2);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.StillWaterDepth);
                 }
                 if (chkTotal.Checked)
                 {
-                    itemTypes.Add(3);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.TotalWaterDepth);
                 }
                 if (chkU.Checked)
                 {
-                    itemTypes.Add(4);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.VelocityX);
                 }
                 if (chkV.Checked)
                 {
-                    itemTypes.Add(5);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.VelocityY);
                 }
                 if (chkPFlux.Checked)
                 {
-                    itemTypes.Add(6);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.PFlux);
                 }
                 if (chkQFlux.Checked)
                 {
-                    itemTypes.Add(7);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.QFlux);
                 }
                 if (chkSpeed.Checked)
                 {
-                    itemTypes.Add(8);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.Speed);
                 }
                 if (chkDirection.Checked)
                 {
-                    itemTypes.Add(9);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.Direction);
                 }
                 if (chkEddy.Checked)
                 {
-                    itemTypes.Add(16);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.EddyViscosity);
                 }
                 if (chkCfl.Checked)
                 {
-                    itemTypes.Add(17);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.CFL);
                 }
                 if (chkElement.Checked)
                 {
-                    itemTypes.Add(19);
+                    itemTypes.Add((int)Result2DFMMapItemCategory.Element);
                 }
                 var id = dataProvider.GetId(editorGrid.CurrentRowIndex);
                 dataProvider.SetRowValue(id, "ItemTypes", itemTypes);

@@ -16,10 +16,10 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// Domain type value for flexible-mesh domains. Only for this type can points be added or
         /// removed.
         /// </summary>
-        private const int FlexibleMeshDomain2DType = 4;
+        private const int FlexibleMeshDomain2DType = (int)DomainMapType.Domain2DXYZ;
 
         private IFloodingDataContainer _floodingDataContainer;
-        private int _domain2DType = 1;
+        private int _domain2DType = (int)DomainMapType.Domain2DXY;
         private ISimpleList<IResult2DFMMap> _fmMapList;
         private ISimpleList<IResult2DMap> _mapList;
         /// <summary>

@@ -608,8 +608,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void btnFilename_Click(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             var saveFileDialog = new SaveFileDialog();
@@ -634,13 +634,13 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                 if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
                 {
                     _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                    _fmMapList[dataGridView.Index].FilePath = saveFileDialog.FileName;
+                    _fmMapList[currentRow.Index].FilePath = saveFileDialog.FileName;
                     _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
                 }
                 else
                 {
                     _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                    _mapList[dataGridView.Index].FilePath = saveFileDialog.FileName;
+                    _mapList[currentRow.Index].FilePath = saveFileDialog.FileName;
                     _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
                 }
                 this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
@@ -668,14 +668,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void cboType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                var map = _fmMapList[dataGridView.Index];
+                var map = _fmMapList[currentRow.Index];
                 // The combo position is cast straight to ContentType, so combo order must equal
                 // enum order. A cleared combo (-1) would fail at cell.Items below.
                 map.Content = (ContentType)cboType.SelectedIndex;
@@ -684,14 +684,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                var map = _mapList[dataGridView.Index];
+                var map = _mapList[currentRow.Index];
                 map.Content = (ContentType)cboType.SelectedIndex;
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
 
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            var cell = dataGridView.Cells[this.dgv.Columns["TypeColumn"].Index] as DataGridViewComboBoxCell;
-            dataGridView.Cells[this.dgv.Columns["TypeColumn"].Index].Value = cell.Items[cboType.SelectedIndex];
+            var cell = currentRow.Cells[this.dgv.Columns["TypeColumn"].Index] as DataGridViewComboBoxCell;
+            currentRow.Cells[this.dgv.Columns["TypeColumn"].Index].Value = cell.Items[cboType.SelectedIndex];
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
 
             enableExtentTypeControls(cboType.SelectedIndex);
@@ -790,22 +790,22 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void cboTreatment_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                var map = _fmMapList[dataGridView.Index];
+                var map = _fmMapList[currentRow.Index];
                 map.FloodDryTreatment = (FloodDryTreatment)cboTreatment.SelectedIndex;
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
 
 
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            var cell = dataGridView.Cells[this.dgv.Columns["TreatmentColumn"].Index] as DataGridViewComboBoxCell;
-            dataGridView.Cells[this.dgv.Columns["TreatmentColumn"].Index].Value = cell.Items[cboTreatment.SelectedIndex];
+            var cell = currentRow.Cells[this.dgv.Columns["TreatmentColumn"].Index] as DataGridViewComboBoxCell;
+            currentRow.Cells[this.dgv.Columns["TreatmentColumn"].Index].Value = cell.Items[cboTreatment.SelectedIndex];
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
         }
 
@@ -816,46 +816,46 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void cboPeriod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                var map = _fmMapList[dataGridView.Index];
+                var map = _fmMapList[currentRow.Index];
                 map.Period = (PeriodType)cboPeriod.SelectedIndex;
                 enableDateTimeControls(cboPeriod.SelectedIndex);
-                dateTimeStart.Value = DateTime.Parse(_fmMapList[dataGridView.Index].StartTime.ToString());
-                dateTimeEnd.Value = DateTime.Parse(_fmMapList[dataGridView.Index].EndTime.ToString());
+                dateTimeStart.Value = DateTime.Parse(_fmMapList[currentRow.Index].StartTime.ToString());
+                dateTimeEnd.Value = DateTime.Parse(_fmMapList[currentRow.Index].EndTime.ToString());
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                var map = _mapList[dataGridView.Index];
+                var map = _mapList[currentRow.Index];
                 map.Period = (PeriodType)cboPeriod.SelectedIndex;
                 enableDateTimeControls(cboPeriod.SelectedIndex);
-                dateTimeStart.Value = DateTime.Parse(_mapList[dataGridView.Index].StartTime.ToString());
-                dateTimeEnd.Value = DateTime.Parse(_mapList[dataGridView.Index].EndTime.ToString());
+                dateTimeStart.Value = DateTime.Parse(_mapList[currentRow.Index].StartTime.ToString());
+                dateTimeEnd.Value = DateTime.Parse(_mapList[currentRow.Index].EndTime.ToString());
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
 
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            var cell = dataGridView.Cells[this.dgv.Columns["PeriodColumn"].Index] as DataGridViewComboBoxCell;
-            dataGridView.Cells[this.dgv.Columns["PeriodColumn"].Index].Value = cell.Items[cboPeriod.SelectedIndex];
+            var cell = currentRow.Cells[this.dgv.Columns["PeriodColumn"].Index] as DataGridViewComboBoxCell;
+            currentRow.Cells[this.dgv.Columns["PeriodColumn"].Index].Value = cell.Items[cboPeriod.SelectedIndex];
             // The colouring must run after the period cell gets its new text, because it reads
             // that text to decide read-only state.
-            enableDgvPeriodTimeControlsColor(dataGridView);
+            enableDgvPeriodTimeControlsColor(currentRow);
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
-                dataGridView.Cells[this.dgv.Columns["StartColumn"].Index].Value = _fmMapList[dataGridView.Index].StartTime;
-                dataGridView.Cells[this.dgv.Columns["EndColumn"].Index].Value = _fmMapList[dataGridView.Index].EndTime;
+                currentRow.Cells[this.dgv.Columns["StartColumn"].Index].Value = _fmMapList[currentRow.Index].StartTime;
+                currentRow.Cells[this.dgv.Columns["EndColumn"].Index].Value = _fmMapList[currentRow.Index].EndTime;
             }
             else
             {
-                dataGridView.Cells[this.dgv.Columns["StartColumn"].Index].Value = _mapList[dataGridView.Index].StartTime;
-                dataGridView.Cells[this.dgv.Columns["EndColumn"].Index].Value = _mapList[dataGridView.Index].EndTime;
+                currentRow.Cells[this.dgv.Columns["StartColumn"].Index].Value = _mapList[currentRow.Index].StartTime;
+                currentRow.Cells[this.dgv.Columns["EndColumn"].Index].Value = _mapList[currentRow.Index].EndTime;
             }
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
         }
@@ -867,24 +867,24 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void dateTimeStart_Leave(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                _fmMapList[dataGridView.Index].StartTime = dateTimeStart.Value;
+                _fmMapList[currentRow.Index].StartTime = dateTimeStart.Value;
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                _mapList[dataGridView.Index].StartTime = dateTimeStart.Value;
+                _mapList[currentRow.Index].StartTime = dateTimeStart.Value;
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            this.dgv.Rows[dataGridView.Index].Cells["StartColumn"].Value = dateTimeStart.Value.ToString(MHydroDateTimeFormat);
+            this.dgv.Rows[currentRow.Index].Cells["StartColumn"].Value = dateTimeStart.Value.ToString(MHydroDateTimeFormat);
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
         }
 
@@ -893,24 +893,24 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void dateTimeEnd_Leave(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                _fmMapList[dataGridView.Index].EndTime = dateTimeEnd.Value;
+                _fmMapList[currentRow.Index].EndTime = dateTimeEnd.Value;
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                _mapList[dataGridView.Index].EndTime = dateTimeEnd.Value;
+                _mapList[currentRow.Index].EndTime = dateTimeEnd.Value;
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            this.dgv.Rows[dataGridView.Index].Cells["EndColumn"].Value = dateTimeEnd.Value.ToString(MHydroDateTimeFormat);
+            this.dgv.Rows[currentRow.Index].Cells["EndColumn"].Value = dateTimeEnd.Value.ToString(MHydroDateTimeFormat);
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
         }
 
@@ -921,27 +921,27 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// <param name="e"></param>
         private void cboExtent_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                _fmMapList[dataGridView.Index].Extent = (ExtentOption)cboExtent.SelectedIndex;
+                _fmMapList[currentRow.Index].Extent = (ExtentOption)cboExtent.SelectedIndex;
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                _mapList[dataGridView.Index].Extent = (ExtentOption)cboExtent.SelectedIndex;
+                _mapList[currentRow.Index].Extent = (ExtentOption)cboExtent.SelectedIndex;
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
             enableExtentControl(cboExtent.SelectedIndex);
 
             this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-            var cell = dataGridView.Cells[this.dgv.Columns["ExtendDefColumn"].Index] as DataGridViewComboBoxCell;
-            dataGridView.Cells[this.dgv.Columns["ExtendDefColumn"].Index].Value = cell.Items[cboExtent.SelectedIndex];
+            var cell = currentRow.Cells[this.dgv.Columns["ExtendDefColumn"].Index] as DataGridViewComboBoxCell;
+            currentRow.Cells[this.dgv.Columns["ExtendDefColumn"].Index].Value = cell.Items[cboExtent.SelectedIndex];
             this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
         }
 
@@ -961,15 +961,15 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void btnExtent_Click(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
 
 
-                new Result2DMapsAreaForm(_floodingDataContainer, _domain2DType, _fmMapList, _mapList, this.dgv.CurrentRow.Index, _fmMapList[dataGridView.Index].LocationList)
+                new Result2DMapsAreaForm(_floodingDataContainer, _domain2DType, _fmMapList, _mapList, this.dgv.CurrentRow.Index, _fmMapList[currentRow.Index].LocationList)
                 {
                     StartPosition = FormStartPosition.CenterParent
 
@@ -979,7 +979,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             else
             {
 
-                new Result2DMapsAreaForm(_floodingDataContainer, _domain2DType, _fmMapList, _mapList, this.dgv.CurrentRow.Index, _mapList[dataGridView.Index].LocationList)
+                new Result2DMapsAreaForm(_floodingDataContainer, _domain2DType, _fmMapList, _mapList, this.dgv.CurrentRow.Index, _mapList[currentRow.Index].LocationList)
                 {
                     StartPosition = FormStartPosition.CenterParent
 
@@ -1147,27 +1147,27 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void toolStripBtnDelete_Click(object sender, EventArgs e)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                var item = _fmMapList[dataGridView.Index];
+                var item = _fmMapList[currentRow.Index];
                 _fmMapList.Remove(item);
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                var item = _mapList[dataGridView.Index];
+                var item = _mapList[currentRow.Index];
                 _mapList.Remove(item);
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
             // Mono raises SelectionChanged on the next row while the row is being removed.
             this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
-            this.dgv.Rows.Remove(dataGridView);
+            this.dgv.Rows.Remove(currentRow);
             this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
 
             enableAllControls();
@@ -1523,8 +1523,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             if (setItemsEnabled)
                 return;
 
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView == null || dataGridView.Index <= -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow == null || currentRow.Index <= -1)
                 return;
 
             IList<int> ItemList = getItems();
@@ -1532,14 +1532,14 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                var map = _fmMapList[dataGridView.Index];
+                var map = _fmMapList[currentRow.Index];
                 map.ItemTypes.Assign(ItemList);
                 _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
             }
             else
             {
                 _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                var map = _mapList[dataGridView.Index];
+                var map = _mapList[currentRow.Index];
                 map.ItemTypes.Assign(ItemList);
                 _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
             }
@@ -1775,23 +1775,23 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         //send  textbox data to GRID and Class
         private void setTxtID()
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView != null && dataGridView.Index > -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow != null && currentRow.Index > -1)
             {
                 if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
                 {
                     _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                    _fmMapList[dataGridView.Index].Name = txtID.Text;
+                    _fmMapList[currentRow.Index].Name = txtID.Text;
                     _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
                 }
                 else
                 {
                     _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                    _mapList[dataGridView.Index].Name = txtID.Text;
+                    _mapList[currentRow.Index].Name = txtID.Text;
                     _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
                 }
                 this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-                this.dgv.Rows[dataGridView.Index].Cells["IdColumn"].Value = txtID.Text;
+                this.dgv.Rows[currentRow.Index].Cells["IdColumn"].Value = txtID.Text;
                 this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
             }
         }
@@ -1827,26 +1827,26 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void setTxtFrequency()
         {
-            var dataGridView = this.dgv.CurrentRow;
+            var currentRow = this.dgv.CurrentRow;
             int frequency = 0;
-            if (dataGridView != null && dataGridView.Index > -1 && int.TryParse(txtFrequency.Text, out frequency))
+            if (currentRow != null && currentRow.Index > -1 && int.TryParse(txtFrequency.Text, out frequency))
             {
                 if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
                 {
                     _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                    _fmMapList[dataGridView.Index].Frequency = frequency;
+                    _fmMapList[currentRow.Index].Frequency = frequency;
                     _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
                 }
                 else
                 {
                     _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                    _mapList[dataGridView.Index].Frequency = frequency;
+                    _mapList[currentRow.Index].Frequency = frequency;
                     _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
                 }
 
                 this.dgv.SelectionChanged -= new EventHandler(dgv_SelectionChanged);
                 this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-                this.dgv.Rows[dataGridView.Index].Cells["FrequencyColumn"].Value = txtFrequency.Text;
+                this.dgv.Rows[currentRow.Index].Cells["FrequencyColumn"].Value = txtFrequency.Text;
                 this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
                 this.dgv.SelectionChanged += new EventHandler(dgv_SelectionChanged);
 
@@ -2056,23 +2056,23 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void setFileName(string filename)
         {
-            var dataGridView = this.dgv.CurrentRow;
-            if (dataGridView != null && dataGridView.Index > -1)
+            var currentRow = this.dgv.CurrentRow;
+            if (currentRow != null && currentRow.Index > -1)
             {
                 if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
                 {
                     _fmMapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
-                    _fmMapList[dataGridView.Index].FilePath = filename;
+                    _fmMapList[currentRow.Index].FilePath = filename;
                     _fmMapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnFMMapsDataChanged);
                 }
                 else
                 {
                     _mapList.ListDataChanged -= new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
-                    _mapList[dataGridView.Index].FilePath = filename;
+                    _mapList[currentRow.Index].FilePath = filename;
                     _mapList.ListDataChanged += new EventHandler<FloodingDataChangedEventArgs>(this.OnMapsDataChanged);
                 }
                 this.dgv.CellValueChanged -= new DataGridViewCellEventHandler(dgv_CellValueChanged);
-                this.dgv.Rows[dataGridView.Index].Cells["FileNameColumn"].Value = filename;
+                this.dgv.Rows[currentRow.Index].Cells["FileNameColumn"].Value = filename;
                 this.dgv.CellValueChanged += new DataGridViewCellEventHandler(dgv_CellValueChanged);
             }
         }

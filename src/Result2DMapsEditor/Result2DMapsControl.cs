@@ -58,7 +58,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// Set while setItems writes the checkboxes from a model list. chkItems_CheckedChanged then
         /// returns at once, so a half-updated set of boxes is never written back to the model.
         /// </summary>
-        private bool setItemsEnabled;
+        private bool _settingItems;
         #endregion
         #region Editor Presenter
 
@@ -1520,7 +1520,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void chkItems_CheckedChanged(object sender, EventArgs e)
         {
-            if (setItemsEnabled)
+            if (_settingItems)
                 return;
 
             var currentRow = this.dgv.CurrentRow;
@@ -1552,7 +1552,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         /// </summary>
         private void setItems(ISimpleValueList<int> itemList)
         {
-            this.setItemsEnabled = true;
+            this._settingItems = true;
             if (_domain2DType == (int)DomainMapType.Domain2DXYZ)
             {
                 chkSurface.Checked = chkStill.Checked = chkTotal.Checked = chkU.Checked = chkV.Checked = false;
@@ -1626,7 +1626,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                         chk_froude.Checked = true;
                 }
             }
-            this.setItemsEnabled = false;
+            this._settingItems = false;
         }
 
         /// <summary>

@@ -1394,9 +1394,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                         _mapList[row].StartTime = dateTimeStart.Value;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string s = ex.Message;
                     dgv[col, row].Value = _domain2DType == (int)DomainMapType.Domain2DXYZ ? _fmMapList[row].StartTime : _mapList[row].StartTime;
                 }
             }
@@ -1415,9 +1414,8 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
                         _mapList[row].EndTime = dateTimeEnd.Value;
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string s = ex.Message;
                     dgv[col, row].Value = _domain2DType == (int)DomainMapType.Domain2DXYZ ? _fmMapList[row].EndTime : _mapList[row].EndTime;
                 }
             }

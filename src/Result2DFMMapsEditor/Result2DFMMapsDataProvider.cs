@@ -36,7 +36,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
         {
             // The order of these values must match the order in which InitFieldInfos adds the
             // fields, from Id through LocationList.
-            var rawValues = new object[]
+            return new object[]
                                 {
                                 item.Id,
                                 item.Name,
@@ -51,7 +51,6 @@ namespace LANNOLOR.Flooding.GUI.Result2DFMMapsEditor
                                 item.ItemTypes,
                                 item.LocationList
                                 };
-            return rawValues;
         }
 
         public override bool SetRawValue(IResult2DFMMap item, string field, object newValue)

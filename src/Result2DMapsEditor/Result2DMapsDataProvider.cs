@@ -34,12 +34,11 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         {
             // The order must match the order of FieldInfos, since values are paired with columns
             // by position; inserting a field in one place only shifts every later column.
-            object[] values =
+            return new object[]
             {
                 item.Id, item.Name, item.FilePath, item.Content, item.Extent, item.Period,
                 item.StartTime, item.EndTime, item.Frequency, item.ItemTypes, item.LocationList
             };
-            return values;
         }
 
         public override bool SetRawValue(IResult2DMap item, string field, object newValue)

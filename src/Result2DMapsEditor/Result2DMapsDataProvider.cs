@@ -87,16 +87,16 @@ namespace LANNOLOR.Flooding.GUI.Result2DMapsEditor
         {
             // The same four cells are checked for every row, so a row's Period and Content decide
             // whether its time and frequency cells can be edited.
-            IResult2DMap Result2DMap = rawData[index];
+            IResult2DMap map = rawData[index];
             if (field == "Period" || field == "Frequency" || field == "StartTime" || field == "EndTime")
             {
                // Start and end time are locked when the period covers everything, even for
                // non-polygon content; Period and Frequency are not affected by this check.
-               if((field == "StartTime" || field == "EndTime") && Result2DMap.Period == PeriodType.All)
+               if((field == "StartTime" || field == "EndTime") && map.Period == PeriodType.All)
                    return true; 
                 
                // Polygon content locks all four period-related cells, whatever the period type.
-               return Result2DMap.Content == ContentType.Polygons;
+               return map.Content == ContentType.Polygons;
             }
 
             return base.CellReadOnly(index, field);

@@ -398,6 +398,7 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             this.dgvLocation.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvLocation_CellEndEdit);
             this.dgvLocation.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvLocation_CellPainting);
             this.dgvLocation.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvLocation_CellValueChanged);
+            this.dgvLocation.ControlRemoved += new System.Windows.Forms.ControlEventHandler(this.dgvLocation_ControlRemoved);
             // 
             // LocGuidColumn
             // 

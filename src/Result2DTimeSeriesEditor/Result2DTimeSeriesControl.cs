@@ -2080,8 +2080,22 @@ namespace LANNOLOR.Flooding.GUI.Result2DTimeSeriesEditor
             cell.ErrorText = string.Empty;
             disableErrorToolTip();
 
+            // Taken off first: on Return Mono ends the edit once here and once through ControlRemoved.
+            dgv.CellValueChanged -= dgv_CellValueChanged;
+            dgv.SelectionChanged -= dgv_SelectionChanged;
             dgv.CellValueChanged += dgv_CellValueChanged;
             dgv.SelectionChanged += dgv_SelectionChanged;
+        }
+
+        /// <summary>
+        /// Mono's Escape cancels the edit through CancelEdit, which raises no CellEndEdit. The editor
+        /// leaves the grid however the edit ends, so the edit is ended here as well.
+        /// </summary>
+        private void dgvLocation_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            // Mono also takes the editor off once while an edit begins.
+            if (dgvLocation.IsCurrentCellInEditMode || !(e.Control is IDataGridViewEditingControl)) return;
+            dgvLocation_CellEndEdit(sender, new DataGridViewCellEventArgs(dgvLocation.CurrentCellAddress.X, dgvLocation.CurrentCellAddress.Y));
         }
 
         private void dgvLocation_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)

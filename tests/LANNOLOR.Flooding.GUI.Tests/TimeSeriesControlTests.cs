@@ -239,6 +239,24 @@ namespace LANNOLOR.Flooding.GUI.Tests
             Assert.Equal(1, grid.RowCount);
         }
 
+        [Fact]
+        public void AfterALocationEditCancelledWithEscapeThePanelFollowsTheOutput()
+        {
+            Add(1, 2);
+            Select(0);
+            var grid = Find<DataGridView>("dgvLocation");
+            UI.Click(_control, "toolStripLocation", "toolStripButtonLocationAdd");
+            // As Mono's Escape: the edit is cancelled without CellEndEdit.
+            grid.CurrentCell = grid["LocXColumn", 0];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "abc";
+            grid.CancelEdit();
+
+            Select(1);
+            Assert.Equal("Time series 2", Find<TextBox>("txtID").Text);
+            Assert.Equal(0, grid.RowCount);
+        }
+
         [Theory]
         [InlineData(1)]
         [InlineData(4)]

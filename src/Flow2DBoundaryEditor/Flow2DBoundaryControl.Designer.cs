@@ -405,6 +405,7 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             this.dgvQH.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvQH_CellBeginEdit);
             this.dgvQH.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvQH_CellEndEdit);
             this.dgvQH.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvQH_CellPainting);
+            this.dgvQH.ControlRemoved += new System.Windows.Forms.ControlEventHandler(this.dgvQH_ControlRemoved);
             // 
             // IdColumn
             // 

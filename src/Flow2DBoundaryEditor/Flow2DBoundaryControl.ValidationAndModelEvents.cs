@@ -283,9 +283,24 @@ namespace LANNOLOR.Flooding.GUI.Flow2DBoundaryEditor
             DataGridViewCell cell = dgvQH[e.ColumnIndex, e.RowIndex];
             cell.ErrorText = string.Empty;
             disableErrorToolTip();
+            // Taken off first: on Return Mono ends the edit once here and once through ControlRemoved.
+            dgv.CellValueChanged -= dgv_CellValueChanged;
+            dgv.SelectionChanged -= dgv_SelectionChanged;
+            navQH.ButtonClick -= navQH_ButtonClick;
             dgv.CellValueChanged += dgv_CellValueChanged;
             dgv.SelectionChanged += dgv_SelectionChanged;
             navQH.ButtonClick += navQH_ButtonClick;
+        }
+
+        /// <summary>
+        /// Mono's Escape cancels the edit through CancelEdit, which raises no CellEndEdit. The editor
+        /// leaves the grid however the edit ends, so the edit is ended here as well.
+        /// </summary>
+        private void dgvQH_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            // Mono also takes the editor off once while an edit begins.
+            if (dgvQH.IsCurrentCellInEditMode || !(e.Control is IDataGridViewEditingControl)) return;
+            dgvQH_CellEndEdit(sender, new DataGridViewCellEventArgs(dgvQH.CurrentCellAddress.X, dgvQH.CurrentCellAddress.Y));
         }
 
         /// <summary>

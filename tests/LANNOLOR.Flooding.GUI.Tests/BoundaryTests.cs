@@ -335,6 +335,28 @@ namespace LANNOLOR.Flooding.GUI.Tests
         }
 
         [Fact]
+        public void QhNavigatorAddsOneRowAfterAnEditCancelledWithEscapeAndAfterOneEndedWithReturn()
+        {
+            Open(false);
+            Add(1);
+            Choose("cboBoundaryType", (int)Boundary2DType.QHRelation);
+            Choose("cboHdBoundaryType", 1);
+            ClickNavigator(0);
+            var table = Find<DataGridView>("dgvQH");
+            // As Mono's Escape: the edit is cancelled without CellEndEdit.
+            table.CurrentCell = table["HColumn", 0];
+            table.BeginEdit(true);
+            table.EditingControl.Text = "7";
+            table.CancelEdit();
+
+            ClickNavigator(0);
+            Assert.Equal(2, table.RowCount);
+            Assert.True(UI.EditCell(table, 0, "HColumn", "7"));
+            ClickNavigator(0);
+            Assert.Equal(3, Grid.Values.Single().QHRelation.QHList.Count);
+        }
+
+        [Fact]
         public void PointSourceConstantsFilesAndConnectedSource()
         {
             Open(true);
